@@ -1,0 +1,31 @@
+namespace DormeRo.Licensing
+{
+    /// <summary>
+    /// Numbered by position; this is a separate numbering from KWLicenseTypes.
+    /// </summary>
+    internal enum LicenseTypes
+    {
+        SingleUser,
+        MultiUser,
+        Volume,
+        TimeLimited,
+        Subscription,
+        LicenseServer,
+    };
+
+    internal enum ProxyModes
+    {
+        NoProxy,
+        DefaultProxy,
+        CustomProxy
+    };
+
+    internal enum ProductModels
+    {
+        DormeRoLite,
+        DormeRoBasic,
+        DormeRoRemoteMonitoring,
+        DormeRoFull,
+        DormeRoBrowser
+    };
+}
