@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# One command: installs what is missing (Debian, as root), builds the whole suite and runs the tests.
+#   bash build.sh            install + build + test
+#   bash build.sh --no-test  install + build only
+set -euo pipefail
+cd "$(dirname "$0")"
+need=()
+command -v mono >/dev/null || need+=(mono-devel)
+command -v xvfb-run >/dev/null || need+=(xvfb)
+command -v xauth >/dev/null || need+=(xauth)
+command -v gcc >/dev/null || need+=(gcc)
+[ -f /usr/include/X11/Xlib.h ] || need+=(libx11-dev)
+if [ ${#need[@]} -gt 0 ]; then
+  export DEBIAN_FRONTEND=noninteractive
+  apt-get update -qq && apt-get install -y -qq --no-install-recommends "${need[@]}" >/dev/null
+fi
+dotnet build KioskSuite.slnx -nologo -v q
+[ "${1:-}" = "--no-test" ] && exit 0
+# Private Mono registry and event log for the test run; backslash paths work under MONO_IOMAP.
+export MONO_IOMAP=all
+export MONO_REGISTRY_PATH="$PWD/.run/registry"
+export MONO_EVENTLOG_TYPE="local:$PWD/.run/eventlog"
+rm -rf .run && mkdir -p .run/registry .run/eventlog
+xvfb-run -a dotnet test tests/Tests.csproj --no-build -nologo
