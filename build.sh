@@ -10,10 +10,14 @@ command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v xauth >/dev/null || need+=(xauth)
 command -v gcc >/dev/null || need+=(gcc)
 [ -f /usr/include/X11/Xlib.h ] || need+=(libx11-dev)
+[ -f /usr/include/stdio.h ] || need+=(libc6-dev)
 if [ ${#need[@]} -gt 0 ]; then
   export DEBIAN_FRONTEND=noninteractive
   apt-get update -qq && apt-get install -y -qq --no-install-recommends "${need[@]}" >/dev/null
 fi
+# Windows API stand-in for Mono (stubs/w32), rebuilt only when its source is newer
+[ stubs/w32/libw32stub.so -nt stubs/w32/w32stub.c ] ||
+  gcc -shared -fPIC -O2 -Wall -o stubs/w32/libw32stub.so stubs/w32/w32stub.c -lX11 -lpthread
 dotnet build KioskSuite.slnx -nologo -v q
 [ "${1:-}" = "--no-test" ] && exit 0
 # Private Mono registry and event log for the test run; backslash paths work under MONO_IOMAP.
