@@ -157,7 +157,7 @@ namespace BRIRONO.Shared.UtilityLib
                 throw new ArgumentException("The underlying stream position is currently greater than the desired view start, and the underlying stream is not seekable.", "position");
             }
 
-            if (position > stream.Position)
+            if (position != stream.Position)
             {
                 if (stream.CanSeek)
                 {

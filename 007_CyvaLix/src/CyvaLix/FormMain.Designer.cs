@@ -36,7 +36,7 @@ namespace CyvaLix
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormMain));
-            this.scSpoolerService = new System.ServiceProcess.ServiceController();
+            this.scSpoolerService = new System.ServiceProcess.ServiceController("Spooler");
             this.pnlMain = new System.Windows.Forms.Panel();
             this.chkEnableDebug = new System.Windows.Forms.CheckBox();
             this.btnApply = new System.Windows.Forms.Button();
@@ -45,10 +45,6 @@ namespace CyvaLix
             this.tvPrinterList = new System.Windows.Forms.TreeView();
             this.pnlMain.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // scSpoolerService
-            // 
-            this.scSpoolerService.ServiceName = "Spooler";
             // 
             // pnlMain
             // 

@@ -1,0 +1,16 @@
+namespace BRIRONO.Shared.UtilityLib.Scheduling
+{
+	/// <summary>
+	/// The WMI Weekdays enumeration: day n is bit 2^n of a WeekdayCollection, Monday first.
+	/// </summary>
+	public enum Days
+	{
+		Monday,
+		Tuesday,
+		Wednesday,
+		Thursday,
+		Friday,
+		Saturday,
+		Sunday
+	}
+}
