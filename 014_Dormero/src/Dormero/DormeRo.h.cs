@@ -29,7 +29,9 @@ namespace Dormero
 	{
 		Informational = 0,
 		Warning = 1,
-		Error = 2
+		Error = 2,
+
+		ERROR_ADDIN_WARNING = 3
 	}
 
 	/// <summary>
@@ -123,6 +125,8 @@ namespace Dormero
 	public delegate void OnPhoneDtmfRecvDelegate([MarshalAs(UnmanagedType.U2)] char cDigit);
 
 	public delegate void OnVolumeButtonDelegate(VolumeButtonEventArgs hpArgs);
+
+	public delegate void OnBeforeCreateBrowserDelegate(BeforeCreateBrowserEventArgs hpArgs);
 
 	public delegate void OnCreateBrowserDelegate(CreateBrowserEventArgs hpArgs);
 

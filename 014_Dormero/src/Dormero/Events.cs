@@ -48,6 +48,8 @@ namespace Dormero
 
 		private static OnCreateBrowserDelegate onCreateBrowser;
 
+		private static OnBeforeCreateBrowserDelegate onBeforeCreateBrowser;
+
 		private static OnDestroyBrowserDelegate onDestroyBrowser;
 
 		private static OnACLDelegate onACL;
@@ -435,6 +437,29 @@ namespace Dormero
 			}
 		}
 
+		public static event OnBeforeCreateBrowserDelegate OnBeforeCreateBrowserEvent
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				onBeforeCreateBrowser = (OnBeforeCreateBrowserDelegate)Delegate.Combine(onBeforeCreateBrowser, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				onBeforeCreateBrowser = (OnBeforeCreateBrowserDelegate)Delegate.Remove(onBeforeCreateBrowser, value);
+			}
+		}
+
+		protected static void raise_OnBeforeCreateBrowserEvent(BeforeCreateBrowserEventArgs args)
+		{
+			OnBeforeCreateBrowserDelegate onBeforeCreateBrowserDelegate = onBeforeCreateBrowser;
+			if (onBeforeCreateBrowserDelegate != null)
+			{
+				onBeforeCreateBrowserDelegate(args);
+			}
+		}
+
 		public static event OnDestroyBrowserDelegate OnDestroyBrowserEvent
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -625,7 +650,7 @@ namespace Dormero
 			args = new ScriptErrorEventArgs();
 			args.lErrorLine = lErrorLine;
 			args.lErrorCharacter = lErrorCharacter;
-			args.lErrorLine = lErrorCode;
+			args.lErrorCode = lErrorCode;
 			args.hpErrorMessage = new string(bstrErrorMessage);
 			args.hpErrorURL = new string(bstrErrorURL);
 			raise_OnScriptErrorEvent(args);
@@ -640,6 +665,87 @@ namespace Dormero
 		/// pfEventHandled is an out parameter owned by the caller. It must point to writable
 		/// memory, because it is always written, even when no handler is attached.
 		/// </summary>
+		/// <summary>
+		/// rgszData holds cData null-terminated strings. pfCancelNavigate receives 1 when a handler
+		/// set fCancelNavigate, otherwise 0.
+		/// </summary>
+		internal static void DoInputDeviceEvent(int iDevice, int hBrowser, char* szURL, char** rgszData, int cData, int* pfCancelNavigate)
+		{
+			InputDeviceEventArgs args = null;
+			args = new InputDeviceEventArgs();
+			args.iDevice = iDevice;
+			args.hBrowser = hBrowser;
+			args.hpStringURL = new string(szURL);
+			args.hpData = Strings(rgszData, cData);
+			args.fCancelNavigate = false;
+			raise_OnInputDeviceEvent(args);
+			*pfCancelNavigate = (args.fCancelNavigate ? 1 : 0);
+		}
+
+		/// <summary>
+		/// As DoInputDeviceEvent, with cFields name and value pairs in rgszNames and rgszValues.
+		/// </summary>
+		internal static void DoInputDeviceEvent2(int iDevice, int hBrowser, char* szURL, char** rgszData, int cData, char** rgszNames, char** rgszValues, int cFields, int* pfCancelNavigate)
+		{
+			InputDeviceEventArgs2 args = null;
+			args = new InputDeviceEventArgs2();
+			FillInputDeviceArgs2(args, iDevice, hBrowser, szURL, rgszData, cData, rgszNames, rgszValues, cFields);
+			raise_OnInputDeviceEvent2(args);
+			*pfCancelNavigate = (args.fCancelNavigate ? 1 : 0);
+		}
+
+		/// <summary>
+		/// As DoInputDeviceEvent2, with the page's document. No reference is added to it.
+		/// </summary>
+		internal static void DoInputDeviceEvent3(int iDevice, int hBrowser, char* szURL, char** rgszData, int cData, char** rgszNames, char** rgszValues, int cFields, void* pIHtmlDocument2, int* pfCancelNavigate)
+		{
+			InputDeviceEventArgs3 args = null;
+			args = new InputDeviceEventArgs3();
+			FillInputDeviceArgs2(args, iDevice, hBrowser, szURL, rgszData, cData, rgszNames, rgszValues, cFields);
+			args.pIHtmlDocument2 = new IntPtr(pIHtmlDocument2);
+			raise_OnInputDeviceEvent3(args);
+			*pfCancelNavigate = (args.fCancelNavigate ? 1 : 0);
+		}
+
+		private static void FillInputDeviceArgs2(InputDeviceEventArgs2 args, int iDevice, int hBrowser, char* szURL, char** rgszData, int cData, char** rgszNames, char** rgszValues, int cFields)
+		{
+			args.iDevice = iDevice;
+			args.hBrowser = hBrowser;
+			args.hpStringURL = new string(szURL);
+			args.hpData = Strings(rgszData, cData);
+			args.hpFields = new InputDeviceField[cFields];
+			for (int i = 0; i < cFields; i++)
+			{
+				args.hpFields[i].hpStringName = new string(rgszNames[i]);
+				args.hpFields[i].hpStringValue = new string(rgszValues[i]);
+			}
+			args.fCancelNavigate = false;
+		}
+
+		private static string[] Strings(char** rgsz, int c)
+		{
+			string[] hpStrings = new string[c];
+			for (int i = 0; i < c; i++)
+			{
+				hpStrings[i] = new string(rgsz[i]);
+			}
+			return hpStrings;
+		}
+
+		/// <summary>
+		/// Returns the handlers' decision as its ACLDecision number; Default (0) when none decided.
+		/// </summary>
+		internal static int DoACLEvent(int tACL, char* szURL)
+		{
+			ACLEventArgs args = null;
+			args = new ACLEventArgs();
+			args.tACL = (ACLType)tACL;
+			args.hpStringURL = new string(szURL);
+			args.tDecision = ACLDecision.Default;
+			raise_OnACLEvent(args);
+			return (int)args.tDecision;
+		}
+
 		internal static void DoPhoneDialerEvent(char* szName, char* szPhoneNumber, int fDialPad, int* pfEventHandled)
 		{
 			// This is compared with bEventHandled, so the host receives 1 only when a handler set
@@ -688,7 +794,7 @@ namespace Dormero
 		/// The COM pointer is handed to handlers as a bare IntPtr. This method adds no reference,
 		/// so its lifetime stays with the host.
 		/// </summary>
-		internal static void DoCreateBrowserEvent(IWebBrowser2* pIWebBrowser2, int wBrowserType, int iBrowser)
+		internal static void DoCreateBrowserEvent(IWebBrowser2* pIWebBrowser2, int wBrowserType, int iBrowser, int fIsTab)
 		{
 			CreateBrowserEventArgs args = null;
 			args = new CreateBrowserEventArgs();
@@ -699,7 +805,25 @@ namespace Dormero
 			// The host index is zero-based and handlers see a one-based number. For example, host
 			// index 0 becomes browser number 1.
 			args.iBrowserNumber = iBrowser + 1;
+			args.fIsTab = fIsTab != 0;
 			raise_OnCreateBrowserEvent(args);
+		}
+
+		/// <summary>
+		/// pfCancelNavigate receives 1 when a handler refused the navigation or new window.
+		/// </summary>
+		internal static void DoBeforeCreateBrowserEvent(IWebBrowser2* pIWebBrowser2, uint uiFlags, char* szURLContext, char* szURL, int fIsTab, int* pfCancelNavigate)
+		{
+			BeforeCreateBrowserEventArgs args = null;
+			args = new BeforeCreateBrowserEventArgs();
+			args.pIWebBrowser2 = new IntPtr((void*)pIWebBrowser2);
+			args.uiFlags = uiFlags;
+			args.hpStringURLContext = new string(szURLContext);
+			args.hpStringURL = new string(szURL);
+			args.fIsTab = fIsTab != 0;
+			args.fCancelNavigate = false;
+			raise_OnBeforeCreateBrowserEvent(args);
+			*pfCancelNavigate = (args.fCancelNavigate ? 1 : 0);
 		}
 
 		/// <summary>

@@ -85,7 +85,7 @@ namespace Dormero
 		#endregion
 
 		/// <summary>
-		/// Always returns false without recording anything.
+		/// Forwards to the host with an empty trailing string.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool CaptureVideo(
@@ -94,7 +94,7 @@ namespace Dormero
 										uint uSeconds,
 										[MarshalAs(UnmanagedType.U1)] bool fPreviewEnabled)
 		{
-			bool fRet = false;
+			bool fRet = CaptureVideo(iInputDevice, hpStringFile, uSeconds, fPreviewEnabled, string.Empty);
 			return fRet;
 		}
 
@@ -243,6 +243,17 @@ namespace Dormero
 		public IntPtr pIWebBrowser2;
 		public BrowserType wBrowserType;
 		public int iBrowserNumber;
+		public bool fIsTab;				/* is a Tab (or a window) */
+	}
+
+	public class BeforeCreateBrowserEventArgs : EventArgs
+	{
+		public IntPtr pIWebBrowser2;
+		public uint uiFlags;			/* URLFLAG_Xxx, as in BeforeNavigate2 */
+		public string hpStringURLContext;
+		public string hpStringURL;
+		public bool fIsTab;
+		public bool fCancelNavigate;	/* OUT: refuse the navigation or the new window */
 	}
 
 	public class DestroyBrowserEventArgs : EventArgs
