@@ -12,6 +12,12 @@ namespace KioskSuite.Tests.BRIRONO
         delegate void InPlace(byte* p, int n);
         delegate void PaddedEncryptor(byte* src, int srcLen, byte* dst, int dstLen);
 
+        // Module1 is named through reflection: Dormero's host stand-in has an internal global Module1 too.
+        static T M1<T>(string name) where T : Delegate
+        {
+            return (T)Delegate.CreateDelegate(typeof(T), typeof(LicenseServerLib).Assembly.GetType("Module1", true), name);
+        }
+
         static readonly byte[] Plain = Encoding.UTF8.GetBytes("{\"iCompanyID\":42,\"LicenseCount\":3}");
 
         [Fact]
@@ -57,29 +63,21 @@ namespace KioskSuite.Tests.BRIRONO
         {
             byte[] buf = new byte[8 + Plain.Length]; // E's layout: 8 zero bytes, then the data
             Buffer.BlockCopy(Plain, 0, buf, 8, Plain.Length);
-            byte[] one = Run(buf, Module1.Encrypt), two = Run(buf, Module1.Encrypt2);
+            byte[] one = Run(buf, M1<InPlace>("Encrypt")), two = Run(buf, M1<InPlace>("Encrypt2"));
             Assert.NotEqual(buf, one);
             Assert.NotEqual(one, two);
-            Assert.Equal(buf, Run(one, Module1.Decrypt));
-            Assert.Equal(buf, Run(two, Module1.Decrypt2));
-            Assert.NotEqual(buf, Run(two, Module1.Decrypt));
+            Assert.Equal(buf, Run(one, M1<InPlace>("Decrypt")));
+            Assert.Equal(buf, Run(two, M1<InPlace>("Decrypt2")));
+            Assert.NotEqual(buf, Run(two, M1<InPlace>("Decrypt")));
         }
 
-        static readonly (PaddedEncryptor enc, LicenseServerLib.PaddedDecryptor dec, int sum)[] Padded =
-        {
-            (Module1.EncryptPadded, Module1.DecryptPadded, 0),
-            (Module1.EncryptPaddedMd5, Module1.DecryptPaddedMd5, 16),
-            (Module1.EncryptPaddedCrc32, Module1.DecryptPaddedCrc32, 4),
-            (Module1.Encrypt2Padded, Module1.Decrypt2Padded, 0),
-            (Module1.Encrypt2PaddedMd5, Module1.Decrypt2PaddedMd5, 16),
-            (Module1.Encrypt2PaddedCrc32, Module1.Decrypt2PaddedCrc32, 4),
-        };
-
         [Theory]
-        [InlineData(0)] [InlineData(1)] [InlineData(2)] [InlineData(3)] [InlineData(4)] [InlineData(5)]
-        public void PaddedFormsRoundTripAndCheckTheirSum(int form)
+        [InlineData("Padded", 0)] [InlineData("PaddedMd5", 16)] [InlineData("PaddedCrc32", 4)]
+        [InlineData("2Padded", 0)] [InlineData("2PaddedMd5", 16)] [InlineData("2PaddedCrc32", 4)]
+        public void PaddedFormsRoundTripAndCheckTheirSum(string form, int sum)
         {
-            var (enc, dec, sum) = Padded[form];
+            var enc = M1<PaddedEncryptor>("Encrypt" + form);
+            var dec = M1<LicenseServerLib.PaddedDecryptor>("Decrypt" + form);
             byte[] msg = new byte[Plain.Length + 10 + sum + 20]; // as EPd sizes it, with a padding of 20
             using (ByteArrayPin src = new ByteArrayPin())
             using (ByteArrayPin dst = new ByteArrayPin())
@@ -96,7 +94,7 @@ namespace KioskSuite.Tests.BRIRONO
         [Fact]
         public void CheckResponseRefuses()
         {
-            Assert.False(Module1.CheckResponse(123456, 123456));
+            Assert.False(M1<Func<int, int, bool>>("CheckResponse")(123456, 123456));
         }
     }
 }
