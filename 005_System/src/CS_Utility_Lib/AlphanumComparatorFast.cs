@@ -88,9 +88,9 @@ namespace CS_Utility_Lib {
                 // Both chunks are digit runs, so they compare by value and "9" sorts before "10".
                 if (char.IsDigit(space1[0])
                     && char.IsDigit(space2[0])) {
-                    var thisNumericChunk = new BigInteger(str1);
+                    var thisNumericChunk = BigInteger.Parse(str1);
 
-                    var thatNumericChunk = new BigInteger(str2);
+                    var thatNumericChunk = BigInteger.Parse(str2);
 
                     result = thisNumericChunk.CompareTo(thatNumericChunk);
                 }

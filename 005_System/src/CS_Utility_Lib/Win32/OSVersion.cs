@@ -138,7 +138,11 @@ namespace CS_Utility_Lib.Win32
 			/// Terminal Services installed, Multi-User, App mode. (Term Server Named pipe)
 			/// </summary>
 			[StringValue("Terminal Services Installed, Multi User Application Mode.")]
-			Multi_User_Application=2 
+			Multi_User_Application=2,
+			/// <summary>
+			/// A terminal server (application mode): the same value as Multi_User_Application.
+			/// </summary>
+			Present=Multi_User_Application
 		}
 		//OSSKU from wmi. (Get-WmiObject -Class Win32_OperatingSystem).OperatingSystemSKU
 		public enum OSSKU : uint
