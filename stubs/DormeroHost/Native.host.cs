@@ -1,65 +1,23 @@
 // Stand-in for the native kiosk host's types that Dormero's Events read through pointers (the host is
 // a 32-bit C++ program, not in this repository; compiled into Dormero.dll). A CKioControl holds
 // 32-bit "native addresses" of its ATL strings and of its toolbar; here such an address is an
-// offset into one block of native memory that the host stand-in (or a test) fills with Alloc and
-// NewString. Address 0 reads as an empty string.
+// offset into one block of native memory (NativeHeap) that the host stand-in (or a test) fills
+// with Alloc and NewString. Address 0 reads as an empty string.
 using System;
 using System.Runtime.InteropServices;
 
 internal static unsafe class Module1
 {
-	private const int HeapSize = 1 << 20;
-
-	private static readonly byte* heap = (byte*)Marshal.AllocHGlobal(HeapSize);
-
-	private static int used = 16;
-
-	static Module1()
-	{
-		for (int i = 0; i < used; i++)
-			heap[i] = 0;
-	}
-
-	/// <summary>Zeroed native memory of cb bytes; returns its 32-bit address.</summary>
-	internal static int Alloc(int cb)
-	{
-		lock (typeof(Module1))
-		{
-			int address = used;
-			if (cb < 0 || HeapSize - used < cb + 4)
-				throw new OutOfMemoryException();
-			used += (cb + 3) & ~3;
-			for (int i = 0; i < cb; i++)
-				heap[address + i] = 0;
-			return address;
-		}
-	}
-
-	internal static void* Ptr(int address)
-	{
-		return heap + address;
-	}
-
-	/// <summary>A null-terminated UTF-16 copy of s; its address is what an ATL string holds.</summary>
-	internal static int NewString(string s)
-	{
-		int address = Alloc((s.Length + 1) * 2);
-		char* chars = (char*)(heap + address);
-		for (int i = 0; i < s.Length; i++)
-			chars[i] = s[i];
-		return address;
-	}
-
 	/// <summary>The characters of an ATL string.</summary>
 	internal static char* jm(ATL.bb* p)
 	{
-		return (char*)(heap + p->p);
+		return (char*)Dormero.NativeHeap.Ptr(p->p);
 	}
 
 	/// <summary>The characters of the ATL string at a 32-bit address.</summary>
 	internal static char* jm(int p)
 	{
-		return jm((ATL.bb*)(heap + p));
+		return jm((ATL.bb*)Dormero.NativeHeap.Ptr(p));
 	}
 
 	internal static void jp(ATL.ba* target, ATL.ba* source)
@@ -85,6 +43,52 @@ namespace ATL
 
 namespace Dormero
 {
+	/// <summary>The host's 32-bit address space: offsets into one block.</summary>
+	internal static unsafe class NativeHeap
+	{
+		private const int HeapSize = 1 << 20;
+
+		private static readonly byte* heap = (byte*)Marshal.AllocHGlobal(HeapSize);
+
+		private static int used = 16;
+
+		static NativeHeap()
+		{
+			for (int i = 0; i < used; i++)
+				heap[i] = 0;
+		}
+
+		/// <summary>Zeroed native memory of cb bytes; returns its 32-bit address.</summary>
+		internal static int Alloc(int cb)
+		{
+			lock (typeof(NativeHeap))
+			{
+				int address = used;
+				if (cb < 0 || HeapSize - used < cb + 4)
+					throw new OutOfMemoryException();
+				used += (cb + 3) & ~3;
+				for (int i = 0; i < cb; i++)
+					heap[address + i] = 0;
+				return address;
+			}
+		}
+
+		internal static void* Ptr(int address)
+		{
+			return heap + address;
+		}
+
+		/// <summary>A null-terminated UTF-16 copy of s; its address is what an ATL string holds.</summary>
+		internal static int NewString(string s)
+		{
+			int address = Alloc((s.Length + 1) * 2);
+			char* chars = (char*)(heap + address);
+			for (int i = 0; i < s.Length; i++)
+				chars[i] = s[i];
+			return address;
+		}
+	}
+
 	/// <summary>The browser's COM object; only its address crosses to add-ons.</summary>
 	internal struct IWebBrowser2
 	{

@@ -1,0 +1,29 @@
+using SydaTor;
+using Xunit;
+
+namespace KioskSuite.Tests.SydaTor
+{
+    public class BrimetixPreviewCtrlTests
+    {
+        private class Bag : IPropertyBag
+        {
+            public int Read(string pszPropName, out object pVar, IErrorLog pErrorLog)
+            {
+                pVar = pszPropName == "WindowName" ? "Cam1" : null;
+                return pVar == null ? unchecked((int)0x80070057) : 0;
+            }
+
+            public int Write(string pszPropName, ref object pVar) => 0;
+        }
+
+        [Fact]
+        public void PropertyBagNamesThePreviewWindow()
+        {
+            using (var control = new BrimetixPreviewCtrl())
+            {
+                Assert.Equal(0, ((IPersistPropertyBag)control).Load(new Bag(), null));
+                Assert.Equal("Cam1", control.WindowName);
+            }
+        }
+    }
+}
