@@ -18,6 +18,9 @@ fi
 # Windows API stand-in for Mono (stubs/w32), rebuilt only when its source is newer
 [ stubs/w32/libw32stub.so -nt stubs/w32/w32stub.c ] ||
   gcc -shared -fPIC -O2 -Wall -o stubs/w32/libw32stub.so stubs/w32/w32stub.c -lX11 -lpthread
+# Licence library stand-in (stubs/DormeroLib, always refuses), rebuilt only when its source is newer
+[ stubs/DormeroLib/libDormeroLib.so -nt stubs/DormeroLib/DormeroLib.c ] ||
+  gcc -shared -fPIC -O2 -Wall -o stubs/DormeroLib/libDormeroLib.so stubs/DormeroLib/DormeroLib.c
 dotnet build KioskSuite.slnx -nologo -v q
 [ "${1:-}" = "--no-test" ] && exit 0
 # Private Mono registry and event log for the test run; backslash paths work under MONO_IOMAP.

@@ -3,7 +3,6 @@ using System;
 using System.IO;
 
 using KwIfc;
-using DormeRo.Localization;
 using DormeRo.Licensing;
 
 using Microsoft.Win32.WinAPI;

@@ -278,8 +278,10 @@ namespace DordaVel
             // The default is the machine name, read when the table is populated.
             AddStringSetting(Hive, KeyName, "System_ID", Environment.MachineName, null);
             AddStringSetting(Hive, KeyName, "Transaction_Number", null, null);
-            AddDwordSetting(Hive, KeyName, "Type", 0, 4, 0, null);
-            AddDwordSetting(Hive, KeyName, "Type_cfg", 0, 4, 0, null);
+            // Type holds a KWLicenseTypes number (LicenseServer is 5), Type_cfg the LicenseTypes
+            // number GetNewKWLicense was given (FullKWK is 6).
+            AddDwordSetting(Hive, KeyName, "Type", 0, 5, 0, null);
+            AddDwordSetting(Hive, KeyName, "Type_cfg", 0, 6, 0, null);
             AddDwordSetting(Hive, KeyName, "User Count", 0, Int32.MaxValue, 0, null);
 
             KeyName = KWRootKey + @"\ConfigTool";

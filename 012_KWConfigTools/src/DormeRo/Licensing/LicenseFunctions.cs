@@ -130,6 +130,7 @@ namespace DormeRo.Licensing
                 case LicenseTypes.MultiUser:
                 case LicenseTypes.TimeLimited:
                 case LicenseTypes.Subscription:
+                case LicenseTypes.FullKWK:
                     return KWLicenseTypes.MultiUser;
                 case LicenseTypes.Volume:
                     return KWLicenseTypes.Volume;
@@ -440,6 +441,31 @@ namespace DormeRo.Licensing
                 // Make sure the result is big enough for whatever the lib decides its length is.
                 strOut = string.Empty.PadLeft(256, ' ');
                 return AuthenticateCore2((uint)Model, (uint)LicenseType, LicenseCode, (uint)UserCount, CompanyName, strOut, strOut.Length, KWLBnDatBytes, KWLBnDatBytes.Length);
+            }
+            catch (Exception ex)
+            {
+                strOut = ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The check without the KWLBn.dat data (AuthenticateCore); returns the native result,
+        /// with the native message in strOut.
+        /// </summary>
+        internal static bool ValidateCode(ProductModels Model, KWLicenseTypes LicenseType, string LicenseCode, int UserCount, string CompanyName, out string strOut)
+        {
+            strOut = null;
+            try
+            {
+                if (GetDormeroLibVersion() < MIN_LIB_VERSION)
+                {
+                    strOut = "DormeroLib Version below version required.";
+                    return false;
+                }
+
+                strOut = string.Empty.PadLeft(256, ' ');
+                return AuthenticateCore((uint)Model, (uint)LicenseType, LicenseCode, (uint)UserCount, CompanyName, strOut, strOut.Length);
             }
             catch (Exception ex)
             {

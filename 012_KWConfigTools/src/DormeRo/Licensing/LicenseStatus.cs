@@ -11,6 +11,8 @@ namespace DormeRo.Licensing
         TimeLimited,
         Subscription,
         LicenseServer,
+        // A full 16-digit KWK licence: bound to the System ID, checked like a time-limited one.
+        FullKWK,
     };
 
     internal enum ProxyModes

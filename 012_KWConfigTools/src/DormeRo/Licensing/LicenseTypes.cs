@@ -10,7 +10,9 @@ namespace DormeRo.Licensing
         Volume = 0x02,
         Server = 0x03,
         Short = 0x04,
-        LicenseServer = 0x05
+        LicenseServer = 0x05,
+        // Not a licence type: the type could not be determined (FormKWLicense).
+        UNKNOWN = -1
     };
 
     // product identifier
