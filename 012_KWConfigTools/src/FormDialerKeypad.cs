@@ -22,7 +22,7 @@ namespace KW_ConfigTools {
 
 		private void btnVirtKBPrev_Click(object sender, EventArgs e) {
 			string path = !String.IsNullOrEmpty(txtVirtKBPath.Text) ? txtVirtKBPath.Text : "res://" + SubMain.install_path + "\\" + "DormeRo" + ".exe//220";
-			using(FormVirtKBPrev form = new FormVirtKBPrev(path, (int)numVirtKBWidth.Value, (int)numVirtKBHeight.Value)) {
+			using(FormVirtKBPrev form = new FormVirtKBPrev(path, (int)numVirtKBWidth.Value, (int)numVirtKBHeight.Value, true, false)) {
 				// For example, a trackbar value of 128 gives an opacity of about 0.50.
 				form.Opacity = tbOpacity.Value / (double)tbOpacity.Maximum;
 				form.ShowDialog(this);

@@ -10,6 +10,8 @@ using System.Xml;
 using System.Net;
 
 using KW_ConfigTools.Net;
+using HttpPostFiles = KW_ConfigTools.Net.HttpPostFiles;
+using PostFile = KW_ConfigTools.Net.PostFile;
 using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
