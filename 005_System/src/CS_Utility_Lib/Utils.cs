@@ -118,9 +118,8 @@ namespace CS_Utility_Lib
 			table.Columns.Add("Text", typeof(string));
 			foreach (FieldInfo field in enumType.GetFields(BindingFlags.Public | BindingFlags.Static))
 			{
-				Enum value = (Enum)field.GetValue(null);
-				string text = value.GetStringValue();
-				table.Rows.Add(Convert.ToInt32(value), string.IsNullOrEmpty(text) ? field.Name : text);
+				StringValueAttribute[] text = (StringValueAttribute[])field.GetCustomAttributes(typeof(StringValueAttribute), false);
+				table.Rows.Add(Convert.ToInt32(field.GetValue(null)), text.Length > 0 ? text[0].Value : field.Name);
 			}
 			comboBox.DataSource = null;
 			comboBox.ValueMember = "Value";

@@ -142,6 +142,7 @@ namespace CS_Utility_Lib.Win32
 			/// <summary>
 			/// A terminal server (application mode): the same value as Multi_User_Application.
 			/// </summary>
+			[StringValue("Terminal Services Installed, Multi User Application Mode.")]
 			Present=Multi_User_Application
 		}
 		//OSSKU from wmi. (Get-WmiObject -Class Win32_OperatingSystem).OperatingSystemSKU
