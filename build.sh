@@ -8,6 +8,7 @@ need=()
 command -v mono >/dev/null || need+=(mono-devel)
 command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v xauth >/dev/null || need+=(xauth)
+command -v csharp >/dev/null || need+=(mono-csharp-shell)  # the README's library examples
 command -v gcc >/dev/null || need+=(gcc)
 [ -f /usr/include/X11/Xlib.h ] || need+=(libx11-dev)
 [ -f /usr/include/stdio.h ] || need+=(libc6-dev)

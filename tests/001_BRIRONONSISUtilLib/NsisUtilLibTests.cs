@@ -1,0 +1,29 @@
+using System;
+using BRIRONO.NSIS.UtilLib;
+using Xunit;
+
+namespace KioskSuite.Tests.NsisUtilLib
+{
+    public class NsisUtilLibTests
+    {
+        // Without IIS (as here) the site getters fall back to 0 and null rather than throwing.
+        [Fact]
+        public void SiteListWithoutIisIsEmpty()
+        {
+            var iis = new IISUtils();
+            Assert.Equal(0, iis.GetAllWebSitesCount());
+            Assert.Null(iis.GetAllWebSitesIdAtIndex(0));
+            Assert.Null(iis.GetAllWebSitesNameAtIndex(0));
+            Assert.Null(iis.GetWebSiteIdFromName("Default Web Site"));
+        }
+
+        [Fact]
+        public void CustomHeaderNeedsSiteDirAndHeaderNames()
+        {
+            var iis = new IISUtils();
+            Assert.Equal("Parameter 'WebSiteId' cannot be null or empty.", Assert.Throws<Exception>(() => iis.SetCustomHeaderOnVDir("", "kiosk", "X-Kiosk", "1")).Message);
+            Assert.Equal("Parameter 'VDirName' cannot be null or empty.", Assert.Throws<Exception>(() => iis.SetCustomHeaderOnVDir("1", null, "X-Kiosk", "1")).Message);
+            Assert.Equal("Parameter 'HeaderName' cannot be null or empty.", Assert.Throws<Exception>(() => iis.SetCustomHeaderOnVDir("1", "kiosk", "", null)).Message);
+        }
+    }
+}
