@@ -159,6 +159,27 @@ namespace KioskSuite.Tests.UtilityLib
         }
 
         [Fact]
+        public void CrossProcessLockExcludesOtherHoldersAndCountsEnters()
+        {
+            string name = "kiosk-" + Guid.NewGuid().ToString("N");
+            using (var held = CrossProcessLock.EnterLock(name))
+            {
+                Assert.Equal(@"Global\" + name, held.Name);
+                bool other = true;
+                var t = new Thread(() => { other = CrossProcessLock.TryEnterLock(name, 50, out var l); l.Dispose(); });
+                t.Start(); t.Join();
+                Assert.False(other); // the mutex belongs to this thread
+                held.Enter();        // reentrant for its owner
+                Assert.Throws<LockImbalanceException>(() => held.Dispose()); // two enters, no exits
+            }
+            var free = CrossProcessLock.Create(name);
+            Assert.Throws<LockImbalanceException>(() => free.Exit());
+            Assert.True(free.TryEnter());
+            free.Exit();
+            free.Dispose();
+        }
+
+        [Fact]
         public void EventInvokerRunsHandlerOnTheSyncObjectsThread()
         {
             Form form = null;
