@@ -153,7 +153,8 @@ namespace KW_ConfigTools
 					this.comboSelect_Registry.Items.Add(keys[i]);
 				}
 			}
-			this.comboSelect_Registry.SelectedIndex = 0;
+			if (this.comboSelect_Registry.Items.Count > 0)
+				this.comboSelect_Registry.SelectedIndex = 0;
 		}
 	}
 }

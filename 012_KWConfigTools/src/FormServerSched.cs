@@ -1447,16 +1447,15 @@ namespace KW_ConfigTools {
                     // does not name an existing file.
                     opnDB.FileName = SubMain.install_path + "\\KioskStats.mdb";
                 }
-                // The dialog result is not checked, so whatever FileName holds afterwards,
-                // including the preset name after a cancel, is copied back.
-                opnDB.ShowDialog(this);
-                txtStatsDB.Text = opnDB.FileName;
+                // A cancelled dialog leaves the field as it was.
+                if (opnDB.ShowDialog(this) == DialogResult.OK)
+                    txtStatsDB.Text = opnDB.FileName;
             } else if ((sender as Button) == btnUpdateRoot) {
                 if (Directory.Exists(txtUpdateRoot.Text.Trim())) {
                     fldrSelect.SelectedPath = txtUpdateRoot.Text.Trim();
                 }
-                fldrSelect.ShowDialog(this);
-                txtUpdateRoot.Text = fldrSelect.SelectedPath;
+                if (fldrSelect.ShowDialog(this) == DialogResult.OK)
+                    txtUpdateRoot.Text = fldrSelect.SelectedPath;
             }
         }
 

@@ -124,12 +124,16 @@ namespace KW_ConfigTools
 			{
 				foreach (X509ChainStatus k in chain.ChainStatus)
 				{
+					// Bits as in the licence server's flags: 1 time errors, 3 an untrusted root.
+					if ((certbf[1] && (k.Status == X509ChainStatusFlags.NotTimeValid || k.Status == X509ChainStatusFlags.NotTimeNested)) || (certbf[3] && k.Status == X509ChainStatusFlags.UntrustedRoot))
+						continue;
 					if (k.Status != X509ChainStatusFlags.NoError)
 						if (DialogResult.No == MessageBox.Show("The following SSL error was encountered:\r\n\r\n" + k.StatusInformation + "\r\n\r\n" + "Would you like to continue?\r\n\r\nNOTE: SSL errors can impact DormeRo's server communication.\r\nDormeRo can be configured to ignore some SSL errors.\r\nThe available SSL options can be found in the 'Advanced Server Settings' dialog.", "SSL Error", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2))
 							return false;
 				}
 			}
-			if ((sslErrors & SslPolicyErrors.RemoteCertificateNameMismatch) == SslPolicyErrors.RemoteCertificateNameMismatch)
+			// Bit 0 ignores a name mismatch.
+			if ((sslErrors & SslPolicyErrors.RemoteCertificateNameMismatch) == SslPolicyErrors.RemoteCertificateNameMismatch && !certbf[0])
 				if (DialogResult.No == MessageBox.Show("The following SSL error was encountered:\r\n\r\n" + "Certificate name mismatch.\r\n\r\n" + "Would you like to continue?\r\n\r\nNOTE: SSL errors can impact DormeRo's server communication.\r\nDormeRo can be configured to ignore some SSL errors.\r\nThe available SSL options can be found in the 'Advanced Server Settings' dialog.", "SSL Error", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2))
 					return false;
 			if ((sslErrors & SslPolicyErrors.RemoteCertificateNotAvailable) == SslPolicyErrors.RemoteCertificateNotAvailable)
