@@ -1,4 +1,3 @@
-using DormeRoLicenseLib;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;
@@ -117,7 +116,7 @@ namespace KW_ConfigTools {
 						
 						/* Age monitor settings */
 						switch (_Owner.Selected_RM_DevType) {
-							case (int)MonitoredDevices.AgeMonitorWithTemperatureAndHumiditySensor:
+							case (int)MonitoredDevices.WatchportH:
 								/* Humidity Max/Min */
 								if (_Owner.Selected_RM_Item.Limits.Count > 0) {
 									// Humidity limits are clamped to 0..100 before assignment.

@@ -54,7 +54,7 @@ namespace KW_ConfigTools
                         _Owner.Selected_RM_Item.Device_Queue_Age = (int)numRMQueueLimit.Value;
                         switch (_Owner.Selected_RM_DevType)
                         {
-                            case (int)DeviceMonitoringTypes.Web:
+                            case (int)MonitoredDevices.WatchportH:
                                 // Web devices always hold exactly two limits, humidity first and
                                 // temperature second, so the list is rebuilt in that order on
                                 // every save.
@@ -62,7 +62,7 @@ namespace KW_ConfigTools
                                 _Owner.Selected_RM_Item.Limits.Add(new DeviceMonitoringItemLimit(numMDWPHHumidityMin.Value, numMDWPHHumidityMax.Value));
                                 _Owner.Selected_RM_Item.Limits.Add(new DeviceMonitoringItemLimit(numMDWPHTempMin.Value, numMDWPHTempMax.Value));
                                 break;
-                            case (int)DeviceMonitoringTypes.BillAcceptor:
+                            case (int)MonitoredDevices.MEIBillAcceptorSerial:
                                 // An edited bill acceptor keeps its existing single limit; the
                                 // placeholder 70..85 pair is only written when the item does not
                                 // already hold exactly one limit.
@@ -89,12 +89,12 @@ namespace KW_ConfigTools
                         newNfoItem.Device_Queue_Age = (int)numRMQueueLimit.Value;
                         switch (newNfoItem.Device_Type)
                         {
-                            case (int)DeviceMonitoringTypes.Web:
+                            case (int)MonitoredDevices.WatchportH:
                                 newNfoItem.Limits.Clear();
                                 newNfoItem.Limits.Add(new DeviceMonitoringItemLimit(numMDWPHHumidityMin.Value, numMDWPHHumidityMax.Value));
                                 newNfoItem.Limits.Add(new DeviceMonitoringItemLimit(numMDWPHTempMin.Value, numMDWPHTempMax.Value));
                                 break;
-                            case (int)DeviceMonitoringTypes.BillAcceptor:
+                            case (int)MonitoredDevices.MEIBillAcceptorSerial:
                                 newNfoItem.Limits.Clear();
                                 newNfoItem.Limits.Add(new DeviceMonitoringItemLimit(70, 85)); // This setting doesn't mean anything, but we do need to have a value
                                 break;
@@ -313,14 +313,14 @@ namespace KW_ConfigTools
                     // ScanShell and ChipDNA devices need a separately installed support package;
                     // when the registry shows it missing or at another major or minor version, the
                     // user is offered a download.
-                    if ((int)InputDevices.ScanShell == newInItem.Type)
+                    if ((int)InputDevices.DriverLicenseOCR == newInItem.Type)
                     {
                         if (IsSupportDependencyUpToDate(SupportFilesDependencyType.ScanShell) == false)
                         {
                             IDDownloadDeviceInstaller(FormDownloadFile.FileDownloadType.TOCRInstaller);
                         }
                     }
-                    if ((int)InputDevices.ChipDNA == newInItem.Type)
+                    if ((int)InputDevices.ChipDNA_Device == newInItem.Type)
                     {
                         if (IsSupportDependencyUpToDate(SupportFilesDependencyType.ChipDNA) == false)
                         {
