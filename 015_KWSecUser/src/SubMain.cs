@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Threading;
 using Microsoft.Win32;
 using CS_Utility_Lib;
+using Win32 = CS_Utility_Lib.Win32;
 
 namespace KW_Sec_User
 {
