@@ -9,7 +9,15 @@ using Xunit;
 
 namespace KioskSuite.Tests.CSUtilityLib
 {
+    /// <summary>
+    /// Forms shown on other threads at the same time can crash Mono's text rendering (Pango), so
+    /// form tests of this collection run alone.
+    /// </summary>
+    [CollectionDefinition("WinForms UI", DisableParallelization = true)]
+    public class WinFormsUiCollection { }
+
     /// <summary>Controls are built on a form shown under Xvfb.</summary>
+    [Collection("WinForms UI")]
     public class FormsUtilsTests
     {
         static void OnShownForm(Action<Form> check)
