@@ -11,6 +11,8 @@ namespace KW_ConfigTools
         /// </summary>
         NoRestrictions = 0,
         WhiteList = 1,
-        BlackList = 2
+        BlackList = 2,
+        // The name SecurityAudit uses for a list that restricts nothing.
+        Disabled = NoRestrictions
     }
 }

@@ -5,6 +5,7 @@ using System.Net.Cache;
 using System.Text;
 using System.Windows.Forms;
 using CS_Utility_Lib;
+using EZCrypto = CS_Utility_Lib.EZCrypto;
 
 namespace KW_ConfigTools
 {

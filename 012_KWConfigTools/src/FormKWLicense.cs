@@ -275,17 +275,17 @@ namespace KW_ConfigTools
             DataRow listRow = null;
 
             listRow = listTable.NewRow();
-            listRow["Value"] = (int)ProductModels.Basic;
+            listRow["Value"] = (int)ProductModels.DormeRoBasic;
             listRow["Name"] = "Basic";
             listTable.Rows.Add(listRow); listRow = null;
 
             listRow = listTable.NewRow();
-            listRow["Value"] = (int)ProductModels.Remote;
+            listRow["Value"] = (int)ProductModels.DormeRoRemoteMonitoring;
             listRow["Name"] = "Remote Monitoring";
             listTable.Rows.Add(listRow); listRow = null;
 
             listRow = listTable.NewRow();
-            listRow["Value"] = (int)ProductModels.Full;
+            listRow["Value"] = (int)ProductModels.DormeRoFull;
             listRow["Name"] = "Full";
             listTable.Rows.Add(listRow); listRow = null;
 
@@ -325,7 +325,7 @@ namespace KW_ConfigTools
             listTable.Rows.Add(listRow); listRow = null;
 
             listRow = listTable.NewRow();
-            listRow["Value"] = (int)ProxyModes.SystemProxy;
+            listRow["Value"] = (int)ProxyModes.DefaultProxy;
             listRow["Name"] = "Use Internet Explorer Settings";
             listTable.Rows.Add(listRow); listRow = null;
 
@@ -501,7 +501,7 @@ namespace KW_ConfigTools
 
             // Values not defined in ProductModels fall back to Basic.
             ProductModels model = (ProductModels)(Enum.IsDefined(typeof(ProductModels), (int)numModel.Value) ?
-                numModel.Value : (int)ProductModels.Basic);
+                numModel.Value : (int)ProductModels.DormeRoBasic);
 
             KWLicenseTypes licenseType = (KWLicenseTypes)(int)numLicenseType.Value;
             if (licenseType == KWLicenseTypes.LicenseServer)
@@ -611,7 +611,7 @@ namespace KW_ConfigTools
 
         private void btnGet_E_License_Click(object sender, EventArgs e)
         {
-            ProductModels model = (Enum.IsDefined(typeof(ProductModels), (int)numModel.Value) ? (ProductModels)(int)numModel.Value : ProductModels.Basic);
+            ProductModels model = (Enum.IsDefined(typeof(ProductModels), (int)numModel.Value) ? (ProductModels)(int)numModel.Value : ProductModels.DormeRoBasic);
             ProductCodes product = ProductCodes.KWK;
 
             LicenseTypes licType = (LicenseTypes)comboLicense_Type.SelectedValue;

@@ -6,8 +6,6 @@ using System.Runtime.InteropServices;
 
 using System.Windows.Forms;
 using AForge.Video.DirectShow;
-using CS_Utility;
-using DormeRoLicenseLib;
 using Newtonsoft.Json;
 
 namespace KW_ConfigTools

@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using CS_Utility_Lib;
-using BRIRONO.Shared.Utilities;
 using System.ServiceModel;
 using System.Web;
 

@@ -1420,7 +1420,7 @@ namespace KW_ConfigTools
 
                 switch(Item.Device_Type)
                 {
-                    case (int)MonitoredDevices.USC:
+                    case (int)MonitoredDevices.US_Micro_Products_8XXX:
                         // The stored subtype for USC is inverted: a stored 0 loads as 1 and any
                         // other value loads as 0. Save_To_Table inverts it back, so a stored 0
                         // round-trips as 0.
@@ -1525,7 +1525,7 @@ namespace KW_ConfigTools
                     settings_tbl.add_row("Data Transfer\\Monitoring\\Devices", "Device Queue Age " + (TO_Counter + 1), "dword", false, ReqConfigVer, kw_tabs.Data_Transfer_Monitoring_Devices, kw_xml_group.Data_Transfer_Monitoring_Devices, string.Empty, string.Empty, Item.Device_Queue_Age);
                     switch (Item.Device_Type)
                     {
-                        case (int)MonitoredDevices.USC:
+                        case (int)MonitoredDevices.US_Micro_Products_8XXX:
                             // This is the inverse of the USC mapping in Load: an item subtype of 1
                             // is stored as 0, and anything else is stored as 1.
                             settings_tbl.add_row("Data Transfer\\Monitoring\\Devices", "Device SubType " + (TO_Counter + 1), "dword", false, ReqConfigVer, kw_tabs.Data_Transfer_Monitoring_Devices, kw_xml_group.Data_Transfer_Monitoring_Devices, string.Empty, string.Empty, (Item.Device_Sub_Type == 1 ? 0 : 1));
@@ -2305,7 +2305,7 @@ namespace KW_ConfigTools
                     {
                         // A ScannedID device gets 8 named fields; every other type gets a field
                         // count of 0 and empty field values.
-                        case (int)InputDeviceTypes.ScannedID:
+                        case (int)InputDevices.DriverLicenseOCR:
                             Rows[0]["current_value"] = 8;
                             break;
                         default:
@@ -2321,7 +2321,7 @@ namespace KW_ConfigTools
                         // Verify Config File Supports Input + # Field \d+.
                         switch (Item.Type)
                         {
-                            case (int)InputDeviceTypes.ScannedID:
+                            case (int)InputDevices.DriverLicenseOCR:
                                 switch(FieldCount)
                                 {
                                     case 1:

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Win32;
-using CSUtilityLib;
 using System.Collections;
 using System.Data;
 using System.DirectoryServices;
@@ -13,9 +12,7 @@ using System.Text.RegularExpressions;
 using System.Security.AccessControl;
 using System.Net.NetworkInformation;
 using System.ServiceModel;
-using BRIRONO.Shared.UtilityLib;
 using Microsoft.Win32.SafeHandles;
-using DormeRoLib.Extensions;
 
 namespace KW_ConfigTools
 {    

@@ -14,8 +14,6 @@ using System.DirectoryServices;
 using CS_Utility_Lib;
 using Microsoft.Win32;
 using System.Web;
-using BRIRONO.Shared.UtilityLib;
-using DormeRo.NET.BlackList;
 using System.ServiceProcess;
 
 namespace KW_ConfigTools

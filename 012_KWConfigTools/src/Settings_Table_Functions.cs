@@ -13,6 +13,7 @@ using System.Data;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Collections;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Linq;
@@ -250,8 +251,9 @@ namespace KW_ConfigTools
                         sql_proc = root.GetAttribute("type");
                         if (sql_proc == "DormeRo")
                         {
-                            for (subnode = xmldoc.DocumentElement.FirstChild; subnode is XmlElement; subnode = subnode.NextSibling)
+                            for (subnode = xmldoc.DocumentElement.FirstChild; subnode != null; subnode = subnode.NextSibling)
                             {
+                                if (!(subnode is XmlElement)) continue;
                                 child_node = subnode.FirstChild;
 
                                 subkeyName = string.Empty;
@@ -265,7 +267,7 @@ namespace KW_ConfigTools
                                 if (subnode.Attributes.Count > 0 && subnode.Attributes["is64bit"] != null && (!(string.IsNullOrEmpty(subnode.Attributes["is64bit"].Value))))
                                     reg_val_is64bit = Convert.ToBoolean(subnode.Attributes["is64bit"].Value);
 
-                                while (child_node is XmlElement)
+                                while (child_node != null)
                                 {
                                     switch (child_node.Name)
                                     {
@@ -878,7 +880,7 @@ namespace KW_ConfigTools
                                         {
                                             if (!Convert.ToBoolean(updateRows[j]["fixed_location"]))
                                             {
-                                                this.add_xml_setting_node(ref doc, ref newelem, updateRows[j]["registry_key_path"].ToString(), updateRows[j]["registry_value_name"].ToString(), updateRows[j]["registry_value_type"].ToString(), updateRows[j]["current_value"].ToString(), Convert.ToBoolean(updateRows[j]["is_64bit"]), Convert.ToBoolean(rows[i]["is_exeWritable"]));
+                                                this.add_xml_setting_node(ref doc, ref newelem, updateRows[j]["registry_key_path"].ToString(), updateRows[j]["registry_value_name"].ToString(), updateRows[j]["registry_value_type"].ToString(), updateRows[j]["current_value"].ToString(), Convert.ToBoolean(updateRows[j]["is_64bit"]), Convert.ToBoolean(updateRows[j]["is_exeWritable"]));
                                             }
                                             else if (Convert.ToBoolean(updateRows[j]["fixed_location"]))
                                             {
@@ -1254,7 +1256,7 @@ namespace KW_ConfigTools
                         CurrentPanel = FindPanel("pnlKey_Print", SubMain.Main_Form);
                         break;
                     }
-                case kw_tabs.attract_screens:
+                case kw_tabs.attract_inactivity:
                     {
                         CurrentPanel = FindPanel("pnlAttract", SubMain.Main_Form);
                         break;
@@ -1742,7 +1744,7 @@ namespace KW_ConfigTools
                         CurrentPanel = FindPanel("pnlKey_Print", SubMain.Main_Form);
                         break;
                     }
-                case kw_tabs.attract_screens:
+                case kw_tabs.attract_inactivity:
                     {
                         CurrentPanel = FindPanel("pnlAttract", SubMain.Main_Form);
                         break;
@@ -2559,7 +2561,7 @@ namespace KW_ConfigTools
                         if (Unvalidated_rows != null && Unvalidated_rows.Length > 0 && Unvalidated_rows[0]["current_value"].ToString() == "1")
                         {
                             Unvalidated_rows = null;
-                            Unvalidated_rows = this.KwSettings.Select("tab_location = '" + ((ushort)3) + "' AND registry_key_path = 'Input' AND registry_value_name = 'Input" + (i == 1 ? string.Empty : i.ToString()) + "  Navigate Page'"); //External Devices tab
+                            Unvalidated_rows = this.KwSettings.Select("tab_location = '" + ((ushort)3) + "' AND registry_key_path = 'Input' AND registry_value_name = 'Input" + (i == 1 ? string.Empty : i.ToString()) + " Navigate Page'"); //External Devices tab
                             if (Unvalidated_rows != null && Unvalidated_rows.Length > 0 && Unvalidated_rows[0]["current_value"].ToString().Trim() == string.Empty)
                             {
                                 failed_settings = failed_settings + "\r\n\"Enable Input Devices\" is checked but no \"Input Navigate URL\" is specified";
@@ -2581,7 +2583,7 @@ namespace KW_ConfigTools
                 }
             }
 
-            if (tab_location == (ushort)kw_tabs.inactivity_timeout_warn || tab_location == (ushort)kw_tabs.attract_screens || tab_location == 9) //Screen saver and Xml save tab
+            if (tab_location == (ushort)kw_tabs.inactivity_timeout_warn || tab_location == (ushort)kw_tabs.attract_inactivity || tab_location == 9) //Screen saver and Xml save tab
             {
                 Unvalidated_rows = null;
                 Unvalidated_rows = this.KwSettings.Select("tab_location = '" + ((ushort)2) + "' AND form_control = 'chkActivateInactivity'"); //Screen saver
@@ -3412,6 +3414,9 @@ namespace KW_ConfigTools
                     dm.Device_Type = Convert.ToInt32(reg.GetValue("Device Type " + (i + 1),"0"), SubMain.NumberFormat);
 
                     dm.Device_Sub_Type = Convert.ToInt32(reg.GetValue("Device SubType " + (i + 1), "0"), SubMain.NumberFormat);
+                    // Stored inverted for this device, as Generic_Lists reads and writes it in the table.
+                    if (dm.Device_Type == (int)MonitoredDevices.US_Micro_Products_8XXX)
+                        dm.Device_Sub_Type = dm.Device_Sub_Type == 0 ? 1 : 0;
 
                     dm.Device_Name = reg.GetValue("Device Name " + (i + 1), string.Empty).ToString();
 

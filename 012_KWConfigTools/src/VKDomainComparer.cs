@@ -34,17 +34,17 @@ namespace KW_ConfigTools
             if (vk1 == null && vk2 == null) return 0;
             if (vk1 == null && vk2 != null)
             {
-                if (this.m_direction != SortDirection.ascending) return 1;
+                if (this.m_direction != SortDirection.Ascending) return 1;
                 return -1;
             }
             if (vk1 != null && vk2 == null)
             {
-                if (this.m_direction != SortDirection.ascending) return -1;
+                if (this.m_direction != SortDirection.Ascending) return -1;
                 return 1;
             }
             else
             {
-                if (this.m_direction != SortDirection.ascending)
+                if (this.m_direction != SortDirection.Ascending)
                 {
                     // Descending order swaps the operands instead of negating the result. A null
                     // Name throws here.

@@ -49,6 +49,15 @@ namespace KW_ConfigTools
         clickonce_config,
         protocol_ACL,
         server_cmd_schedule,
-        output_devices
+        output_devices,
+        // Other names the code uses; each is the group of the same number above.
+        CLR_Object = dot_net_assemblies,
+        Communications_Phone_Numbers = phone_general,
+        Data_Transfer_Monitoring_Devices = remote_monitoring,
+        Screen_Saver_Custom_Timeout = inactivity_settings,
+        Screen_Saver_Session_Devices = inactivity_settings,
+        Screen_Saver_PageControl = secondary_monitors,
+        Screen_Saver_URLs = attract_screens,
+        Security_Dialog_Blocking = dialog_blocking
     }; 
 }

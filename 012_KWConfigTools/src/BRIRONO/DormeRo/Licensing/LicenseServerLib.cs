@@ -18,9 +18,7 @@ using System.ServiceProcess;
 using System.Net.NetworkInformation;
 
 using Newtonsoft.Json;
-using CSUtilityLib;
 using BRIRONO.DormeRo.Licensing;
-using BRIRONO.Shared;
 
 namespace BRIRONO.DormeRo.Licensing
 {

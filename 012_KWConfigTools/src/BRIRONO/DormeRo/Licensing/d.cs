@@ -1,23 +1,15 @@
 using System.Windows.Forms;
-using DormeRo.Commands;
 using System.Collections.Generic;
 
 using Newtonsoft.Json;
 
-using CS_Utility_Lib.Classes;
-using CS_Utility_Lib.Security;
-using CS_Utility_Lib.XML;
 using CS_Utility_Lib;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Security.Principal;
-using CS_Utility_Lib.Forms;
 
 using System.Security;
-using CS_Utility_Lib.Forms.DTT.Templates;
-using CS_Utility_Lib.Forms.DTT;
 using BRIRONO.DormeRo.Licensing;
-using CS_Utility_Lib.Forms.DTT.Templates.T1;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;
 using System.Web;
@@ -120,7 +112,9 @@ namespace BRIRONO.DormeRo.Licensing
         UNAUTHORIZED = 6,
         INSECURE = 7,
         CMDFAILED = 8,
-        BANNED = 9
+        BANNED = 9,
+        // A result the server names outside the codes above; its data carries the message.
+        UNKNOWN = 10
     }
 
 }
