@@ -5,6 +5,7 @@ using Xunit;
 
 namespace KioskSuite.Tests.SystemReportingTool
 {
+    [Collection("WinForms UI")]   // forms shown at once can crash Mono's text rendering
     public class SystemReportingToolTests
     {
         [Fact]
