@@ -14,7 +14,7 @@ namespace KioskSuite.Tests.DordaVel
 	/// DordaVel run in the host stand-in (DormeroHost.exe, beside the tests) with its settings
 	/// seeded in a private Mono registry: each test is one host process fed host commands.
 	/// </summary>
-	public class DordaVelTests
+	public class DordaVelTests : IDisposable
 	{
 		const string Session = "addin/dordavel/timelimitedsession", Cards = "addin/dordavel/input devices";
 		const string Track1 = "%B4111111111111111^DOE/JOHN^2512101000?";
@@ -22,6 +22,8 @@ namespace KioskSuite.Tests.DordaVel
 		// The test folder (the assemblies may run from a shadow copy)
 		static readonly string bin = AppDomain.CurrentDomain.BaseDirectory;
 		readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dordavel-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		public void Dispose() => Directory.Delete(dir, true);
 
 		/// <summary>Seeds keys (path under HKLM\SOFTWARE\DormeRo, values "name|int|1" or "name|string|text")
 		/// with the add-on of the given class listed first, runs the commands, returns what the host printed.</summary>
