@@ -347,7 +347,7 @@ namespace KW_ConfigTools
                 }
                 else
                 {
-                    row = st.add_row(_baseRegKeyName, _domCountValName, "dword", _fixedLocation, _productType, _tabLocation, _xmlGroup, string.Empty, string.Empty, 0, int.MaxValue, 0, _isDeprecated, _isSuperSecret);
+                    row = st.add_row(_baseRegKeyName, _domCountValName, "dword", _fixedLocation, _productType, _tabLocation, _xmlGroup, string.Empty, string.Empty, -1, int.MaxValue, 0, _isDeprecated, _isSuperSecret);
                     row[st.current_value] = this.Count;
                 }
             }

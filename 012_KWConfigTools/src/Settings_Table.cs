@@ -63,6 +63,9 @@ namespace KW_ConfigTools
 				row[current_value] = row[default_value];
 			}
 			table.AcceptChanges();
+			// A live index on key path and value name, which the table's many selects by them use;
+			// without it each select over the whole table is rebuilt and a load takes minutes.
+			table.DefaultView.Sort = registry_key_path + ", " + registry_value_name;
 			KwSettings = table;
 		}
 

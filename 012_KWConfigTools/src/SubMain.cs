@@ -114,7 +114,10 @@ namespace KW_ConfigTools
             if (silent)
                 return RunSilent(xml_path) ? 0 : 1;
 
-            // The first instance hosts the XML loader; a second one hands its XML file over and ends.
+            // An XML file goes to a running instance when one takes it; else this instance starts,
+            // hosting the XML loader for the instances after it.
+            if (!string.IsNullOrEmpty(xml_path) && HandXmlToRunningInstance(xml_path))
+                return 0;
             XmlLoaderSvc loader = null;
             try
             {
@@ -122,8 +125,6 @@ namespace KW_ConfigTools
             }
             catch (Exception ex)
             {
-                if (!string.IsNullOrEmpty(xml_path) && HandXmlToRunningInstance(xml_path))
-                    return 0;
                 LogWarnFormat("The XML loader service could not be started; XML files are not taken over from other instances.\r\n\r\n{0}", ex.Message);
             }
 
@@ -177,7 +178,7 @@ namespace KW_ConfigTools
             }
             catch (Exception ex)
             {
-                LogWarnFormat("The XML file could not be handed to the running configuration tool.\r\n\r\n{0}", ex.Message);
+                LogWarnFormat("No running configuration tool took the XML file; this instance loads it.\r\n\r\n{0}", ex.Message);
                 return false;
             }
         }

@@ -1,0 +1,194 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using KW_ConfigTools;
+using Microsoft.Win32;
+using Xunit;
+
+namespace KioskSuite.Tests.KWConfigTools
+{
+    /// <summary>
+    /// The start's jobs: load from and save to the registry and XML files, the main window's
+    /// panels, and silent mode. SubMain's state is global, so these run with the other UI tests.
+    /// </summary>
+    [Collection("WinForms UI")]
+    public class LoadSaveTests
+    {
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "kwct-loadsave");
+
+        static Settings_Table_Functions FreshTable()
+        {
+            SubMain.silent = true;
+            SubMain.Main_Form = null;
+            SubMain.Settings = new Settings_Table_Functions();
+            SubMain.Settings.init();
+            return SubMain.Settings;
+        }
+
+        static string Current(string key, string name)
+        {
+            return SubMain.Settings[key, name][SubMain.Settings.current_value].ToString();
+        }
+
+        static string XmlFile(string name, string body)
+        {
+            Directory.CreateDirectory(Dir);
+            string path = Path.Combine(Dir, name);
+            File.WriteAllText(path, "<?xml version=\"1.0\"?><config type=\"DormeRo\" version=\"7.6.0\">" + body + "</config>");
+            return path;
+        }
+
+        static string Setting(string key, string name, string type, string value)
+        {
+            return "<setting is64bit=\"False\"><key-path>" + key + "</key-path><value-name>" + name + "</value-name><value-type>" + type + "</value-type><value>" + value + "</value></setting>";
+        }
+
+        /// <summary>Runs the script on an STA thread with the main window shown.</summary>
+        static void WithMainWindow(Action<FormMain> script)
+        {
+            Exception error = null;
+            var ui = new Thread(() =>
+            {
+                try
+                {
+                    FreshTable();
+                    using (var main = new FormMain())
+                    {
+                        SubMain.Main_Form = main;
+                        main.Show();
+                        Application.DoEvents();
+                        script(main);
+                    }
+                }
+                catch (Exception ex) { error = ex; }
+                finally { SubMain.Main_Form = null; SubMain.settings_loaded = false; }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            if (error != null) throw new Exception("UI thread failed", error);
+        }
+
+        [Fact]
+        public void RegistryLoadFillsPanelAndSavedChangeSurvivesReload()
+        {
+            const string loc = "DormeRo-h6-reg";
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey("SOFTWARE\\" + loc))
+                k.SetValue("Start Page", "http://kiosk.test/start");
+            WithMainWindow(main =>
+            {
+                SubMain.reg_location = loc;
+                main.LoadSettings(true, loc);
+                Assert.Equal("http://kiosk.test/start", main.txtStart_Page_URL.Text);
+                Assert.Equal(loc, SubMain.ConfigLocation);
+
+                main.ShowPanel(2);
+                main.chkActivateInactivity.Checked = true;
+                main.numInactivityTimer.Value = 240;
+                Assert.True(main.SaveCurrentPanel());
+                SubMain.Settings.Save_Settings(true, loc, null);
+            });
+            using (RegistryKey k = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + loc + "\\Screen Saver"))
+                Assert.Equal(240, k.GetValue("Wait Time"));
+            FreshTable();
+            SubMain.Settings.Load_Settings(true, loc, true, null);
+            Assert.Equal("1", Current("Screen Saver", "Activate"));
+            Assert.Equal("240", Current("Screen Saver", "Wait Time"));
+        }
+
+        [Fact]
+        public void SwitchingPanelsKeepsEditsAndRefusesInvalidOnes()
+        {
+            WithMainWindow(main =>
+            {
+                main.LoadSettings(true, null);
+                main.txtStart_Page_URL.Text = "http://edited/";
+                main.TabList.Items[4].Selected = true;
+                Assert.Equal((ushort)kw_tabs.browser, main.CurrPanel);
+                Assert.Equal("http://edited/", Current("", "Start Page"));
+                main.TabList.Items[0].Selected = true;
+                Assert.Equal("http://edited/", main.txtStart_Page_URL.Text);
+
+                // A new passcode that the confirmation does not match keeps the user on the panel.
+                SubMain.silent = true;
+                main.txtNew_Passcode.Text = "1111";
+                main.txtConfirm_Passcode.Text = "2222";
+                main.TabList.Items[1].Selected = true;
+                Assert.Equal((ushort)kw_tabs.general, main.CurrPanel);
+            });
+        }
+
+        [Fact]
+        public void XmlSaveWritesCheckedGroupsAndLoadsBack()
+        {
+            FreshTable();
+            SubMain.Settings.Reset_Settings_Table();
+            SubMain.Settings["", "Start Page"][SubMain.Settings.current_value] = "http://xml.test/";
+            SubMain.Settings["Data Transfer\\Statistics", "kiosk_name"][SubMain.Settings.current_value] = "K7";
+            SubMain.Settings["ConfigTool\\XML", "Print Settings"][SubMain.Settings.current_value] = 0;
+            string path = Path.Combine(Dir, "saved.xml");
+            Directory.CreateDirectory(Dir);
+            SubMain.Settings.Save_Settings(false, path, null);
+
+            var doc = new XmlDocument();
+            doc.Load(path);
+            Assert.Equal("7.6.0", doc.DocumentElement.GetAttribute("version"));
+            Assert.Matches("^\\{[0-9A-F-]{36}\\}$", doc.DocumentElement.GetAttribute("guid"));
+            Assert.NotNull(doc.SelectSingleNode("/config/setting[value-name='Start Page' and value='http://xml.test/']"));
+            Assert.NotNull(doc.SelectSingleNode("/config/ct_setting[key-path='HKLM\\SOFTWARE\\DormeRo\\ConfigTool\\XML']"));
+            Assert.Null(doc.SelectSingleNode("/config/setting[value-name='Modal Print Alert']"));
+
+            FreshTable();
+            SubMain.Settings.Load_Settings(false, path, true, null);
+            Assert.Equal("http://xml.test/", Current("", "Start Page"));
+            Assert.Equal("K7", Current("Data Transfer\\Statistics", "kiosk_name"));
+            Assert.Equal(path, SubMain.ConfigLocation);
+        }
+
+        [Fact]
+        public void XmlWithOutOfRangeOrNonNumericValueIsReportedNotLoaded()
+        {
+            string path = XmlFile("bad.xml", "<!-- a comment first -->" +
+                Setting("Screen Saver", "Wait Time", "dword", "5") +
+                Setting("Screen Saver", "Page Delay", "dword", "abc") +
+                Setting("Screen Saver", "Activate", "dword", "1"));
+            FreshTable();
+            SubMain.Settings.Load_Settings(false, path, true, null);
+            Assert.Equal("300", Current("Screen Saver", "Wait Time"));
+            Assert.Equal("30", Current("Screen Saver", "Page Delay"));
+            Assert.Equal("1", Current("Screen Saver", "Activate"));
+            var entries = new EventLog("Application").Entries.Cast<EventLogEntry>().Select(e => e.Message);
+            Assert.Contains(entries, m => m.Contains("Screen Saver\\Wait Time was out of bounds."));
+        }
+
+        [Fact]
+        public void SilentModeSavesTheXmlToTheRegistryWithoutAWindow()
+        {
+            const string loc = "DormeRo-h6-silent";
+            string path = XmlFile("silent.xml", Setting("HKLM\\SOFTWARE\\DormeRo\\", "Start Page", "string", "http://silent.test/"));
+            var psi = new ProcessStartInfo("mono", "\"" + typeof(SubMain).Assembly.Location + "\" /silent \"/xml=" + path + "\" /reg=" + loc)
+            {
+                UseShellExecute = false,
+            };
+            psi.EnvironmentVariables.Remove("DISPLAY");
+            using (var p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(120000));
+                Assert.Equal(0, p.ExitCode);
+            }
+            using (RegistryKey k = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + loc))
+                Assert.Equal("http://silent.test/", k.GetValue("Start Page"));
+
+            psi.Arguments = "\"" + typeof(SubMain).Assembly.Location + "\" /silent \"/xml=" + Path.Combine(Dir, "missing.xml") + "\" /reg=" + loc;
+            using (var p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(120000));
+                Assert.Equal(1, p.ExitCode);
+            }
+        }
+    }
+}
