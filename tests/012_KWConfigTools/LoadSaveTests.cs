@@ -96,7 +96,7 @@ namespace KioskSuite.Tests.KWConfigTools
                 Assert.Equal(240, k.GetValue("Wait Time"));
             FreshTable();
             SubMain.Settings.Load_Settings(true, loc, true, null);
-            Assert.Equal("1", Current("Screen Saver", "Activate"));
+            Assert.Equal("1", Current("Screen Saver", "Activate Screen Saver"));
             Assert.Equal("240", Current("Screen Saver", "Wait Time"));
         }
 
@@ -155,12 +155,12 @@ namespace KioskSuite.Tests.KWConfigTools
             string path = XmlFile("bad.xml", "<!-- a comment first -->" +
                 Setting("Screen Saver", "Wait Time", "dword", "5") +
                 Setting("Screen Saver", "Page Delay", "dword", "abc") +
-                Setting("Screen Saver", "Activate", "dword", "1"));
+                Setting("Screen Saver", "Activate Screen Saver", "dword", "1"));
             FreshTable();
             SubMain.Settings.Load_Settings(false, path, true, null);
             Assert.Equal("300", Current("Screen Saver", "Wait Time"));
             Assert.Equal("30", Current("Screen Saver", "Page Delay"));
-            Assert.Equal("1", Current("Screen Saver", "Activate"));
+            Assert.Equal("1", Current("Screen Saver", "Activate Screen Saver"));
             var entries = new EventLog("Application").Entries.Cast<EventLogEntry>().Select(e => e.Message);
             Assert.Contains(entries, m => m.Contains("Screen Saver\\Wait Time was out of bounds."));
         }
