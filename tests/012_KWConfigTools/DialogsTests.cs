@@ -16,6 +16,18 @@ namespace KioskSuite.Tests.KWConfigTools
             if (f.Visible) f.Close();
         }
 
+        static void Ok(Form f)
+        {
+            Button ok = (f.AcceptButton as Button) ?? ToolUi.Buttons(f).First(b => b.Text.Replace("&", "") == "OK");
+            ok.PerformClick();
+            Assert.False(f.Visible, f.Text + " refused its values");
+        }
+
+        static T Get<T>(Form f, string name) where T : Control
+        {
+            return (T)ToolUi.Find(f, name);
+        }
+
         static void Opens<T>(FormMain main, Control ctrl) where T : Form
         {
             ToolUi.Modal<T>(() => ToolUi.Click(main, ctrl), Cancel);
@@ -73,6 +85,83 @@ namespace KioskSuite.Tests.KWConfigTools
                 OpensFromMenu<FormConfigPrefs>(main, "Configuration Preferences...");
                 OpensFromMenu<FormEventLog>(main, "Event Log...");
                 OpensFromMenu<FormKWLicense>(main, "License...");
+            });
+        }
+    
+
+        [Fact]
+        public void BrowserDialogsKeepOkAndDropCancel()
+        {
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormExtApps>(() => ToolUi.Click(main, main.btnExternal_Apps), f => { Get<CheckBox>(f, "chkBlock_OWA_Left_Clicks").Checked = true; Ok(f); });
+                ToolUi.Modal<FormErrors>(() => ToolUi.Click(main, main.btnError_Handling), f => { Get<CheckBox>(f, "chkDisable_Error_Alerts").Checked = true; Cancel(f); });
+                Assert.Equal(1, ToolUi.SavedValue("External Apps", "Block OWA Left Clicks"));
+                Assert.Equal(0, ToolUi.SavedValue("Errors", "Disable Script Error Alerts"));
+            });
+        }
+
+        [Fact]
+        public void ServerDialogsKeepOkAndDropCancel()
+        {
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormAdvServer>(() => ToolUi.Click(main, main.btnAdvServer), f => { Get<TextBox>(f, "txtServer_URL").Text = "http://127.0.0.1:1/"; Ok(f); });
+                ToolUi.Modal<FormClickOnceConfig>(() => ToolUi.Click(main, main.btnClickOnce), f => { Get<ComboBox>(f, "comboInternet").SelectedValue = "Disabled"; Cancel(f); });
+                Assert.Equal("http://127.0.0.1:1/", ToolUi.SavedValue("Data Transfer", "Server URL"));
+                Assert.Equal("Enabled", ToolUi.SavedValue("HKLM\\SOFTWARE\\Microsoft\\.NETFramework\\Security\\TrustManager\\PromptingLevel", "Internet"));
+            });
+        }
+
+        [Fact]
+        public void SecurityDialogsKeepOkAndDropCancel()
+        {
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormTLSessionUI>(() => ToolUi.Click(main, main.btnTLSession), f => { Get<NumericUpDown>(f, "numMaxSessionLength").Value = 600; Ok(f); });
+                ToolUi.Modal<FormSecDevTimeoutWarn>(() => ToolUi.Click(main, main.btnSecDevTimeout), f => { Get<CheckBox>(f, "chkTimeoutWarningEnabled").Checked = true; Cancel(f); });
+                ToolUi.Modal<FormScheduleOnOff>(() => ToolUi.Click(main, main.btnDisplaySchedule), f => { Get<CheckBox>(f, "chkSunOff").Checked = Get<CheckBox>(f, "chkSunOn").Checked = true; Ok(f); });
+                Assert.Equal(600, ToolUi.SavedValue("AddIn\\DordaVel\\TimeLimitedSession", "MaxSessionLength"));
+                Assert.Equal(0, ToolUi.SavedValue("Security\\Device\\Timeout Warning", "Enabled"));
+                Assert.Equal(1, ToolUi.SavedValue("Screen Saver\\DisplayOff\\Week\\Sunday", "active"));
+                Assert.Equal(1, ToolUi.SavedValue("Screen Saver\\DisplayOn\\Week\\Sunday", "active"));
+            });
+        }
+
+        [Fact]
+        public void PhoneAndTimeoutDialogsKeepOkAndDropCancel()
+        {
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormDialerMsgs>(() => ToolUi.Click(main, main.btnDialerMsgs), f => { Get<TextBox>(f, "txtDial_Filter").Text = "^555"; Ok(f); });
+                ToolUi.Modal<FormDialerKeypad>(() => ToolUi.Click(main, main.btnDialpad), f => { Get<NumericUpDown>(f, "numVirtKBWidth").Value = 500; Cancel(f); });
+                ToolUi.ShowPanelOf(main, main.btnTimeout_Warning);
+                main.chkActivateInactivity.Checked = true;
+                ToolUi.Modal<FormTimeoutWarn>(() => main.btnTimeout_Warning.PerformClick(), f => { Get<TextBox>(f, "txtCaption").Text = "Still there?"; Ok(f); });
+                Assert.Equal("^555", ToolUi.SavedValue("Communications", "Dial Filter"));
+                Assert.Equal(300, ToolUi.SavedValue("Communications\\Dialer Keypad", "Keypad Width"));
+                Assert.Equal("Still there?", ToolUi.SavedValue("Screen Saver\\Timeout Warning", "Caption"));
+            });
+        }
+
+        [Fact]
+        public void VirtualKeyboardDomainWithAPageIsSaved()
+        {
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormVirtKbd>(() => ToolUi.Click(main, main.btnVirtKbd), kbd =>
+                {
+                    ToolUi.Modal<FormVirtKbdAddEdit>(() => Get<Button>(kbd, "btnAdd").PerformClick(), add =>
+                    {
+                        Get<TextBox>(add, "txtDomain").Text = "kiosk.example";
+                        ToolUi.Modal<DlgTextPrompt>(() => Get<Button>(add, "btnAddPage").PerformClick(), prompt => { Get<TextBox>(prompt, "txtValue").Text = "/form.html"; Get<Button>(prompt, "btnOK").PerformClick(); });
+                        Get<Button>(add, "btnOK").PerformClick();
+                    });
+                    Assert.Equal(1, Get<ListView>(kbd, "lvDomains").Items.Count);
+                    Ok(kbd);
+                });
+                Assert.Equal("kiosk.example", ToolUi.SavedValue("Interface\\VirtualKeyboardAccess", "Access List Entry 1"));
+                Assert.Equal("/form.html", ToolUi.SavedValue("Interface\\VirtualKeyboardAccess\\Pages", "Access List Entry 1 Page 1"));
             });
         }
     }

@@ -55,13 +55,14 @@ namespace KioskSuite.Tests.KWConfigTools
         /// </summary>
         internal static T Modal<T>(Action open, Action<T> drive) where T : Form
         {
-            T found = null;
+            T found = null, seen = null;
             Exception error = null;
             EventHandler idle = null;
             idle = (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible);
-                if (f == null || found != null) return;
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x.Created);
+                // one more idle pass after it shows, so its controls can take clicks
+                if (f == null || found != null || f != seen) { seen = f; return; }
                 found = f;
                 Application.Idle -= idle;
                 try { drive(f); }
@@ -90,11 +91,16 @@ namespace KioskSuite.Tests.KWConfigTools
         /// </summary>
         internal static void Click(FormMain main, Control ctrl)
         {
+            ShowPanelOf(main, ctrl);
+            ((Button)ctrl).PerformClick();
+        }
+
+        internal static void ShowPanelOf(FormMain main, Control ctrl)
+        {
             Control panel = ctrl;
             while (panel.Parent != main) panel = panel.Parent;
             Panel[] panels = { main.pnlGeneral, main.pnlKey_Print, main.pnlAttract, main.pnlDevices, main.pnlBrowser, main.pnlPhone, main.pnlServer, main.pnlSecurity };
             main.TabList.Items[Array.IndexOf(panels, panel)].Selected = true;
-            ((Button)ctrl).PerformClick();
         }
 
         /// <summary>
