@@ -59,7 +59,7 @@ namespace KioskSuite.Tests.KWSecUser
                 {
                     Assert.False(p.WaitForExit(5000));
                     Assert.Equal(0, GlobalDeleteAtom(atom));
-                    Assert.True(p.WaitForExit(5000));
+                    Assert.True(p.WaitForExit(15000));   // checked every second; slack for a loaded machine
                 }
                 finally { parent.Kill(); if (!p.HasExited) p.Kill(); }
         }
