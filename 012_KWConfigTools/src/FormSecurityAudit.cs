@@ -98,6 +98,9 @@ namespace KW_ConfigTools
         private void WriteHTML()
         {
             HtmlDocument doc = this.wbMain.Document;
+            // A browser with no document engine (Mono's) shows nothing; the report can still be
+            // saved as HTML.
+            if (doc == null) { return; }
             // A failed audit shows the HTML of an empty collection instead of throwing.
             if (this.secaudititems == null) { this.secaudititems = new SecurityAuditItemCollection(); }
             doc.Write(this.secaudititems.ToHtml());

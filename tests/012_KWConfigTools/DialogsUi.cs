@@ -13,6 +13,18 @@ namespace KioskSuite.Tests.KWConfigTools
     /// Runs the configuration tool's main window on an STA thread with a fresh settings table,
     /// and drives the modal dialogs it opens.
     /// </summary>
+    /// <summary>
+    /// Posts callbacks to the thread of one control.
+    /// </summary>
+    class ControlContext : SynchronizationContext
+    {
+        readonly Control control;
+        internal ControlContext(Control control) { this.control = control; }
+        public override void Post(SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
+        public override void Send(SendOrPostCallback d, object state) { control.Invoke(d, state); }
+        public override SynchronizationContext CreateCopy() { return new ControlContext(control); }
+    }
+
     static class ToolUi
     {
         internal const string Location = "DormeRo-uitest";
@@ -29,12 +41,19 @@ namespace KioskSuite.Tests.KWConfigTools
                     SubMain.reg_location = Location;
                     SubMain.silent = false;
                     SubMain.settings_loaded = true;
+                    // closing the window neither asks nor saves
+                    SubMain.Settings["ConfigTool", "Save_Exit_Message"][SubMain.Settings.current_value] = 0;
+                    SubMain.Settings["ConfigTool", "Default_Save"][SubMain.Settings.current_value] = 0;
                     var main = new FormMain();
                     SubMain.Main_Form = main;
+                    // callbacks (downloads, workers) come back to this thread, not to an earlier test's
+                    // (Mono's own context posts to the first UI thread of the process)
+                    SynchronizationContext.SetSynchronizationContext(new ControlContext(main));
                     main.Shown += (s, e) =>
                     {
                         try { script(main); }
                         catch (Exception ex) { error = ex; }
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main).Reverse().ToList()) f.Close();
                         SubMain.Dirty_Config = false;
                         SubMain.settings_loaded = false;
                         main.Close();
@@ -53,14 +72,14 @@ namespace KioskSuite.Tests.KWConfigTools
         /// Calls open (which shows a modal dialog) and drives the first visible T that appears;
         /// drive must close it. Returns the dialog.
         /// </summary>
-        internal static T Modal<T>(Action open, Action<T> drive) where T : Form
+        internal static T Modal<T>(Action open, Action<T> drive, Func<T, bool> match = null) where T : Form
         {
             T found = null, seen = null;
             Exception error = null;
             EventHandler idle = null;
             idle = (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x.Created);
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x.Created && (match == null || match(x)));
                 // one more idle pass after it shows, so its controls can take clicks
                 if (f == null || found != null || f != seen) { seen = f; return; }
                 found = f;
@@ -118,6 +137,15 @@ namespace KioskSuite.Tests.KWConfigTools
                 if (c is Button) yield return (Button)c;
                 foreach (Button b in Buttons(c)) yield return b;
             }
+        }
+
+        /// <summary>
+        /// Pumps the window's messages until cond holds (at most 20 s).
+        /// </summary>
+        internal static void WaitFor(Func<bool> cond)
+        {
+            for (int i = 0; i < 400 && !cond(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+            Assert.True(cond(), "timed out");
         }
 
         internal static Control Find(Control parent, string name)

@@ -1,0 +1,203 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using KW_ConfigTools;
+using Xunit;
+
+namespace KioskSuite.Tests.KWConfigTools
+{
+    /// <summary>
+    /// The jobs behind the dialogs: access list editing, audit, server test, download, licence and
+    /// event log, each started from the main window.
+    /// </summary>
+    [Collection("WinForms UI")]
+    public class DialogJobsTests
+    {
+        static T Get<T>(Form f, string name) where T : Control
+        {
+            return (T)ToolUi.Find(f, name);
+        }
+
+        static void SetRow(string key, string name, object value)
+        {
+            SubMain.Settings[key, name][SubMain.Settings.current_value] = value;
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Starts a stand-in server (an exe beside the tests) and returns it once it listens.
+        /// </summary>
+        static Process StartServer(string exe, string args)
+        {
+            var p = Process.Start(new ProcessStartInfo("mono", exe + " " + args) { UseShellExecute = false, RedirectStandardOutput = true });
+            p.StandardOutput.ReadLine();
+            return p;
+        }
+
+        /// <summary>
+        /// Answers the next message box with the button of this text and returns "caption: text".
+        /// </summary>
+        static string Answer(Action open, string button)
+        {
+            string shown = null;
+            ToolUi.Modal<Form>(open, f =>
+            {
+                Assert.Equal("MessageBoxForm", f.GetType().Name);
+                shown = f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                f.DialogResult = (DialogResult)Enum.Parse(typeof(DialogResult), button);
+            }, f => f.GetType().Name == "MessageBoxForm");
+            return shown;
+        }
+
+        [Fact]
+        public void AclEditorAddsRenamesAndDeletesDomainsAndPages()
+        {
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormACLView>(() => ToolUi.Click(main, main.btnBrowsing_Access), acl =>
+                {
+                    var tree = Get<TreeView>(acl, "treeACL_View");
+                    Get<ComboBox>(acl, "comboAccess_Type").SelectedIndex = 1;
+                    Get<Button>(acl, "btnAdd_Domain").PerformClick();
+                    // a name is changed as the label edit ends; the domain dialog sets how pages are listed
+                    MethodInfo afterEdit = typeof(TreeView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance);
+                    afterEdit.Invoke(tree, new object[] { new NodeLabelEditEventArgs(tree.Nodes[0], "kiosk.example") });
+                    ToolUi.Modal<FormACLDomain>(() => Get<Button>(acl, "btnEdit").PerformClick(), dom =>
+                    {
+                        Assert.Equal("kiosk.example", Get<TextBox>(dom, "txtDomain").Text);
+                        Get<ComboBox>(dom, "comboPageMode").SelectedIndex = 1;
+                        Get<Button>(dom, "btnOK").PerformClick();
+                    });
+                    Assert.Equal("kiosk.example", tree.Nodes[0].Text);
+                    Get<Button>(acl, "btnAdd_Page").PerformClick();
+                    Get<Button>(acl, "btnAdd_Page").PerformClick();
+                    // a page is renamed as the label edit ends
+                    TreeNode page = tree.Nodes[0].Nodes[0];
+                    afterEdit.Invoke(tree, new object[] { new NodeLabelEditEventArgs(page, "/form.html") });
+                    Assert.Equal("/form.html", page.Text);
+                    tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                    Answer(() => Get<Button>(acl, "btnDelete").PerformClick(), "Yes");
+                    Get<Button>(acl, "btnAdd_Domain").PerformClick();
+                    tree.Nodes[1].EndEdit(true);  // Escape on the new name
+                    tree.SelectedNode = tree.Nodes[1];
+                    Answer(() => Get<Button>(acl, "btnDelete").PerformClick(), "Yes");
+                    Get<Button>(acl, "btnOK").PerformClick();
+                });
+                Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Type"));
+                Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Count"));
+                Assert.Equal("kiosk.example", ToolUi.SavedValue("AccessList", "Access List Entry 1"));
+                Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Entry 1 Page Count"));
+                Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Entry 1 Page Type"));
+                Assert.Contains(SubMain.Settings.KwSettings.Select("registry_value_name = 'Access List Entry 1 Page 1'"), r => "/form.html".Equals(r[SubMain.Settings.current_value]));
+            });
+        }
+
+        [Fact]
+        public void SecurityAuditFlagsTheDefaultExitPasscode()
+        {
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormSecurityAudit>(() => ToolUi.Menu(main, "Security Audit...").PerformClick(), f => f.Close());
+                SecurityAuditItem item = SecurityAudit.PerformAudit().First(i => i.Summary.StartsWith("Exit passcode"));
+                Assert.Equal("Exit passcode set to default value.", item.Summary);
+                Assert.Equal(SecurityAuditLevel.Error, item.AuditLevel);
+
+                SetRow("Security", "Password2", passcode.HashPassword("8642"));
+                item = SecurityAudit.PerformAudit().First(i => i.Summary.StartsWith("Exit passcode"));
+                Assert.Equal(SecurityAuditLevel.Information, item.AuditLevel);
+                Assert.Contains("<tr class=\"info\">", item.ToHtml());
+            });
+        }
+
+        /// <summary>
+        /// Runs the check FormServerTest's worker makes (under Mono the dialog does not close after
+        /// reporting from its worker's callback, so the worker is run here without the dialog).
+        /// Null means success, else the failure text the dialog would show.
+        /// </summary>
+        static object ServerCheck(string url)
+        {
+            var test = new FormServerTest(url, "Site", "Lobby", "1", new BitField(0), null);
+            Type paramsType = typeof(FormServerTest).GetNestedType("ConnTestParams", BindingFlags.NonPublic);
+            object p = Activator.CreateInstance(paramsType, true);
+            paramsType.GetField("URL", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, url);
+            paramsType.GetField("KioskName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, "Lobby");
+            paramsType.GetField("UnitName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, "1");
+            var e = new System.ComponentModel.DoWorkEventArgs(p);
+            typeof(FormServerTest).GetMethod("bwConnTest_DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(test, new object[] { null, e });
+            return e.Result;
+        }
+
+        [Fact]
+        public void ServerTestReportsWhetherTheServersVersionIsNewEnough()
+        {
+            foreach (string version in new[] { "40705", "40704" })
+            {
+                int port = FreePort();
+                using (Process server = StartServer("DormeRoServer.exe", port + " " + version))
+                {
+                    try
+                    {
+                        object result = ServerCheck("http://127.0.0.1:" + port + "/");
+                        if (version == "40705")
+                            Assert.Null(result);
+                        else
+                            Assert.Equal("Server version is less than the minimum required.", result);
+                    }
+                    finally { server.Kill(); server.WaitForExit(); }
+                }
+            }
+        }
+
+        [Fact]
+        public void LicenceDialogRefusesAKey()
+        {
+            {
+                {
+                    ToolUi.Run(main =>
+                    {
+                        ToolUi.Modal<FormKWLicense>(() => ToolUi.Menu(main, "License...").PerformClick(), lic =>
+                        {
+                            Get<TextBox>(lic, "txtSingle_Lic_Key").Text = "ABCD-EFGH-IJKL-MNOP";
+                            Assert.Equal("Invalid License", Answer(() => Get<Button>(lic, "btnSave_License").PerformClick(), "OK").Split(':')[0]);
+                            lic.Close();
+                        });
+                        Assert.NotEqual("ABCD-EFGH-IJKL-MNOP", SubMain.Settings["License", "Key"][SubMain.Settings.current_value]);
+                    });
+                }
+            }
+        }
+
+        [Fact]
+        public void EventLogViewerListsAnEntryTheToolLogged()
+        {
+            string message = "config tool test entry " + Guid.NewGuid().ToString("N");
+            CS_Utility_Lib.Utils.LogEvent("DormeRo Config Tool", message, EventLogEntryType.Information);
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormEventLog>(() => ToolUi.Menu(main, "Event Log...").PerformClick(), f =>
+                {
+                    ListView list = Get<ListView>(f, "listLogs");
+                    // the entries are read after the window first paints
+                    ToolUi.WaitFor(() => list.Items.Count > 0);
+                    Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == message));
+                    f.Close();
+                });
+            });
+        }
+    }
+}
