@@ -74,7 +74,7 @@ namespace KioskSuite.Tests.KWConfigTools
                 Opens<FormListView>(main, main.btnWMIHB);
                 Opens<FormListView>(main, ToolUi.Find(main, "btnEventFilters"));
                 Opens<FormListView>(main, main.btnDevMon);
-                // FormDialogSettings: see the README (its designer font is not installed here)
+                Opens<FormDialogSettings>(main, main.btnDialogSettings);
                 Opens<FormUserSec>(main, main.btnUser_Security);
                 Opens<FormTLSessionUI>(main, main.btnTLSession);
                 Opens<FormSecDevTimeoutWarn>(main, main.btnSecDevTimeout);

@@ -95,7 +95,8 @@ namespace CS_Utility_Lib
 		}
 
 		/// <summary>
-		/// The installed font family of that name, or null when none is installed.
+		/// The installed font family of that name; otherwise the platform's own lookup, which
+		/// throws ArgumentException for an unknown name on Windows and substitutes under Mono.
 		/// </summary>
 		public static FontFamily GetFontFamily(string name)
 		{
@@ -104,7 +105,7 @@ namespace CS_Utility_Lib
 				if (string.Equals(family.Name, name, StringComparison.OrdinalIgnoreCase))
 					return family;
 			}
-			return null;
+			return new FontFamily(name);
 		}
 
 		/// <summary>
