@@ -15,6 +15,7 @@ using ZB = BRIRONO.Shared.UtilityLib.ZBase32Encoder;
 
 namespace KioskSuite.Tests.UtilityLib
 {
+    [Collection("WinForms UI")]   // builds or shows a form
     public class UtilityLibTests
     {
         static Schedule Make(ScheduleModes mode, DateTime start, int hours, short interval = 1)

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace KioskSuite.Tests.CyvaLix
 {
+    [Collection("WinForms UI")]   // builds or shows a form
     public class CyvaLixTests
     {
         const string Monitor = "Dormero Language Monitor";

@@ -124,62 +124,72 @@ namespace KioskSuite.Tests.KWConfigTools
             });
         }
 
-        /// <summary>
-        /// Runs the check FormServerTest's worker makes (under Mono the dialog does not close after
-        /// reporting from its worker's callback, so the worker is run here without the dialog).
-        /// Null means success, else the failure text the dialog would show.
-        /// </summary>
-        static object ServerCheck(string url)
-        {
-            var test = new FormServerTest(url, "Site", "Lobby", "1", new BitField(0), null);
-            Type paramsType = typeof(FormServerTest).GetNestedType("ConnTestParams", BindingFlags.NonPublic);
-            object p = Activator.CreateInstance(paramsType, true);
-            paramsType.GetField("URL", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, url);
-            paramsType.GetField("KioskName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, "Lobby");
-            paramsType.GetField("UnitName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, "1");
-            var e = new System.ComponentModel.DoWorkEventArgs(p);
-            typeof(FormServerTest).GetMethod("bwConnTest_DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(test, new object[] { null, e });
-            return e.Result;
-        }
-
         [Fact]
         public void ServerTestReportsWhetherTheServersVersionIsNewEnough()
         {
-            foreach (string version in new[] { "40705", "40704" })
+            ToolUi.Run(main =>
             {
-                int port = FreePort();
-                using (Process server = StartServer("DormeRoServer.exe", port + " " + version))
+                ToolUi.ShowPanelOf(main, main.btnTestServer);
+                main.comboConnType.SelectedIndex = 1;
+                foreach (string version in new[] { "40705", "40704" })
                 {
-                    try
+                    int port = FreePort();
+                    using (Process server = StartServer("DormeRoServer.exe", port + " " + version))
                     {
-                        object result = ServerCheck("http://127.0.0.1:" + port + "/");
-                        if (version == "40705")
-                            Assert.Null(result);
-                        else
-                            Assert.Equal("Server version is less than the minimum required.", result);
+                        try
+                        {
+                            SetRow("Data Transfer", "Server URL", "http://127.0.0.1:" + port + "/");
+                            // the dialog reports from its worker, then closes itself
+                            string shown = Answer(() => main.btnTestServer.PerformClick(), "OK");
+                            Assert.Equal(version == "40705" ? "Success: Successfully communicated with DormeRo Server."
+                                : "Failure: Failed to communicate with DormeRo Server.\r\n\r\nDetails:\r\nServer version is less than the minimum required.", shown);
+                        }
+                        finally { server.Kill(); server.WaitForExit(); }
                     }
-                    finally { server.Kill(); server.WaitForExit(); }
                 }
+            });
+        }
+
+        [Fact]
+        public void DownloadWithAWrongMd5IsRefused()
+        {
+            int port = FreePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                HttpListenerContext ctx = listener.GetContext();
+                ctx.Response.AddHeader("x-goog-hash", "md5=" + Convert.ToBase64String(new byte[16]));
+                ctx.Response.OutputStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                ctx.Response.Close();
+            }) { IsBackground = true }.Start();
+            string installPath = SubMain.install_path;
+            SubMain.install_path = Path.GetTempPath();
+            try
+            {
+                ToolUi.Run(main =>
+                {
+                    SetRow("ConfigTool", "HelpDeskURL", "http://127.0.0.1:" + port + "/DormeRo_Help_Desk.exe");
+                    Assert.Contains("appears to be corrupt", Answer(() => ToolUi.Menu(main, "Help Desk Tool...").PerformClick(), "OK"));
+                });
             }
+            finally { SubMain.install_path = installPath; listener.Close(); File.Delete(Path.Combine(Path.GetTempPath(), "DormeRo_Help_Desk.exe")); }
         }
 
         [Fact]
         public void LicenceDialogRefusesAKey()
         {
+            ToolUi.Run(main =>
             {
+                ToolUi.Modal<FormKWLicense>(() => ToolUi.Menu(main, "License...").PerformClick(), lic =>
                 {
-                    ToolUi.Run(main =>
-                    {
-                        ToolUi.Modal<FormKWLicense>(() => ToolUi.Menu(main, "License...").PerformClick(), lic =>
-                        {
-                            Get<TextBox>(lic, "txtSingle_Lic_Key").Text = "ABCD-EFGH-IJKL-MNOP";
-                            Assert.Equal("Invalid License", Answer(() => Get<Button>(lic, "btnSave_License").PerformClick(), "OK").Split(':')[0]);
-                            lic.Close();
-                        });
-                        Assert.NotEqual("ABCD-EFGH-IJKL-MNOP", SubMain.Settings["License", "Key"][SubMain.Settings.current_value]);
-                    });
-                }
-            }
+                    Get<TextBox>(lic, "txtSingle_Lic_Key").Text = "ABCD-EFGH-IJKL-MNOP";
+                    Assert.Equal("Invalid License", Answer(() => Get<Button>(lic, "btnSave_License").PerformClick(), "OK").Split(':')[0]);
+                    lic.Close();
+                });
+                Assert.NotEqual("ABCD-EFGH-IJKL-MNOP", SubMain.Settings["License", "Key"][SubMain.Settings.current_value]);
+            });
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,18 +15,6 @@ namespace KioskSuite.Tests.KWConfigTools
     /// Runs the configuration tool's main window on an STA thread with a fresh settings table,
     /// and drives the modal dialogs it opens.
     /// </summary>
-    /// <summary>
-    /// Posts callbacks to the thread of one control.
-    /// </summary>
-    class ControlContext : SynchronizationContext
-    {
-        readonly Control control;
-        internal ControlContext(Control control) { this.control = control; }
-        public override void Post(SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
-        public override void Send(SendOrPostCallback d, object state) { control.Invoke(d, state); }
-        public override SynchronizationContext CreateCopy() { return new ControlContext(control); }
-    }
-
     static class ToolUi
     {
         internal const string Location = "DormeRo-uitest";
@@ -36,6 +26,13 @@ namespace KioskSuite.Tests.KWConfigTools
             {
                 try
                 {
+                    // Mono's WindowsFormsSynchronizationContext (which every new control installs)
+                    // posts to one static control made on the first UI thread of the process; each
+                    // test has its own UI thread, so point it here, as in the tool it is its only one.
+                    RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle);
+                    var invoker = new Control();
+                    invoker.CreateControl();
+                    typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, invoker);
                     SubMain.Settings = new Settings_Table_Functions();
                     SubMain.Settings.init();
                     SubMain.reg_location = Location;
@@ -46,9 +43,6 @@ namespace KioskSuite.Tests.KWConfigTools
                     SubMain.Settings["ConfigTool", "Default_Save"][SubMain.Settings.current_value] = 0;
                     var main = new FormMain();
                     SubMain.Main_Form = main;
-                    // callbacks (downloads, workers) come back to this thread, not to an earlier test's
-                    // (Mono's own context posts to the first UI thread of the process)
-                    SynchronizationContext.SetSynchronizationContext(new ControlContext(main));
                     main.Shown += (s, e) =>
                     {
                         try { script(main); }
