@@ -7,9 +7,6 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 
-// The tests reach the ciphers behind LicenseServerLib's caller check the way the library does.
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("KioskSuite.Tests")]
-
 internal static unsafe class Module1
 {
     private static readonly byte[] key1 = MakeKey("BRIRONO licence-server cipher 1");

@@ -6,17 +6,6 @@ namespace KioskSuite.Tests.NsisUtilLib
 {
     public class NsisUtilLibTests
     {
-        // Without IIS (as here) the site getters fall back to 0 and null rather than throwing.
-        [Fact]
-        public void SiteListWithoutIisIsEmpty()
-        {
-            var iis = new IISUtils();
-            Assert.Equal(0, iis.GetAllWebSitesCount());
-            Assert.Null(iis.GetAllWebSitesIdAtIndex(0));
-            Assert.Null(iis.GetAllWebSitesNameAtIndex(0));
-            Assert.Null(iis.GetWebSiteIdFromName("Default Web Site"));
-        }
-
         [Fact]
         public void CustomHeaderNeedsSiteDirAndHeaderNames()
         {

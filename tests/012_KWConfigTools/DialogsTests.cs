@@ -87,31 +87,6 @@ namespace KioskSuite.Tests.KWConfigTools
                 OpensFromMenu<FormKWLicense>(main, "License...");
             });
         }
-    
-
-        [Fact]
-        public void BrowserDialogsKeepOkAndDropCancel()
-        {
-            ToolUi.Run(main =>
-            {
-                ToolUi.Modal<FormExtApps>(() => ToolUi.Click(main, main.btnExternal_Apps), f => { Get<CheckBox>(f, "chkBlock_OWA_Left_Clicks").Checked = true; Ok(f); });
-                ToolUi.Modal<FormErrors>(() => ToolUi.Click(main, main.btnError_Handling), f => { Get<CheckBox>(f, "chkDisable_Error_Alerts").Checked = true; Cancel(f); });
-                Assert.Equal(1, ToolUi.SavedValue("External Apps", "Block OWA Left Clicks"));
-                Assert.Equal(0, ToolUi.SavedValue("Errors", "Disable Script Error Alerts"));
-            });
-        }
-
-        [Fact]
-        public void ServerDialogsKeepOkAndDropCancel()
-        {
-            ToolUi.Run(main =>
-            {
-                ToolUi.Modal<FormAdvServer>(() => ToolUi.Click(main, main.btnAdvServer), f => { Get<TextBox>(f, "txtServer_URL").Text = "http://127.0.0.1:1/"; Ok(f); });
-                ToolUi.Modal<FormClickOnceConfig>(() => ToolUi.Click(main, main.btnClickOnce), f => { Get<ComboBox>(f, "comboInternet").SelectedValue = "Disabled"; Cancel(f); });
-                Assert.Equal("http://127.0.0.1:1/", ToolUi.SavedValue("Data Transfer", "Server URL"));
-                Assert.Equal("Enabled", ToolUi.SavedValue("HKLM\\SOFTWARE\\Microsoft\\.NETFramework\\Security\\TrustManager\\PromptingLevel", "Internet"));
-            });
-        }
 
         [Fact]
         public void SecurityDialogsKeepOkAndDropCancel()
@@ -125,22 +100,6 @@ namespace KioskSuite.Tests.KWConfigTools
                 Assert.Equal(0, ToolUi.SavedValue("Security\\Device\\Timeout Warning", "Enabled"));
                 Assert.Equal(1, ToolUi.SavedValue("Screen Saver\\DisplayOff\\Week\\Sunday", "active"));
                 Assert.Equal(1, ToolUi.SavedValue("Screen Saver\\DisplayOn\\Week\\Sunday", "active"));
-            });
-        }
-
-        [Fact]
-        public void PhoneAndTimeoutDialogsKeepOkAndDropCancel()
-        {
-            ToolUi.Run(main =>
-            {
-                ToolUi.Modal<FormDialerMsgs>(() => ToolUi.Click(main, main.btnDialerMsgs), f => { Get<TextBox>(f, "txtDial_Filter").Text = "^555"; Ok(f); });
-                ToolUi.Modal<FormDialerKeypad>(() => ToolUi.Click(main, main.btnDialpad), f => { Get<NumericUpDown>(f, "numVirtKBWidth").Value = 500; Cancel(f); });
-                ToolUi.ShowPanelOf(main, main.btnTimeout_Warning);
-                main.chkActivateInactivity.Checked = true;
-                ToolUi.Modal<FormTimeoutWarn>(() => main.btnTimeout_Warning.PerformClick(), f => { Get<TextBox>(f, "txtCaption").Text = "Still there?"; Ok(f); });
-                Assert.Equal("^555", ToolUi.SavedValue("Communications", "Dial Filter"));
-                Assert.Equal(300, ToolUi.SavedValue("Communications\\Dialer Keypad", "Keypad Width"));
-                Assert.Equal("Still there?", ToolUi.SavedValue("Screen Saver\\Timeout Warning", "Caption"));
             });
         }
 

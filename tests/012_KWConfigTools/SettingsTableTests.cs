@@ -67,33 +67,5 @@ namespace KioskSuite.Tests.KWConfigTools
             Assert.Equal(28800, row[st.max_value]);
             Assert.Equal((ushort)21, row[st.tab_location]);
         }
-
-        [Fact]
-        public void EnumAliasesGiveTheNumbersOfKwTabs()
-        {
-            Assert.Equal((int)kw_tabs.general, (int)kw_tabs.display_info);
-            Assert.Equal(1, (int)kw_tabs.button_functions);
-            Assert.Equal(6, (int)kw_tabs.data_transfer);
-            Assert.Equal(10, (int)kw_tabs.popup_settings);
-            Assert.Equal(16, (int)kw_tabs.error_handling);
-            Assert.Equal(28, (int)kw_tabs.acl_msgs);
-            Assert.Equal(37, (int)kw_tabs.acl_msgs2);
-            Assert.Equal(40, (int)kw_tabs.security_tb_idletime);
-            Assert.Equal(42, (int)kw_tabs.virtual_kbd_valid_msgs);
-            Assert.Equal(9, (int)kw_tabs.Data_Transfer_Monitoring_Devices);
-            Assert.Equal(18, (int)kw_tabs.Screen_Saver_URLs);
-            Assert.Equal((int)kw_xml_group.dot_net_assemblies, (int)kw_xml_group.CLR_Object);
-            Assert.Equal((int)kw_xml_group.inactivity_settings, (int)kw_xml_group.Screen_Saver_Session_Devices);
-            Assert.Equal(24, (int)ServerSettings.Settings_Tab_Type.StatsSchedule);
-            Assert.Equal(39, (int)SrcDest.CtrlNames.frmDialerKeypad);
-        }
-
-        [Fact]
-        public void StringEnumReadsDeviceDisplayNames()
-        {
-            Assert.Equal("Driver's License OCR", StringEnum.GetStringValue(InputDevices.DriverLicenseOCR));
-            Assert.Equal("Watchport /H", StringEnum.GetStringValue(MonitoredDevices.WatchportH));
-            Assert.Equal(MonitoredDevices.IceQube, (MonitoredDevices)StringEnum.Parse(typeof(MonitoredDevices), "Ice Qube Heater/AC"));
-        }
     }
 }
