@@ -696,6 +696,7 @@ namespace KW_ConfigTools
             this.txtPostPrintDialog.Location = new System.Drawing.Point(204, 18);
             this.txtPostPrintDialog.Size = new System.Drawing.Size(340, 21);
             this.txtPostPrintDialog.Tag = "";
+            this.txtPostPrintDialog.Enabled = false;
             this.txtPostPrintDialog.Name = "txtPostPrintDialog";
             this.txtPostPrintDialog.TabIndex = 37;
             this.txtPostPrintDialog.TextChanged += new System.EventHandler(this.txtPostPrintDialog_TextChanged);
@@ -714,6 +715,7 @@ namespace KW_ConfigTools
             this.txtModalPrintAlert.Location = new System.Drawing.Point(204, 45);
             this.txtModalPrintAlert.Size = new System.Drawing.Size(340, 21);
             this.txtModalPrintAlert.Tag = "";
+            this.txtModalPrintAlert.Enabled = false;
             this.txtModalPrintAlert.Name = "txtModalPrintAlert";
             this.txtModalPrintAlert.TabIndex = 39;
             // 
@@ -731,6 +733,7 @@ namespace KW_ConfigTools
             this.txtCustomPrintTemp.Location = new System.Drawing.Point(204, 72);
             this.txtCustomPrintTemp.Size = new System.Drawing.Size(340, 21);
             this.txtCustomPrintTemp.Tag = "";
+            this.txtCustomPrintTemp.Enabled = false;
             this.txtCustomPrintTemp.Name = "txtCustomPrintTemp";
             this.txtCustomPrintTemp.TabIndex = 41;
             // 
@@ -756,6 +759,7 @@ namespace KW_ConfigTools
             this.chkJSPrintMessage.Location = new System.Drawing.Point(8, 129);
             this.chkJSPrintMessage.Size = new System.Drawing.Size(190, 21);
             this.chkJSPrintMessage.Text = "JavaScript Print Message:";
+            this.chkJSPrintMessage.Enabled = false;
             this.chkJSPrintMessage.Name = "chkJSPrintMessage";
             this.chkJSPrintMessage.TabIndex = 44;
             this.chkJSPrintMessage.CheckedChanged += new System.EventHandler(this.chkJSPrintMessage_CheckedChanged);
@@ -765,6 +769,7 @@ namespace KW_ConfigTools
             this.txtJSPrintMessage.Location = new System.Drawing.Point(204, 126);
             this.txtJSPrintMessage.Size = new System.Drawing.Size(340, 21);
             this.txtJSPrintMessage.Tag = "";
+            this.txtJSPrintMessage.Enabled = false;
             this.txtJSPrintMessage.Name = "txtJSPrintMessage";
             this.txtJSPrintMessage.TabIndex = 45;
             this.txtJSPrintMessage.TextChanged += new System.EventHandler(this.txtJSPrintMessage_TextChanged);
@@ -814,6 +819,7 @@ namespace KW_ConfigTools
             this.lblInactivityTimer.Size = new System.Drawing.Size(170, 21);
             this.lblInactivityTimer.Text = "Inactivity Timer (seconds):";
             this.lblInactivityTimer.AutoSize = false;
+            this.lblInactivityTimer.Enabled = false;
             this.lblInactivityTimer.Name = "lblInactivityTimer";
             this.lblInactivityTimer.TabIndex = 48;
             // 
@@ -824,6 +830,7 @@ namespace KW_ConfigTools
             this.numInactivityTimer.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
             this.numInactivityTimer.Maximum = new decimal(new int[] { 86400, 0, 0, 0 });
             this.numInactivityTimer.Value = new decimal(new int[] { 10, 0, 0, 0 });
+            this.numInactivityTimer.Enabled = false;
             this.numInactivityTimer.Name = "numInactivityTimer";
             this.numInactivityTimer.TabIndex = 49;
             // 
@@ -832,6 +839,7 @@ namespace KW_ConfigTools
             this.btnCustomTimeouts.Location = new System.Drawing.Point(8, 45);
             this.btnCustomTimeouts.Size = new System.Drawing.Size(150, 23);
             this.btnCustomTimeouts.Text = "Custom Timeouts...";
+            this.btnCustomTimeouts.Enabled = false;
             this.btnCustomTimeouts.Name = "btnCustomTimeouts";
             this.btnCustomTimeouts.TabIndex = 50;
             this.btnCustomTimeouts.Click += new System.EventHandler(this.btnCustomTimeouts_Click);
@@ -841,6 +849,7 @@ namespace KW_ConfigTools
             this.btnTimeout_Warning.Location = new System.Drawing.Point(164, 45);
             this.btnTimeout_Warning.Size = new System.Drawing.Size(150, 23);
             this.btnTimeout_Warning.Text = "Timeout Warning...";
+            this.btnTimeout_Warning.Enabled = false;
             this.btnTimeout_Warning.Name = "btnTimeout_Warning";
             this.btnTimeout_Warning.TabIndex = 51;
             this.btnTimeout_Warning.Click += new System.EventHandler(this.btnTimeout_Warning_Click);
@@ -954,6 +963,7 @@ namespace KW_ConfigTools
             this.grpSessionEndURL.Location = new System.Drawing.Point(8, 74);
             this.grpSessionEndURL.Size = new System.Drawing.Size(540, 49);
             this.grpSessionEndURL.Text = "Session End URL";
+            this.grpSessionEndURL.Enabled = false;
             this.grpSessionEndURL.Name = "grpSessionEndURL";
             this.grpSessionEndURL.TabIndex = 63;
             // 
@@ -1006,6 +1016,7 @@ namespace KW_ConfigTools
             this.btnSecondMonURLs.Location = new System.Drawing.Point(234, 18);
             this.btnSecondMonURLs.Size = new System.Drawing.Size(150, 23);
             this.btnSecondMonURLs.Text = "Secondary Monitors...";
+            this.btnSecondMonURLs.Enabled = false;
             this.btnSecondMonURLs.Name = "btnSecondMonURLs";
             this.btnSecondMonURLs.TabIndex = 68;
             // 
@@ -1238,6 +1249,7 @@ namespace KW_ConfigTools
             this.btnTestServer.Location = new System.Drawing.Point(310, 18);
             this.btnTestServer.Size = new System.Drawing.Size(120, 23);
             this.btnTestServer.Text = "Test Server...";
+            this.btnTestServer.Enabled = false;
             this.btnTestServer.Name = "btnTestServer";
             this.btnTestServer.TabIndex = 88;
             // 
@@ -1247,6 +1259,7 @@ namespace KW_ConfigTools
             this.lblServerConnName.Size = new System.Drawing.Size(110, 21);
             this.lblServerConnName.Text = "Connection Name:";
             this.lblServerConnName.AutoSize = false;
+            this.lblServerConnName.Enabled = false;
             this.lblServerConnName.Name = "lblServerConnName";
             this.lblServerConnName.TabIndex = 89;
             // 
@@ -1255,6 +1268,7 @@ namespace KW_ConfigTools
             this.txtServerConnName.Location = new System.Drawing.Point(124, 47);
             this.txtServerConnName.Size = new System.Drawing.Size(300, 21);
             this.txtServerConnName.Tag = "";
+            this.txtServerConnName.Enabled = false;
             this.txtServerConnName.Name = "txtServerConnName";
             this.txtServerConnName.TabIndex = 90;
             // 
@@ -1395,6 +1409,7 @@ namespace KW_ConfigTools
             this.lblHBInterval.Size = new System.Drawing.Size(120, 21);
             this.lblHBInterval.Text = "Interval (minutes):";
             this.lblHBInterval.AutoSize = false;
+            this.lblHBInterval.Enabled = false;
             this.lblHBInterval.Name = "lblHBInterval";
             this.lblHBInterval.TabIndex = 105;
             // 
@@ -1405,6 +1420,7 @@ namespace KW_ConfigTools
             this.numHBInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numHBInterval.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
             this.numHBInterval.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numHBInterval.Enabled = false;
             this.numHBInterval.Name = "numHBInterval";
             this.numHBInterval.TabIndex = 106;
             // 
@@ -1413,6 +1429,7 @@ namespace KW_ConfigTools
             this.btnWMIHB.Location = new System.Drawing.Point(346, 18);
             this.btnWMIHB.Size = new System.Drawing.Size(110, 23);
             this.btnWMIHB.Text = "WMI Items...";
+            this.btnWMIHB.Enabled = false;
             this.btnWMIHB.Name = "btnWMIHB";
             this.btnWMIHB.TabIndex = 107;
             // 
@@ -1421,6 +1438,7 @@ namespace KW_ConfigTools
             this.chkDevMon.Location = new System.Drawing.Point(8, 50);
             this.chkDevMon.Size = new System.Drawing.Size(130, 21);
             this.chkDevMon.Text = "Monitor Devices";
+            this.chkDevMon.Enabled = false;
             this.chkDevMon.Name = "chkDevMon";
             this.chkDevMon.TabIndex = 108;
             this.chkDevMon.CheckedChanged += new System.EventHandler(this.chkDevMon_CheckedChanged);
@@ -1430,6 +1448,7 @@ namespace KW_ConfigTools
             this.btnDevMon.Location = new System.Drawing.Point(144, 47);
             this.btnDevMon.Size = new System.Drawing.Size(110, 23);
             this.btnDevMon.Text = "Devices...";
+            this.btnDevMon.Enabled = false;
             this.btnDevMon.Name = "btnDevMon";
             this.btnDevMon.TabIndex = 109;
             // 
@@ -1611,6 +1630,7 @@ namespace KW_ConfigTools
             this.grpEventMonitor.Location = new System.Drawing.Point(8, 76);
             this.grpEventMonitor.Size = new System.Drawing.Size(540, 103);
             this.grpEventMonitor.Text = "Event Log Monitoring";
+            this.grpEventMonitor.Enabled = false;
             this.grpEventMonitor.Name = "grpEventMonitor";
             this.grpEventMonitor.TabIndex = 127;
             // 
@@ -1833,6 +1853,7 @@ namespace KW_ConfigTools
             this.lblSWD_Timer.Size = new System.Drawing.Size(120, 21);
             this.lblSWD_Timer.Text = "Timeout (seconds):";
             this.lblSWD_Timer.AutoSize = false;
+            this.lblSWD_Timer.Enabled = false;
             this.lblSWD_Timer.Name = "lblSWD_Timer";
             this.lblSWD_Timer.TabIndex = 149;
             // 
@@ -1843,6 +1864,7 @@ namespace KW_ConfigTools
             this.numSWD_Timer.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
             this.numSWD_Timer.Maximum = new decimal(new int[] { 3600, 0, 0, 0 });
             this.numSWD_Timer.Value = new decimal(new int[] { 180, 0, 0, 0 });
+            this.numSWD_Timer.Enabled = false;
             this.numSWD_Timer.Name = "numSWD_Timer";
             this.numSWD_Timer.TabIndex = 150;
             this.numSWD_Timer.ValueChanged += new System.EventHandler(this.numSWD_Timer_ValueChanged);
@@ -1915,6 +1937,7 @@ namespace KW_ConfigTools
             this.grpHardware_Watchdog.Location = new System.Drawing.Point(8, 45);
             this.grpHardware_Watchdog.Size = new System.Drawing.Size(262, 49);
             this.grpHardware_Watchdog.Text = "";
+            this.grpHardware_Watchdog.Enabled = false;
             this.grpHardware_Watchdog.Name = "grpHardware_Watchdog";
             this.grpHardware_Watchdog.TabIndex = 157;
             // 
