@@ -55,11 +55,15 @@ namespace KioskSuite.Tests.KWConfigTools
                 AddsAndReadsBack(main, () => ToolUi.Find(main, "btnSIPCodecs"), a => Get<ComboBox>(a, "cmbSCName").SelectedItem = "GSM",
                     "AddIn\\DordaVel\\VoIP\\SIP Codecs", "Codec 1", "GSM", "GSM");
                 // a monitor gets its URL through a nested list
+                ToolUi.ShowPanelOf(main, main.chkActivateSecondMon);
+                main.chkActivateSecondMon.Checked = true;
                 AddsAndReadsBack(main, () => main.btnSecondMonURLs, a =>
                 {
                     ToolUi.Modal<FormListAdd>(() => ((Button)ToolUi.Find(ToolUi.Find(a, "clvSMLUrlList"), "btnAdd")).PerformClick(), u => { Get<TextBox>(u, "txtSecondMonURL").Text = "http://second/"; Get<Button>(u, "btnOK").PerformClick(); });
                     Get<NumericUpDown>(a, "numSMLPageDelay").Value = 40;
                 }, "Secondary Monitors\\Secondary Monitor 1\\URLs", "Page 1", "http://second/", "40");
+                ToolUi.ShowPanelOf(main, main.chkHeartbeat);
+                main.chkHeartbeat.Checked = main.chkDevMon.Checked = true;
                 AddsAndReadsBack(main, () => main.btnDevMon, a =>
                 {
                     Get<ComboBox>(a, "comboRMDev_Type").SelectedValue = (int)MonitoredDevices.WatchportH;
