@@ -120,7 +120,8 @@ namespace KW_ConfigTools
                 switch (Convert.ToInt32(SubMain.Settings["ConfigTool", "Default_Config"][SubMain.Settings.current_value]))
                 {
                     case 1:
-                        if (SubMain.default_load.Length > 0)
+                        // a tree given on the command line wins over the preference
+                        if (SubMain.default_load.Length > 0 && !SubMain.reg_location_given)
                             SubMain.reg_location = SubMain.default_load;
                         LoadSettings(true, SubMain.reg_location);
                         break;

@@ -192,13 +192,13 @@ namespace KW_ConfigTools
             for (int i = 0; i < RegistrySubtrees.Length; i++)
             {
                 // Matches names whose text before the first hyphen is exactly "DormeRo", e.g.
-                // "DormeRo" or "DormeRo-Lobby", but not "DormeRoX-1". The comparison is
-                // case-sensitive.
-                if (RegistrySubtrees[i].Split('-')[0] == "DormeRo")
+                // "DormeRo" or "DormeRo-Lobby", but not "DormeRoX-1", in any case, as registry
+                // key names are.
+                if (string.Equals(RegistrySubtrees[i].Split('-')[0], "DormeRo", StringComparison.OrdinalIgnoreCase))
                     comboSelect_Old_Registry.Items.Add(RegistrySubtrees[i]);
             }
 
-            comboSelect_Old_Registry.SelectedItem = SubMain.reg_location;
+            comboSelect_Old_Registry.SelectedIndex = comboSelect_Old_Registry.FindStringExact(SubMain.reg_location);
         }
 
         /// <summary>

@@ -148,7 +148,7 @@ namespace KW_ConfigTools
 			{
 				// Compares the text before the first '-'. A name with no '-' matches only if it
 				// equals the prefix exactly.
-				if (keys[i].Split('-')[0] == "DormeRo")
+				if (string.Equals(keys[i].Split('-')[0], "DormeRo", StringComparison.OrdinalIgnoreCase))
 				{
 					this.comboSelect_Registry.Items.Add(keys[i]);
 				}

@@ -158,6 +158,10 @@ namespace KW_ConfigTools {
       _host.Open();
     }
 
+    internal void Close() {
+      _host.Close();
+    }
+
     internal static IXMLLoaderSvc GetClient() {
       EndpointAddress endpointAddr = new EndpointAddress(ServiceUri);
       IXMLLoaderSvc svc = ChannelFactory<IXMLLoaderSvc>.CreateChannel(new NetNamedPipeBinding(), endpointAddr);

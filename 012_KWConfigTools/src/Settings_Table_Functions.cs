@@ -125,7 +125,8 @@ namespace KW_ConfigTools
 	            OldSettingsUpgradeHappened = false;
 
                 ArrayList not_loaded_from_xml;
-                this.Load_Settings_Table(reg_load, location, clear_then_load, setting_type, out not_loaded_from_xml);
+                // a refused XML file leaves the defaults
+                bool loaded = this.Load_Settings_Table(reg_load, location, clear_then_load, setting_type, out not_loaded_from_xml) == 0;
                 string invalid_settings = this.Validate_Settings_Table(9);
 
                 if (setting_type == null)
@@ -150,7 +151,7 @@ namespace KW_ConfigTools
 	            if (!OldSettingsUpgradeHappened)
 		            SubMain.Dirty_Config = false;
 
-                SubMain.titlebartext(reg_load, location);
+                SubMain.titlebartext(reg_load, loaded ? location : string.Empty);
                 if (!SubMain.silent && SubMain.Main_Form != null)
                     SubMain.Main_Form.Cursor = Cursors.Default;
             }
@@ -565,18 +566,24 @@ namespace KW_ConfigTools
                         {
                             if(!SubMain.silent)
                                 MessageBox.Show("This XML file is for " + sql_proc + ".");
+                            Utils.LogEvent("DormeRo Config Tool", "This XML file is for " + sql_proc + ".", EventLogEntryType.Error);
+                            return 1;
                         }
                     }
                     else
                     {
                         if (!SubMain.silent)
                             MessageBox.Show("Error: config node has no attributes.");
+                        Utils.LogEvent("DormeRo Config Tool", "Error: config node has no attributes.", EventLogEntryType.Error);
+                        return 1;
                     }
                 }
                 else
                 {
                     if (!SubMain.silent)
                         MessageBox.Show("Error: non-DormeRo XML.");
+                    Utils.LogEvent("DormeRo Config Tool", "Error: non-DormeRo XML.", EventLogEntryType.Error);
+                    return 1;
                 }
 
                 #region DesignerStuff!!!!
@@ -700,8 +707,12 @@ namespace KW_ConfigTools
 
         }
 
-        internal void Save_Settings(bool reg_save, string location, string setting_type)
+        /// <summary>
+        /// Saves the settings table to the registry or an XML file; false when a setting failed to save.
+        /// </summary>
+        internal bool Save_Settings(bool reg_save, string location, string setting_type)
         {
+            bool saved = false;
             try
             {
                 if (!SubMain.silent && SubMain.Main_Form != null)
@@ -718,7 +729,7 @@ namespace KW_ConfigTools
                 }
                 
 
-                if (this.Save_Settings_Table(reg_save, location, setting_type) == 0)
+                if (saved = this.Save_Settings_Table(reg_save, location, setting_type) == 0)
                 {
                     if (setting_type == null)
                     {
@@ -772,6 +783,7 @@ namespace KW_ConfigTools
                         SubMain.Main_Form.Cursor = Cursors.Default;
                 }
             }
+            return saved;
         }
 
         private void Load_ACL_Entries(string regLoc)
@@ -1183,6 +1195,7 @@ namespace KW_ConfigTools
                 {
                     if (!SubMain.silent)
                         MessageBox.Show("The following settings failed to save:\r\n" + failed_settings, "Error Saving Settings", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Utils.LogEvent("DormeRo Config Tool", "The following settings failed to save:\r\n" + failed_settings, EventLogEntryType.Warning);
                     return error;
                 }
                 else
@@ -2749,7 +2762,7 @@ namespace KW_ConfigTools
                     {
 						failed_settings = failed_settings + "\r\n\"Automatic Settings Load\" is enabled but the \"Settings Load Path\" is not a valid settings location.";
                     }
-                    else if (Unvalidated_rows != null && Unvalidated_rows[0]["current_value"].ToString().Split('-')[0] != "DormeRo")
+                    else if (Unvalidated_rows != null && !string.Equals(Unvalidated_rows[0]["current_value"].ToString().Split('-')[0], "DormeRo", StringComparison.OrdinalIgnoreCase))
                     {
                         failed_settings = failed_settings + "\r\n\"Automatic Settings Load\" is enabled but the \"Settings Load Path\" is not a " + SubMain.Display_Name + " registry path.";
                     }
@@ -2777,7 +2790,7 @@ namespace KW_ConfigTools
                     {
                         failed_settings = failed_settings + "\r\n\"Automatic Settings Save\" is enabled but the \"Settings Save Path\" is empty.";
                     }
-                    else if (Unvalidated_rows != null && Unvalidated_rows[0]["current_value"].ToString().Split('-')[0] != "DormeRo")
+                    else if (Unvalidated_rows != null && !string.Equals(Unvalidated_rows[0]["current_value"].ToString().Split('-')[0], "DormeRo", StringComparison.OrdinalIgnoreCase))
                     {
                         failed_settings = failed_settings + "\r\n\"Automatic Settings Save\" is enabled but the \"Settings Save Path\" is not a " + SubMain.Display_Name + " registry path.";
 

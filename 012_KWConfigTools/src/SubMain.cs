@@ -34,6 +34,7 @@ namespace KW_ConfigTools
         internal static string install_path = Application.StartupPath;
         internal static string HelpFilePath = Path.Combine(install_path, Display_Name + ".chm");
         internal static string reg_location = "DormeRo";
+        internal static bool reg_location_given;
         internal static bool silent;
 
         internal static bool Dirty_Config;
@@ -98,7 +99,10 @@ namespace KW_ConfigTools
                     case "/reg":
                     case "-reg":
                         if (value.Length > 0)
+                        {
                             reg_location = value;
+                            reg_location_given = true;
+                        }
                         break;
                 }
             }
@@ -132,18 +136,21 @@ namespace KW_ConfigTools
             SplashScreenImage = Image.FromStream(typeof(SubMain).Assembly.GetManifestResourceStream("KW_ConfigTools.resources.splash_screens.KWMetal.png"));
             using (FormSplash splash = new FormSplash())
                 Application.Run(splash);
-            if (Main_Form == null)
-                return 1;
-
-            ReadConfigPrefs();
-            Main_Form.LoadStartupSettings(xml_path);
-            Application.Run(Main_Form);
-            return 0;
+            if (Main_Form != null)
+            {
+                ReadConfigPrefs();
+                Main_Form.LoadStartupSettings(xml_path);
+                Application.Run(Main_Form);
+            }
+            if (loader != null)
+                loader.Close();
+            return Main_Form == null ? 1 : 0;
         }
 
         /// <summary>
         /// Silent mode: loads the XML file into the table and saves it to the registry location,
-        /// with no window. True when both steps reached their end.
+        /// with no window, keeping the tool's own settings of that location as the window's start
+        /// does. True when the file was loaded and every setting saved.
         /// </summary>
         internal static bool RunSilent(string xml_path)
         {
@@ -154,14 +161,16 @@ namespace KW_ConfigTools
                 return false;
             }
             Settings.init();
+            Settings.Load_Settings(true, reg_location, false, kw_tabs.config_prefs.ToString());
+            Settings.Load_Settings(true, reg_location, false, kw_tabs.xml_save.ToString());
+            Settings.Load_Settings(true, reg_location, false, kw_tabs.licensing.ToString());
             Settings.Load_Settings(false, xml_path, true, null);
             if (ConfigFromRegistry || ConfigLocation != xml_path)
             {
                 LogError("Silent mode: the XML file '" + xml_path + "' could not be loaded.");
                 return false;
             }
-            Settings.Save_Settings(true, reg_location, null);
-            if (!ConfigFromRegistry || ConfigLocation != reg_location)
+            if (!Settings.Save_Settings(true, reg_location, null))
             {
                 LogError("Silent mode: the settings could not be saved to '" + reg_location + "'.");
                 return false;

@@ -165,30 +165,96 @@ namespace KioskSuite.Tests.KWConfigTools
             Assert.Contains(entries, m => m.Contains("Screen Saver\\Wait Time was out of bounds."));
         }
 
+        static int RunSilent(string xml, string loc)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + typeof(SubMain).Assembly.Location + "\" /silent \"/xml=" + xml + "\" /reg=" + loc) { UseShellExecute = false };
+            psi.EnvironmentVariables.Remove("DISPLAY");
+            using (var p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(120000));
+                return p.ExitCode;
+            }
+        }
+
         [Fact]
         public void SilentModeSavesTheXmlToTheRegistryWithoutAWindow()
         {
             const string loc = "DormeRo-h6-silent";
             string path = XmlFile("silent.xml", Setting("HKLM\\SOFTWARE\\DormeRo\\", "Start Page", "string", "http://silent.test/"));
-            var psi = new ProcessStartInfo("mono", "\"" + typeof(SubMain).Assembly.Location + "\" /silent \"/xml=" + path + "\" /reg=" + loc)
+            // the tool's own settings (passcode protection, multi-settings mode, XML groups) stay
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DormeRo\\ConfigTool"))
             {
-                UseShellExecute = false,
-            };
-            psi.EnvironmentVariables.Remove("DISPLAY");
-            using (var p = Process.Start(psi))
-            {
-                Assert.True(p.WaitForExit(120000));
-                Assert.Equal(0, p.ExitCode);
+                k.SetValue("Use_Config_Password", 1);
+                k.SetValue("Config_Password", passcode.HashPassword("4711"));
+                k.SetValue("Multi_Settings_Mode", 1);
             }
+            try
+            {
+                Assert.Equal(0, RunSilent(path, loc));
+                using (RegistryKey k = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + loc))
+                    Assert.Equal("http://silent.test/", k.GetValue("Start Page"));
+                using (RegistryKey k = Registry.LocalMachine.OpenSubKey("SOFTWARE\\DormeRo\\ConfigTool"))
+                {
+                    Assert.Equal(1, k.GetValue("Use_Config_Password"));
+                    Assert.Equal(passcode.HashPassword("4711"), k.GetValue("Config_Password"));
+                    Assert.Equal(1, k.GetValue("Multi_Settings_Mode"));
+                }
+            }
+            finally
+            {
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DormeRo\\ConfigTool"))
+                {
+                    k.SetValue("Use_Config_Password", 0);
+                    k.SetValue("Multi_Settings_Mode", 0);
+                }
+            }
+
+            // a well-formed file that is not a settings file is refused and nothing is saved
+            File.WriteAllText(Path.Combine(Dir, "catalog.xml"), "<catalog/>");
+            Assert.Equal(1, RunSilent(Path.Combine(Dir, "catalog.xml"), loc));
+            var entries = new EventLog("Application").Entries.Cast<EventLogEntry>().Select(e => e.Message);
+            Assert.Contains(entries, m => m.Contains("Error: non-DormeRo XML."));
             using (RegistryKey k = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + loc))
                 Assert.Equal("http://silent.test/", k.GetValue("Start Page"));
+            Assert.Equal(1, RunSilent(Path.Combine(Dir, "missing.xml"), loc));
+        }
 
-            psi.Arguments = "\"" + typeof(SubMain).Assembly.Location + "\" /silent \"/xml=" + Path.Combine(Dir, "missing.xml") + "\" /reg=" + loc;
-            using (var p = Process.Start(psi))
+        [Fact]
+        public void MultiSettingsModeLoadsAndSavesThePickedTree()
+        {
+            Registry.LocalMachine.CreateSubKey("SOFTWARE\\DormeRo").Dispose();  // the default tree
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DormeRo-picked"))
+                k.SetValue("Start Page", "http://picked.test/");
+            ToolUi.Run(main =>
             {
-                Assert.True(p.WaitForExit(120000));
-                Assert.Equal(1, p.ExitCode);
-            }
+                SubMain.Settings["ConfigTool", "Multi_Settings_Mode"][SubMain.Settings.current_value] = 1;
+                SubMain.ReadConfigPrefs();
+                try
+                {
+                    // the window's panel counts as changed: continue loading
+                    ToolUi.Modal<FormSelectRegistry>(() => ToolUi.Modal<Form>(() => ToolUi.Menu(main, "Load from Registry").PerformClick(),
+                        f => f.DialogResult = DialogResult.Yes, f => f.GetType().Name == "MessageBoxForm"), f =>
+                    {
+                        ComboBox trees = (ComboBox)ToolUi.Find(f, "comboSelect_Registry");
+                        trees.SelectedIndex = trees.FindStringExact("DormeRo-picked");
+                        ((Button)ToolUi.Find(f, "btnLoad_Registry")).PerformClick();
+                    });
+                    Assert.Equal("http://picked.test/", main.txtStart_Page_URL.Text);
+
+                    main.txtStart_Page_URL.Text = "http://saved.test/";
+                    // the loaded tree is offered first; the save reports success
+                    ToolUi.Modal<Form>(() => ToolUi.Modal<FormSaveRegistry>(() => ToolUi.Menu(main, "Save to Registry").PerformClick(), f =>
+                    {
+                        Assert.Equal("DormeRo-picked", ((ComboBox)ToolUi.Find(f, "comboSelect_Old_Registry")).Text, true);
+                        ((Button)ToolUi.Find(f, "btnOK")).PerformClick();
+                    }), f => f.Close(), f => f.GetType().Name == "MessageBoxForm");
+                    // read through the path the tool wrote (Mono keeps a key's values per spelling of its path)
+                    Assert.Equal("DormeRo-picked", SubMain.reg_location, true);
+                    using (RegistryKey k = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + SubMain.reg_location + "\\"))
+                        Assert.Equal("http://saved.test/", k.GetValue("Start Page"));
+                }
+                finally { SubMain.multi_mode = 0; }
+            });
         }
     }
 }
