@@ -662,10 +662,6 @@ namespace Dormero
 		}
 
 		/// <summary>
-		/// pfEventHandled is an out parameter owned by the caller. It must point to writable
-		/// memory, because it is always written, even when no handler is attached.
-		/// </summary>
-		/// <summary>
 		/// rgszData holds cData null-terminated strings. pfCancelNavigate receives 1 when a handler
 		/// set fCancelNavigate, otherwise 0.
 		/// </summary>
@@ -746,6 +742,10 @@ namespace Dormero
 			return (int)args.tDecision;
 		}
 
+		/// <summary>
+		/// pfEventHandled is an out parameter owned by the caller. It must point to writable
+		/// memory, because it is always written, even when no handler is attached.
+		/// </summary>
 		internal static void DoPhoneDialerEvent(char* szName, char* szPhoneNumber, int fDialPad, int* pfEventHandled)
 		{
 			// This is compared with bEventHandled, so the host receives 1 only when a handler set
