@@ -108,13 +108,15 @@ namespace KioskSuite.Tests.DordaVel
 				[Cards] = new[] { "Enable CC Form Parse1|int|1", "Name Field1|string|holder", "Card Number Field1|string|ccnum",
 					"Card Type Mode1|int|1", "DDL Card Type1|string|type", "Post Parse Nav1|string|https://kiosk.example/pay" },
 			};
-			string output = Run(keys, new[] { "startup", "input 1 https://kiosk.example/form " + Track1, "input 2 https://kiosk.example/form " + Track1 });
+			string output = Run(keys, new[] { "startup", "input 1 https://kiosk.example/form " + Track1, "input 2 https://kiosk.example/form " + Track1,
+				"input 1 u ;4111111111111111=2512101? \"%B4111111111111111^DOE/JOHN A^2512101000?\"" });
 			string first = After(output, "input 1").Substring(0, After(output, "input 1").IndexOf("> input 2"));
 			Assert.Contains("f('holder','JOHN DOE');f('ccnum','4111111111111111');f('type','Visa');})(document)", first);
 			Assert.Contains("if(e.fireEvent)e.fireEvent('onchange')", first);
 			Assert.Contains("host: Navigate https://kiosk.example/pay ", first);
 			Assert.Contains("input device 1: navigation cancelled", first);
 			Assert.Contains("input device 2: navigation goes on", output);
+			Assert.Contains("f('holder','JOHN A DOE');f('ccnum','4111111111111111');", After(output, "input 1 u"));
 		}
 
 		[Fact]

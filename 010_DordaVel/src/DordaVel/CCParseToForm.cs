@@ -64,7 +64,7 @@ namespace DordaVel
 				Match m;
 				if (data == null)
 					continue;
-				if (number == null && (m = Track1.Match(data)).Success)
+				if (name == null && (m = Track1.Match(data)).Success && (number == null || number == m.Groups[1].Value))
 				{
 					number = m.Groups[1].Value;
 					name = HolderName(m.Groups[2].Value);
