@@ -38,6 +38,7 @@ namespace DownloadServer
             if (!path.StartsWith(root + Path.DirectorySeparatorChar) || !File.Exists(path))
             {
                 ctx.Response.StatusCode = 404;
+                Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " 404");
                 return;
             }
             byte[] data = File.ReadAllBytes(path);
