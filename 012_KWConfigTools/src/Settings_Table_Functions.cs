@@ -2367,6 +2367,9 @@ namespace KW_ConfigTools
 
 							(Utils.FindControl("lblHidden_Passcode2", TabCtrl) as Label).Text = newhashedpw;
 							(Utils.FindControl("lblHidden_Passcode", TabCtrl) as Label).Text = string.Empty;
+							(Utils.FindControl("txtCurrent_Passcode", TabCtrl) as TextBox).Text = string.Empty;
+							(Utils.FindControl("txtNew_Passcode", TabCtrl) as TextBox).Text = string.Empty;
+							(Utils.FindControl("txtConfirm_Passcode", TabCtrl) as TextBox).Text = string.Empty;
 						}
 					}
 				}

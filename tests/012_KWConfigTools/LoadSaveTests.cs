@@ -123,6 +123,28 @@ namespace KioskSuite.Tests.KWConfigTools
         }
 
         [Fact]
+        public void ChangedPasscodeIsSavedAndNotAskedForAgain()
+        {
+            const string loc = "DormeRo-h16-pass";
+            WithMainWindow(main =>
+            {
+                SubMain.reg_location = loc;
+                main.LoadSettings(true, null);
+                main.txtCurrent_Passcode.Text = "3523";
+                main.txtNew_Passcode.Text = main.txtConfirm_Passcode.Text = "8642";
+                ToolUi.Menu(main, "Save to Registry").PerformClick();
+                main.TabList.Items[1].Selected = true;
+                Assert.Equal((ushort)kw_tabs.kbd_printing, main.CurrPanel);
+                ToolUi.Menu(main, "Save to Registry").PerformClick();
+                ToolUi.Menu(main, "Exit").PerformClick();
+                Assert.True(main.IsDisposed);
+            });
+            FreshTable();
+            SubMain.Settings.Load_Settings(true, loc, true, null);
+            Assert.Equal("Exit passcode has been changed.", SecurityAudit.PerformAudit().First(i => i.Summary.StartsWith("Exit passcode")).Summary);
+        }
+
+        [Fact]
         public void XmlSaveWritesCheckedGroupsAndLoadsBack()
         {
             FreshTable();
