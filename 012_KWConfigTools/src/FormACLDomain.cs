@@ -20,8 +20,9 @@ namespace KW_ConfigTools
             txtDomain = new TextBox() { Name = "txtDomain", Text = Domain, Left = 100, Top = 8, Width = 240 };
             Controls.Add(new Label() { Text = "Pages:", Left = 8, Top = 40, Width = 90 });
             comboPageMode = new ComboBox() { Name = "comboPageMode", DropDownStyle = ComboBoxStyle.DropDownList, Left = 100, Top = 37, Width = 240 };
-            comboPageMode.Items.AddRange(new object[] { "No Page Restrictions", "Allow Listed Pages", "Revoke Listed Pages" });
-            comboPageMode.SelectedIndex = Math.Max(0, Math.Min(2, PageMode));
+            // the modes a domain keeps, at their ACLModes number less one (WhiteList 1, BlackList 2)
+            comboPageMode.Items.AddRange(new object[] { "Allow Listed Pages", "Revoke Listed Pages" });
+            comboPageMode.SelectedIndex = PageMode == (int)ACLModes.BlackList ? 1 : 0;
             btnOK = new Button() { Name = "btnOK", Text = "OK", Left = 184, Top = 70 };
             btnCancel = new Button() { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 265, Top = 70 };
             btnOK.Click += new EventHandler(btnOK_Click);
@@ -43,7 +44,7 @@ namespace KW_ConfigTools
             {
                 if (txtDomain.Text.Trim() != owner.SelectedNodeName)
                     owner.SelectedNodeName = txtDomain.Text.Trim();
-                owner.Page_ACL_Type = (ACLModes)comboPageMode.SelectedIndex;
+                owner.Page_ACL_Type = (ACLModes)(comboPageMode.SelectedIndex + 1);
             }
             DialogResult = DialogResult.OK;
             Close();

@@ -74,13 +74,12 @@ namespace KioskSuite.Tests.KWConfigTools
                     var tree = Get<TreeView>(acl, "treeACL_View");
                     Get<ComboBox>(acl, "comboAccess_Type").SelectedIndex = 1;
                     Get<Button>(acl, "btnAdd_Domain").PerformClick();
-                    // a name is changed as the label edit ends; the domain dialog sets how pages are listed
+                    // a name is changed as the label edit ends
                     MethodInfo afterEdit = typeof(TreeView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance);
                     afterEdit.Invoke(tree, new object[] { new NodeLabelEditEventArgs(tree.Nodes[0], "kiosk.example") });
                     ToolUi.Modal<FormACLDomain>(() => Get<Button>(acl, "btnEdit").PerformClick(), dom =>
                     {
                         Assert.Equal("kiosk.example", Get<TextBox>(dom, "txtDomain").Text);
-                        Get<ComboBox>(dom, "comboPageMode").SelectedIndex = 1;
                         Get<Button>(dom, "btnOK").PerformClick();
                     });
                     Assert.Equal("kiosk.example", tree.Nodes[0].Text);
@@ -102,8 +101,42 @@ namespace KioskSuite.Tests.KWConfigTools
                 Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Count"));
                 Assert.Equal("kiosk.example", ToolUi.SavedValue("AccessList", "Access List Entry 1"));
                 Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Entry 1 Page Count"));
-                Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Entry 1 Page Type"));
                 Assert.Contains(SubMain.Settings.KwSettings.Select("registry_value_name = 'Access List Entry 1 Page 1'"), r => "/form.html".Equals(r[SubMain.Settings.current_value]));
+            });
+        }
+
+        [Fact]
+        public void DomainPageModeIsOneOfTwoAndKeptThroughSaveAndReload()
+        {
+            ToolUi.Run(main =>
+            {
+                ToolUi.Modal<FormACLView>(() => ToolUi.Click(main, main.btnBrowsing_Access), acl =>
+                {
+                    Get<ComboBox>(acl, "comboAccess_Type").SelectedIndex = 1;
+                    Get<Button>(acl, "btnAdd_Domain").PerformClick();
+                    Get<TreeView>(acl, "treeACL_View").Nodes[0].EndEdit(true);  // Escape keeps "New Entry"
+                    ToolUi.Modal<FormACLDomain>(() => Get<Button>(acl, "btnEdit").PerformClick(), dom =>
+                    {
+                        ComboBox mode = Get<ComboBox>(dom, "comboPageMode");
+                        Assert.Equal(new object[] { "Allow Listed Pages", "Revoke Listed Pages" }, mode.Items.Cast<object>());
+                        mode.SelectedItem = "Allow Listed Pages";
+                        Get<Button>(dom, "btnOK").PerformClick();
+                    });
+                    Get<Button>(acl, "btnOK").PerformClick();
+                });
+                Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Entry 1 Page Type"));
+                Answer(() => ToolUi.Menu(main, "Load from Registry").PerformClick(), "Yes");
+                ToolUi.Modal<FormACLView>(() => ToolUi.Click(main, main.btnBrowsing_Access), acl =>
+                {
+                    var tree = Get<TreeView>(acl, "treeACL_View");
+                    tree.SelectedNode = tree.Nodes[0];
+                    ToolUi.Modal<FormACLDomain>(() => Get<Button>(acl, "btnEdit").PerformClick(), dom =>
+                    {
+                        Assert.Equal("Allow Listed Pages", Get<ComboBox>(dom, "comboPageMode").Text);
+                        dom.Close();
+                    });
+                    acl.Close();
+                });
             });
         }
 
