@@ -136,6 +136,9 @@ namespace KW_ConfigTools
                     string localHash = EZCrypto.Crypto.MD5_Hash ( new System.IO.FileInfo ( DestinationFilePath ) );
                     if ( String.Compare ( remoteHash, localHash, true ) != 0 )
                     {
+                        if ( System.IO.File.Exists ( DestinationFilePath ) )
+                            System.IO.File.Delete ( DestinationFilePath );
+
                         this.DialogResult = DialogResult.Abort;
 
                         if (!SubMain.silent)

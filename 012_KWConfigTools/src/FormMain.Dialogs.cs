@@ -224,7 +224,8 @@ namespace KW_ConfigTools
         {
             using (FormDownloadFile frmDownload = new FormDownloadFile(FormDownloadFile.FileDownloadType.HelpDesk))
             {
-                frmDownload.ShowDialog(this);
+                if (frmDownload.ShowDialog(this) == DialogResult.OK)
+                    System.Diagnostics.Process.Start(frmDownload.DestinationFilePath);
             }
         } // end menuHelp_Desk_Click
         #endregion

@@ -205,6 +205,7 @@ namespace KioskSuite.Tests.KWConfigTools
                 {
                     SetRow("ConfigTool", "HelpDeskURL", "http://127.0.0.1:" + port + "/DormeRo_Help_Desk.exe");
                     Assert.Contains("appears to be corrupt", Answer(() => ToolUi.Menu(main, "Help Desk Tool...").PerformClick(), "OK"));
+                    Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "DormeRo_Help_Desk.exe")));
                 });
             }
             finally { SubMain.install_path = installPath; listener.Close(); File.Delete(Path.Combine(Path.GetTempPath(), "DormeRo_Help_Desk.exe")); }
