@@ -5,8 +5,27 @@ using System.Windows.Forms;
 
 namespace KW_ConfigTools
 {
+    /// <summary>
+    /// Names the tool with its version and revision.
+    /// </summary>
     internal class FormAboutWindow : Form
     {
+        internal FormAboutWindow()
+        {
+            Controls.Add(new Label() { Text = SubMain.Display_Name + " Configuration Tool", Left = 12, Top = 12, Width = 260 });
+            Controls.Add(new Label() { Text = "Version " + string.Join(".", VersionInfo.KW_Version), Left = 12, Top = 36, Width = 260 });
+            Controls.Add(new Label() { Text = "Revision " + svn_rev.SVN_REV, Left = 12, Top = 60, Width = 260 });
+            Button btnOK = new Button() { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Left = 197, Top = 88 };
+            Controls.Add(btnOK);
+            AcceptButton = CancelButton = btnOK;
+            ClientSize = new System.Drawing.Size(284, 120);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "About " + SubMain.Display_Name;
+        } // end constructor
+
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern IntPtr LoadLibraryEx(string lpFileName, IntPtr hFile, uint dwFlags);
 

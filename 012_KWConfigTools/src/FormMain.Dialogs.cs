@@ -57,6 +57,7 @@ namespace KW_ConfigTools
             menuEvent_Log.Click += new EventHandler(menuEvent_Log_Click);
             menuHelp_Desk.Click += new EventHandler(menuHelp_Desk_Click);
             menuLicense.Click += new EventHandler(menuLicense_Click);
+            menuAbout.Click += new EventHandler(menuAbout_Click);
 
             // the devices panel: the security device under the input list, and the other lists
             ctrlSecDevice = new CtrlSecDevice();
@@ -228,6 +229,14 @@ namespace KW_ConfigTools
                     System.Diagnostics.Process.Start(frmDownload.DestinationFilePath);
             }
         } // end menuHelp_Desk_Click
+
+        private void menuAbout_Click(object sender, EventArgs e)
+        {
+            using (FormAboutWindow frmAbout = new FormAboutWindow())
+            {
+                frmAbout.ShowDialog(this);
+            }
+        } // end menuAbout_Click
         #endregion
     } // end class FormMain
 } // end namespace KW_ConfigTools
