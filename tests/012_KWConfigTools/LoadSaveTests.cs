@@ -209,6 +209,7 @@ namespace KioskSuite.Tests.KWConfigTools
                 k.SetValue("Use_Config_Password", 1);
                 k.SetValue("Config_Password", passcode.HashPassword("4711"));
                 k.SetValue("Multi_Settings_Mode", 1);
+                k.CreateSubKey("XML").SetValue("Popups", 0);
             }
             try
             {
@@ -220,6 +221,7 @@ namespace KioskSuite.Tests.KWConfigTools
                     Assert.Equal(1, k.GetValue("Use_Config_Password"));
                     Assert.Equal(passcode.HashPassword("4711"), k.GetValue("Config_Password"));
                     Assert.Equal(1, k.GetValue("Multi_Settings_Mode"));
+                    Assert.Equal(0, k.OpenSubKey("XML").GetValue("Popups"));
                 }
             }
             finally
@@ -228,6 +230,7 @@ namespace KioskSuite.Tests.KWConfigTools
                 {
                     k.SetValue("Use_Config_Password", 0);
                     k.SetValue("Multi_Settings_Mode", 0);
+                    k.CreateSubKey("XML").SetValue("Popups", 1);
                 }
             }
 
