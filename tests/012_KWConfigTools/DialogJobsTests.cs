@@ -49,21 +49,6 @@ namespace KioskSuite.Tests.KWConfigTools
             return p;
         }
 
-        /// <summary>
-        /// Answers the next message box with the button of this text and returns "caption: text".
-        /// </summary>
-        static string Answer(Action open, string button)
-        {
-            string shown = null;
-            ToolUi.Modal<Form>(open, f =>
-            {
-                Assert.Equal("MessageBoxForm", f.GetType().Name);
-                shown = f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                f.DialogResult = (DialogResult)Enum.Parse(typeof(DialogResult), button);
-            }, f => f.GetType().Name == "MessageBoxForm");
-            return shown;
-        }
-
         [Fact]
         public void AclEditorAddsRenamesAndDeletesDomainsAndPages()
         {
@@ -90,11 +75,11 @@ namespace KioskSuite.Tests.KWConfigTools
                     afterEdit.Invoke(tree, new object[] { new NodeLabelEditEventArgs(page, "/form.html") });
                     Assert.Equal("/form.html", page.Text);
                     tree.SelectedNode = tree.Nodes[0].Nodes[1];
-                    Answer(() => Get<Button>(acl, "btnDelete").PerformClick(), "Yes");
+                    ToolUi.Answer(() => Get<Button>(acl, "btnDelete").PerformClick(), "Yes");
                     Get<Button>(acl, "btnAdd_Domain").PerformClick();
                     tree.Nodes[1].EndEdit(true);  // Escape on the new name
                     tree.SelectedNode = tree.Nodes[1];
-                    Answer(() => Get<Button>(acl, "btnDelete").PerformClick(), "Yes");
+                    ToolUi.Answer(() => Get<Button>(acl, "btnDelete").PerformClick(), "Yes");
                     Get<Button>(acl, "btnOK").PerformClick();
                 });
                 Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Type"));
@@ -125,7 +110,7 @@ namespace KioskSuite.Tests.KWConfigTools
                     Get<Button>(acl, "btnOK").PerformClick();
                 });
                 Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Entry 1 Page Type"));
-                Answer(() => ToolUi.Menu(main, "Load from Registry").PerformClick(), "Yes");
+                ToolUi.Answer(() => ToolUi.Menu(main, "Load from Registry").PerformClick(), "Yes");
                 ToolUi.Modal<FormACLView>(() => ToolUi.Click(main, main.btnBrowsing_Access), acl =>
                 {
                     var tree = Get<TreeView>(acl, "treeACL_View");
@@ -173,7 +158,7 @@ namespace KioskSuite.Tests.KWConfigTools
                         {
                             SetRow("Data Transfer", "Server URL", "http://127.0.0.1:" + port + "/");
                             // the dialog reports from its worker, then closes itself
-                            string shown = Answer(() => main.btnTestServer.PerformClick(), "OK");
+                            string shown = ToolUi.Answer(() => main.btnTestServer.PerformClick(), "OK");
                             Assert.Equal(version == "40705" ? "Success: Successfully communicated with DormeRo Server."
                                 : "Failure: Failed to communicate with DormeRo Server.\r\n\r\nDetails:\r\nServer version is less than the minimum required.", shown);
                         }
@@ -204,7 +189,7 @@ namespace KioskSuite.Tests.KWConfigTools
                 ToolUi.Run(main =>
                 {
                     SetRow("ConfigTool", "HelpDeskURL", "http://127.0.0.1:" + port + "/DormeRo_Help_Desk.exe");
-                    Assert.Contains("appears to be corrupt", Answer(() => ToolUi.Menu(main, "Help Desk Tool...").PerformClick(), "OK"));
+                    Assert.Contains("appears to be corrupt", ToolUi.Answer(() => ToolUi.Menu(main, "Help Desk Tool...").PerformClick(), "OK"));
                     Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "DormeRo_Help_Desk.exe")));
                 });
             }
@@ -219,7 +204,7 @@ namespace KioskSuite.Tests.KWConfigTools
                 ToolUi.Modal<FormKWLicense>(() => ToolUi.Menu(main, "License...").PerformClick(), lic =>
                 {
                     Get<TextBox>(lic, "txtSingle_Lic_Key").Text = "ABCD-EFGH-IJKL-MNOP";
-                    Assert.Equal("Invalid License", Answer(() => Get<Button>(lic, "btnSave_License").PerformClick(), "OK").Split(':')[0]);
+                    Assert.Equal("Invalid License", ToolUi.Answer(() => Get<Button>(lic, "btnSave_License").PerformClick(), "OK").Split(':')[0]);
                     lic.Close();
                 });
                 Assert.NotEqual("ABCD-EFGH-IJKL-MNOP", SubMain.Settings["License", "Key"][SubMain.Settings.current_value]);

@@ -90,13 +90,18 @@ namespace KioskSuite.Tests.KWConfigTools
         }
 
         /// <summary>
-        /// Closes the next message box and returns its caption.
+        /// Answers the next message box with the button of this text and returns "caption: text".
         /// </summary>
-        internal static string MessageBoxCaption(Action open)
+        internal static string Answer(Action open, string button)
         {
-            string caption = null;
-            Modal<Form>(open, f => { Assert.Equal("MessageBoxForm", f.GetType().Name); caption = f.Text; f.Close(); });
-            return caption;
+            string shown = null;
+            Modal<Form>(open, f =>
+            {
+                Assert.Equal("MessageBoxForm", f.GetType().Name);
+                shown = f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                f.DialogResult = (DialogResult)Enum.Parse(typeof(DialogResult), button);
+            }, f => f.GetType().Name == "MessageBoxForm");
+            return shown;
         }
 
         /// <summary>

@@ -257,8 +257,7 @@ namespace KioskSuite.Tests.KWConfigTools
                 try
                 {
                     // the window's panel counts as changed: continue loading
-                    ToolUi.Modal<FormSelectRegistry>(() => ToolUi.Modal<Form>(() => ToolUi.Menu(main, "Load from Registry").PerformClick(),
-                        f => f.DialogResult = DialogResult.Yes, f => f.GetType().Name == "MessageBoxForm"), f =>
+                    ToolUi.Modal<FormSelectRegistry>(() => ToolUi.Answer(() => ToolUi.Menu(main, "Load from Registry").PerformClick(), "Yes"), f =>
                     {
                         ComboBox trees = (ComboBox)ToolUi.Find(f, "comboSelect_Registry");
                         trees.SelectedIndex = trees.FindStringExact("DormeRo-picked");
@@ -268,11 +267,11 @@ namespace KioskSuite.Tests.KWConfigTools
 
                     main.txtStart_Page_URL.Text = "http://saved.test/";
                     // the loaded tree is offered first; the save reports success
-                    ToolUi.Modal<Form>(() => ToolUi.Modal<FormSaveRegistry>(() => ToolUi.Menu(main, "Save to Registry").PerformClick(), f =>
+                    ToolUi.Answer(() => ToolUi.Modal<FormSaveRegistry>(() => ToolUi.Menu(main, "Save to Registry").PerformClick(), f =>
                     {
                         Assert.Equal("DormeRo-picked", ((ComboBox)ToolUi.Find(f, "comboSelect_Old_Registry")).Text, true);
                         ((Button)ToolUi.Find(f, "btnOK")).PerformClick();
-                    }), f => f.Close(), f => f.GetType().Name == "MessageBoxForm");
+                    }), "OK");
                     // read through the path the tool wrote (Mono keeps a key's values per spelling of its path)
                     Assert.Equal("DormeRo-picked", SubMain.reg_location, true);
                     using (RegistryKey k = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + SubMain.reg_location + "\\"))
