@@ -121,7 +121,8 @@ namespace BRIRONO.Shared.UtilityLib
 		/// </summary>
 		~CrossProcessLock()
 		{
-			Dispose();
+			try { Dispose(); }
+			catch (LockImbalanceException) { }
 		}
 		
 		/// <summary>
