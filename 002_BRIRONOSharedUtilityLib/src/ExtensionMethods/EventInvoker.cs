@@ -120,37 +120,41 @@ namespace BRIRONO.Shared.UtilityLib.ExtensionMethods
 		/// <param name="async">Value indicating whether invocations for each target object occur asynchronously or synchronously</param>
 		private static void Raise<T>(Action<T> action, T args, object syncObject, bool async)
 		{
-			// This is the same dispatch as the multicast version, but it handles the whole Action
-			// at once. Only Target is examined, which for a combined Action is the last handler's
-			// target, so every handler is marshaled to that one thread.
+			// This is the same dispatch as the multicast version, applied to each handler of the
+			// Action's invocation list, so every handler is marshaled by its own target.
 			if (action == null) return;
 			
-			object signalObject = syncObject ?? action.Target;
-			
-			var dispatcher    = signalObject as W32.DispatcherObject;
-			var syncInvoke    = signalObject as ISynchronizeInvoke;
-			WaitCallback work = null;
-			
-			if (dispatcher != null)
+			Delegate[] invocationList = action.GetInvocationList();
+			for (int i = 0; i < invocationList.Length; i++)
 			{
-				if (async) dispatcher.Dispatcher.BeginInvoke(action, new object[] { args });
-				else dispatcher.Dispatcher.Invoke(action, new object[] { args });
-			}
-			else if (syncInvoke != null)
-			{
-				if (async) syncInvoke.BeginInvoke(action, new object[] { args });
-				else syncInvoke.Invoke(action, new object[] { args });
-			}
-			else if (async)
-			{
-				// Queued work runs in no set order relative to the caller or to other queued
-				// raises.
-				if (work == null) work = (o) => { action.DynamicInvoke(new object[] { args }); };
-				ThreadPool.QueueUserWorkItem(work);
-			}
-			else
-			{
-				action.DynamicInvoke(new object[] { args });
+				Action<T> handler = (Action<T>)invocationList[i];
+				object signalObject = syncObject ?? handler.Target;
+				
+				var dispatcher    = signalObject as W32.DispatcherObject;
+				var syncInvoke    = signalObject as ISynchronizeInvoke;
+				WaitCallback work = null;
+				
+				if (dispatcher != null)
+				{
+					if (async) dispatcher.Dispatcher.BeginInvoke(handler, new object[] { args });
+					else dispatcher.Dispatcher.Invoke(handler, new object[] { args });
+				}
+				else if (syncInvoke != null)
+				{
+					if (async) syncInvoke.BeginInvoke(handler, new object[] { args });
+					else syncInvoke.Invoke(handler, new object[] { args });
+				}
+				else if (async)
+				{
+					// Queued work runs in no set order relative to the caller or to other queued
+					// raises.
+					if (work == null) work = (o) => { handler.DynamicInvoke(new object[] { args }); };
+					ThreadPool.QueueUserWorkItem(work);
+				}
+				else
+				{
+					handler.DynamicInvoke(new object[] { args });
+				}
 			}
 		}
 		
