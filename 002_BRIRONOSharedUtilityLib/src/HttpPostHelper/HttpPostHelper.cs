@@ -308,7 +308,9 @@ namespace BRIRONO.Shared.UtilityLib.HttpPostHelper
 		{
 			using (var httpResponse = Post())
 			using (var stream = new StreamReader(httpResponse.GetResponseStream(),
-			                                     Encoding.GetEncoding(httpResponse.CharacterSet)))
+			                                     string.IsNullOrEmpty(httpResponse.CharacterSet)
+			                                         ? Encoding.UTF8
+			                                         : Encoding.GetEncoding(httpResponse.CharacterSet)))
 			{
 				return stream.ReadToEnd();
 			}
