@@ -54,6 +54,10 @@ namespace KioskSuite.Tests.UtilityLib
             h.StartTime = new TimeSpan(8, 15, 0);
             h.GetNextOccurrence(new DateTime(2024, 1, 1, 10, 40, 0), out var o);
             Assert.Equal(new DateTime(2024, 1, 1, 11, 15, 0), o.Start);
+            // The same with a start time that has sub-millisecond ticks, as one taken from the clock.
+            h.StartTime = new TimeSpan(8, 15, 0).Add(TimeSpan.FromTicks(5));
+            h.GetNextOccurrence(new DateTime(2024, 1, 1, 10, 40, 0), out o);
+            Assert.Equal(new DateTime(2024, 1, 1, 11, 15, 0).AddTicks(5), o.Start);
 
             // Day 31 in a 30-day month falls on day 30.
             var m = Make(ScheduleModes.MonthlySpecificDay, new DateTime(2024, 3, 31), 9);

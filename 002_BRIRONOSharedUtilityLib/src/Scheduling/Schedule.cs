@@ -429,7 +429,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           // Candidate is in the same hour as start, with StartTime's minutes and seconds. If it is
           // not later than start it moves one hour on, so the result is always strictly after
           // start.
-          DateTime dt2_2 = new DateTime(start.Year, start.Month, start.Day, start.Hour, this.StartTime.Minutes, this.StartTime.Seconds, this.StartTime.Milliseconds);
+          DateTime dt2_2 = new DateTime(start.Year, start.Month, start.Day, start.Hour, this.StartTime.Minutes, this.StartTime.Seconds, this.StartTime.Milliseconds).AddTicks(this.StartTime.Ticks % TimeSpan.TicksPerMillisecond);
           if (dt2_2 <= start)
             dt2_2 = dt2_2.AddHours(1.0);
           // Steps hour by hour until the hours since the first occurrence divide by Interval,
@@ -457,7 +457,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
             nextOccurrence = new ScheduleOccurrence(dt3_1, dt3_1.Add(this.Duration), this);
             return true;
           }
-          DateTime dt3_2 = new DateTime(start.Year, start.Month, start.Day, this.StartTime.Hours, this.StartTime.Minutes, this.StartTime.Seconds, this.StartTime.Milliseconds);
+          DateTime dt3_2 = new DateTime(start.Year, start.Month, start.Day, this.StartTime.Hours, this.StartTime.Minutes, this.StartTime.Seconds, this.StartTime.Milliseconds).AddTicks(this.StartTime.Ticks % TimeSpan.TicksPerMillisecond);
           if (dt3_2 <= start)
             dt3_2 = dt3_2.AddDays(1.0);
           // Same stepping by days. dt3_2 and dt3_1 share the time of day, so TotalDays is whole.
