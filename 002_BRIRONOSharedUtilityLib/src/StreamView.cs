@@ -284,9 +284,9 @@ namespace BRIRONO.Shared.UtilityLib
             {
                 this.CheckStreamState();
 
-                // Only offsets below ViewLength are accepted, so the position cannot be placed
-                // exactly at the end of the view.
-                if (value >= this.ViewLength)
+                // Only offsets up to ViewLength are accepted, so the position can be placed
+                // at most exactly at the end of the view.
+                if (value > this.ViewLength)
                 {
                     throw new NotSupportedException("Seeking past the end of the view is not supported.");
                 }
@@ -555,9 +555,9 @@ namespace BRIRONO.Shared.UtilityLib
                 throw new IOException("Cannot seek before the beginning of the stream.");
             }
 
-            // This is the same limit as the Position setter: the last valid offset is ViewLength -
-            // 1.
-            if (l >= this.ViewLength)
+            // This is the same limit as the Position setter: the last valid offset is ViewLength,
+            // the end of the view.
+            if (l > this.ViewLength)
             {
                 throw new NotSupportedException("Seeking past the end of the view is not supported.");
             }

@@ -100,7 +100,8 @@ namespace KioskSuite.Tests.UtilityLib
             Assert.Equal(5, view.Read(buf, 0, 20));
             Assert.Equal(new byte[] { 10, 11, 12, 13, 14 }, buf.Take(5));
             Assert.Equal(-1, view.ReadByte());
-            Assert.Throws<NotSupportedException>(() => view.Seek(5, SeekOrigin.Begin));
+            Assert.Equal(5, view.Seek(0, SeekOrigin.End)); // the end of the view is a valid position
+            Assert.Throws<NotSupportedException>(() => view.Seek(6, SeekOrigin.Begin));
             ms.Position = 0; // moved behind the view's back
             Assert.Throws<InvalidOperationException>(() => view.Position);
         }
