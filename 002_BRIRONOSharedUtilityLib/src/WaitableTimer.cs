@@ -114,17 +114,26 @@ namespace BRIRONO.Shared.UtilityLib
 			long timerInterval = (long) (-sender.Interval * 10000); // convert from milliseconds to 100-nanosecond intervals
 
 			Win32Wrapper.TimerAPCProc timerProc = sender.TimerTrigger;
+			IntPtr handle = sender.hTimer;
 
 			// A period of 0 makes this a one-shot timer. Repeats come from TimerTrigger
 			// re-enabling it.
-			if (!Win32Wrapper.SetWaitableTimer (sender.hTimer, ref timerInterval, 0, timerProc, IntPtr.Zero, sender.ResumeSuspended))
+			if (!Win32Wrapper.SetWaitableTimer (handle, ref timerInterval, 0, timerProc, IntPtr.Zero, sender.ResumeSuspended))
 			{
+				// A Stop or Dispose before this thread ran has already closed the handle.
+				if (!sender.enabled || sender.hTimer != handle)
+				{
+					return;
+				}
 				throw new Win32Exception (Marshal.GetLastWin32Error());
 			}
 
 			// The alertable wait lets the completion routine run on this thread. SleepEx returns
-			// after it has run.
-			Win32Wrapper.SleepEx (Win32Wrapper.INFINITE, true);
+			// after it has run; it also wakes on timeout so a cancelled timer does not hold the thread.
+			uint waitTime = (uint) Math.Min (Math.Ceiling (sender.Interval), Win32Wrapper.INFINITE - 1);
+			while (Win32Wrapper.SleepEx (waitTime, true) == 0 && sender.enabled && sender.hTimer == handle)
+			{
+			}
 			// Keeps the delegate reachable until the wait ends, because native code holds only a
 			// pointer to it.
 			GC.KeepAlive (timerProc);
