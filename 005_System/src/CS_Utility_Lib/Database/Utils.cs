@@ -33,6 +33,11 @@ namespace CS_Utility_Lib.Database
         private static Hashtable _DefaultSQLTimeout_HT = new Hashtable();
 
         /// <summary>
+        /// Lock object guarding the cached special timeout table.
+        /// </summary>
+        private static readonly Object _DefaultSQLTimeout_HT_Lock = new Object();
+
+        /// <summary>
         /// Gets the system wide command timeout value (in seconds) for SQL object operations.  This
         /// value is cached for 1 minute at a time, at which point it will be refreshed.  A value of
         /// 0 means an infinite timeout.
@@ -114,7 +119,7 @@ namespace CS_Utility_Lib.Database
                         }
 
                         // synchronize access to volatile variables
-                        lock (_DefaultSQLTimeout_HT)
+                        lock (_DefaultSQLTimeout_HT_Lock)
                         {
                             // The table is replaced by a new one rather than cleared, so entries
                             // removed from the registry disappear on refresh. The initial capacity
@@ -179,7 +184,7 @@ namespace CS_Utility_Lib.Database
                 }
 
                 // synchronize access to volatile variables
-                lock (_DefaultSQLTimeout_HT) 
+                lock (_DefaultSQLTimeout_HT_Lock) 
                 {
                     // if we don't have any special entries, don't go any further
                     if (_DefaultSQLTimeout_HT == null || _DefaultSQLTimeout_HT.Count < 1) return _DefaultSQLTimeout;
