@@ -378,9 +378,9 @@ namespace CS_Utility_Lib
           System.Reflection.ConstructorInfo RegHandleConstructor = RegHandle.GetConstructor(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null,
             new Type[] { typeof(IntPtr), typeof(bool) }, null);
           if (RegHandleConstructor == null) throw new Exception("Failed to get SafeRegistryHandle Constructor.");
-          // The second constructor argument is true only when the handle value equals the
-          // PerformanceData hive value; every other handle gets false.
-          Object RegKeyObj = RegHandleConstructor.Invoke(new object[] { hRegHandle, ((IntPtr)hRegHandle).ToInt32() == (Int32)RegistryHive.PerformanceData });
+          // The second constructor argument is false only for predefined hive handles other than
+          // PerformanceData; opened or created subkey handles are owned and closed with the key.
+          Object RegKeyObj = RegHandleConstructor.Invoke(new object[] { hRegHandle, !Enum.IsDefined(typeof(RegistryHive), ((IntPtr)hRegHandle).ToInt32()) || ((IntPtr)hRegHandle).ToInt32() == (Int32)RegistryHive.PerformanceData });
           
 
           return OpenRegKey_RegistryKeyConstructor(Type.GetType("Microsoft.Win32.SafeHandles.SafeRegistryHandle"), RegKeyObj, writeable);
