@@ -16,13 +16,12 @@ namespace CS_Utility_Lib
 		int _enumeratorposition = -1;
 
 		/// <summary>
-		/// The collection is its own enumerator and foreach never calls Reset. After one full pass,
-		/// a second foreach yields nothing until Reset is called, and nested loops share one
-		/// position.
+		/// Each call returns a fresh enumerator over the list, so repeated and nested foreach
+		/// loops each start at the first entry.
 		/// </summary>
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			return this;
+			return _addresslist.GetEnumerator();
 		}
 
 		public bool MoveNext()
@@ -99,12 +98,11 @@ namespace CS_Utility_Lib
 		int _enumeratorposition = -1;
 
 		/// <summary>
-		/// Same single shared position as DeliveryAddressCollection: call Reset before enumerating
-		/// again.
+		/// Same as DeliveryAddressCollection: each call returns a fresh enumerator over the list.
 		/// </summary>
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			return this;
+			return _phonelist.GetEnumerator();
 		}
 
 		public bool MoveNext()
