@@ -480,7 +480,7 @@ namespace CS_Utility_Lib.Win32
 						switch(osv.dwVerMinor)
 						{
 							case 0:
-								if((osv.wProductType&(byte)VER_NT_WORKSTATION)==(byte)VER_NT_WORKSTATION)
+								if(osv.wProductType==(byte)VER_NT_WORKSTATION)
 									OS = OS_Type.Win2kPro;
 								else
 								{
