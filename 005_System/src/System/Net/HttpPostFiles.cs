@@ -62,11 +62,12 @@ namespace System.Net
 			{
 				return (PostFile)FileArray[index];
 			}
-			// The setter only accepts a file whose name already sits at this index. A name found
-			// elsewhere, or not found at all (-1), throws.
+			// The setter accepts a file whose name sits at this index or is not present. A name
+			// found elsewhere throws.
 			set
 			{
-				if (IndexOf(value.FileName) != index)
+				int existing = IndexOf(value.FileName);
+				if (existing != -1 && existing != index)
 					throw new Exception("Another file with the specified name already exists.");
 				FileArray[index] = value;
 			}
@@ -377,12 +378,11 @@ namespace System.Net
 					return;
 				}
 				//When the file has been read completely, raise the finished event
-				if (myRequestState.requestData.Length > 1)
+				if (PostAsyncFinished != null)
 				{
 					string stringContent;
 					stringContent = myRequestState.requestData.ToString();
-					if (PostAsyncFinished != null)
-						PostAsyncFinished(this, new PostAsyncFinishedEventArgs(stringContent));
+					PostAsyncFinished(this, new PostAsyncFinishedEventArgs(stringContent));
 				}
 				responseStream.Close();
 			}
