@@ -20,9 +20,10 @@ namespace System.ServiceProcess
             {
                 try
                 {
-                    // Registry.LocalMachine is the registry of the computer running this code, and
+                    // HKEY_LOCAL_MACHINE is opened on the computer named by MachineName, and
                     // the subkey is named by ServiceName.
-                    using (RegistryKey rkService = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + this.ServiceName))
+                    using (RegistryKey rkBase = this.MachineName == "." ? Registry.LocalMachine : RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, this.MachineName))
+                    using (RegistryKey rkService = rkBase.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + this.ServiceName))
                     {
                         // The REG_DWORD "Start" value comes back as a boxed int and is unboxed
                         // straight into the enum. A missing key or value ends in the catch.
@@ -39,8 +40,10 @@ namespace System.ServiceProcess
             {
                 try
                 {
-                    // Opened for writing, which needs write access to HKEY_LOCAL_MACHINE.
-                    using (RegistryKey rkService = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + this.ServiceName, true))
+                    // Opened for writing, which needs write access to HKEY_LOCAL_MACHINE on the
+                    // computer named by MachineName.
+                    using (RegistryKey rkBase = this.MachineName == "." ? Registry.LocalMachine : RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, this.MachineName))
+                    using (RegistryKey rkService = rkBase.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + this.ServiceName, true))
                     {
                         // An int is written as REG_DWORD.
                         rkService.SetValue("Start", (int)value);
