@@ -80,7 +80,7 @@ namespace SydaTor {
         public int Load(IPropertyBag pIPropertyBag, Object pErrorLog) {
             object oActiveVideoParameter = null;
             pIPropertyBag.Read("WindowName", out oActiveVideoParameter, (IErrorLog)pErrorLog);
-            this.WindowName = oActiveVideoParameter.ToString();
+            if (oActiveVideoParameter != null) this.WindowName = oActiveVideoParameter.ToString();
             return (int)0; // S_OK
         }
 
