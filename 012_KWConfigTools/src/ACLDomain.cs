@@ -185,7 +185,7 @@ namespace KW_ConfigTools
           _pgList.Insert(index1, ele2);
           _pgList.Insert(index2, ele1);
         }
-        else
+        else if (index1 > index2)
         {
           // Mirror of the branch above, with index2 as the lower position.
           _pgList.RemoveAt(index1);
