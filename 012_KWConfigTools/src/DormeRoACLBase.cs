@@ -143,7 +143,8 @@ namespace KW_ConfigTools
                     {
                         // An empty page key template means the page values sit in prefsKey itself
                         // rather than in a per-domain subkey.
-                        using (RegistryKey tmpRegKey = _pgEntryKeyTemp.Length > 0 ? prefsKey.OpenSubKey(string.Format(_pgEntryKeyTemp, ai, 0)) : prefsKey)
+                        RegistryKey tmpRegKey = _pgEntryKeyTemp.Length > 0 ? prefsKey.OpenSubKey(string.Format(_pgEntryKeyTemp, ai, 0)) : prefsKey;
+                        try
                         {
                             if (tmpRegKey != null)
                             {
@@ -159,6 +160,10 @@ namespace KW_ConfigTools
                                     dom.Add(page);
                                 }
                             }
+                        }
+                        finally
+                        {
+                            if (tmpRegKey != null && tmpRegKey != prefsKey) tmpRegKey.Close();
                         }
                     }
                     Add(dom);
@@ -508,9 +513,9 @@ namespace KW_ConfigTools
                 rows = st.KwSettings.Select(getDTSelectClauseFromTemplate(_baseRegKeyName + (_baseRegKeyName.Length > 0 && !_baseRegKeyName.EndsWith("\\") ? "\\" : string.Empty) + _pgEntryKeyTemp, "registry_key_path") + " AND " + getDTSelectClauseFromTemplate(_pgEntryValTemp, "registry_value_name"));
                 foreach (DataRow r in rows)
                 {
-                    // Backslashes in the base key path are doubled so that they match literal
-                    // separators in registry_key_path.
-                    Regex rgx = new Regex("^" + (_baseRegKeyName + (_baseRegKeyName.Length > 0 && !_baseRegKeyName.EndsWith("\\") ? "\\" : string.Empty)).Replace("\\", "\\\\") + string.Format(_pgEntryKeyTemp, "[\\d]+", "[\\d]+") + "$", RegexOptions.IgnoreCase);
+                    // Backslashes in the base key path and the key template are doubled so that
+                    // they match literal separators in registry_key_path.
+                    Regex rgx = new Regex("^" + (_baseRegKeyName + (_baseRegKeyName.Length > 0 && !_baseRegKeyName.EndsWith("\\") ? "\\" : string.Empty)).Replace("\\", "\\\\") + string.Format(_pgEntryKeyTemp.Replace("\\", "\\\\"), "[\\d]+", "[\\d]+") + "$", RegexOptions.IgnoreCase);
                     if (rgx.IsMatch(r[st.registry_key_path].ToString()))
                     {
                         rgx = new Regex("^" + string.Format(_pgEntryValTemp, "[\\d]+", "[\\d]+") + "$", RegexOptions.IgnoreCase);
