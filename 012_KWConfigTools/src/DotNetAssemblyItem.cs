@@ -99,6 +99,9 @@ namespace KW_ConfigTools
                     return true;
                 }
 
+                _addon_type = null;
+                _config_type = null;
+                _config_ctrl = null;
                 _asm = UtilityFunctions.LoadAsm(_path);
 
                 _addon_type = UtilityFunctions.GetTypeFromAsm(_asm, _classname);
@@ -130,7 +133,13 @@ namespace KW_ConfigTools
                     // lock that is held.
                     Monitor.Enter(_last_failed_log_lock = string.Intern(_last_failed_log_key), ref _last_failed_log_locked);
 
-                    if (_lastAddinFailedLog.TryGetValue(_last_failed_log_key, out var _last_addin_err_time))
+                    bool _has_last_err;
+                    DateTime _last_addin_err_time;
+                    lock (_lastAddinFailedLog)
+                    {
+                        _has_last_err = _lastAddinFailedLog.TryGetValue(_last_failed_log_key, out _last_addin_err_time);
+                    }
+                    if (_has_last_err)
                     {
                         // Failures are throttled to one report per add-in within ten seconds.
                         // Flooring means an error 10.9 seconds after the last one is still
@@ -153,7 +162,10 @@ namespace KW_ConfigTools
 
                     // The time is recorded only after reporting, so the next ten-second window
                     // starts from this report.
-                    _lastAddinFailedLog[_last_failed_log_key] = DateTime.UtcNow;
+                    lock (_lastAddinFailedLog)
+                    {
+                        _lastAddinFailedLog[_last_failed_log_key] = DateTime.UtcNow;
+                    }
 
                     return false;
                 }
