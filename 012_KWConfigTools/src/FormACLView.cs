@@ -624,11 +624,16 @@ namespace KW_ConfigTools {
 					newLabel = newLabel.Replace("ftp://", "");
 				} else if (!newLabel.EndsWith(":") && !newLabel.EndsWith("://")) {
 					MessageBox.Show("Protocols must end with ':' or '://'.", "Invalid Protocol Filter", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					newLabel = null;
 					// The ACL entry goes before the node because both use e.Node.Index, which is
-					// no longer valid after Remove. This drops the entry even when an existing
-					// protocol, not a new one, was being renamed.
-					clsAccess_Control.RemoveAt(e.Node.Index);
-					e.Node.Remove();
+					// no longer valid after Remove. Only an entry whose current name is itself not
+					// a valid protocol (a new one) is dropped; a valid one keeps its old name.
+					string oldName = clsAccess_Control[e.Node.Index].DomainName;
+					if (!oldName.EndsWith(":") && !oldName.EndsWith("://")) {
+						clsAccess_Control.RemoveAt(e.Node.Index);
+						e.Node.Remove();
+						ACL_Dirty = true;
+					}
 					return;
 				}
 
@@ -637,6 +642,7 @@ namespace KW_ConfigTools {
 					// On rejection the node keeps its old text and the ACL is unchanged.
 					if (ACLType != typeof(ProtocolACL) && newLabel.IndexOf("/") >= 0) {
 						MessageBox.Show("Domain names cannont contain '/' characters.", "Invalid Domain Filter", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						newLabel = null;
 						return;
 					}
 
@@ -653,6 +659,7 @@ namespace KW_ConfigTools {
 						clsAccess_Control[e.Node.Parent.Index][e.Node.Index].PageName = newLabel;
 						ACL_Dirty = true;
 					}
+					newLabel = null;
 				}
 			}
 		}
@@ -761,6 +768,8 @@ namespace KW_ConfigTools {
 		private void contextDelete_Click(object sender, EventArgs e)
 		{
 			DialogResult dr;
+
+			if (treeACL_View.SelectedNode == null) return;
 
 			// Confirm with user
 			dr = MessageBox.Show("Are you sure you want to delete " + treeACL_View.SelectedNode.FullPath, "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);

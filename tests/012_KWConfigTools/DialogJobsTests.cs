@@ -87,6 +87,21 @@ namespace KioskSuite.Tests.KWConfigTools
                 Assert.Equal("kiosk.example", ToolUi.SavedValue("AccessList", "Access List Entry 1"));
                 Assert.Equal(1, ToolUi.SavedValue("AccessList", "Access List Entry 1 Page Count"));
                 Assert.Contains(SubMain.Settings.KwSettings.Select("registry_value_name = 'Access List Entry 1 Page 1'"), r => "/form.html".Equals(r[SubMain.Settings.current_value]));
+
+                // a protocol renamed to a name without ':' keeps its old name
+                ToolUi.Modal<FormACLView>(() => ToolUi.Click(main, ToolUi.Find(main, "btnProtocol_Access")), acl =>
+                {
+                    var tree = Get<TreeView>(acl, "treeACL_View");
+                    MethodInfo afterEdit = typeof(TreeView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Get<ComboBox>(acl, "comboAccess_Type").SelectedIndex = 1;  // Enabled
+                    Get<Button>(acl, "btnAdd_Domain").PerformClick();
+                    afterEdit.Invoke(tree, new object[] { new NodeLabelEditEventArgs(tree.Nodes[0], "kiosk:") });
+                    Assert.Equal("Invalid Protocol Filter: Protocols must end with ':' or '://'.",
+                        ToolUi.Answer(() => afterEdit.Invoke(tree, new object[] { new NodeLabelEditEventArgs(tree.Nodes[0], "kiosk") }), "OK"));
+                    Assert.Equal("kiosk:", tree.Nodes[0].Text);
+                    Get<Button>(acl, "btnOK").PerformClick();
+                });
+                Assert.Equal("kiosk:", ToolUi.SavedValue("AccessList", "Allowed Protocol1"));
             });
         }
 
