@@ -639,7 +639,7 @@ internal class FormConfigPrefs : System.Windows.Forms.Form
     private void chkMulti_Settings_Mode_CheckedChanged(object sender, System.EventArgs e)
     {
         // If multi-settings mode was disabled, set the load path to "DormeRo".
-        if (! this.chkMulti_Settings_Mode.Checked)
+        if (sender == this.chkMulti_Settings_Mode && ! this.chkMulti_Settings_Mode.Checked)
         {
             this.txtLoad_Config_Path.Text = "DormeRo";
         }
