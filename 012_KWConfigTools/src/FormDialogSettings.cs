@@ -364,7 +364,7 @@ namespace KW_ConfigTools
 
 			lblFontName.Text = fontSelect.Font.FontFamily.Name;
 			lblFontSize.Text = ( (int)Math.Round ( (decimal)fontSelect.Font.Size, 0 ) ).ToString ( );
-			if(fontSelect.Font.Style == FontStyle.Bold)
+			if((fontSelect.Font.Style & FontStyle.Bold) == FontStyle.Bold)
 				lblFontWeight.Text = "700";
 			else
 				lblFontWeight.Text = "400";
