@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -247,9 +248,16 @@ namespace KW_ConfigTools
                     {
                         newInItem = new InputDeviceItem();
                     }
-                    // Throws FormatException if the COM port box does not hold an integer, before
+                    // Warns and returns if the COM port box does not hold an integer, before
                     // any field of the item is changed.
-                    newInItem.ComPort = Convert.ToInt32(txtInput_Device_COM.Text, SubMain.NumberFormat);
+                    int comPort;
+                    if (!int.TryParse(txtInput_Device_COM.Text, NumberStyles.Integer, SubMain.NumberFormat, out comPort))
+                    {
+                        MessageBox.Show(this, "The COM port must be a whole number.", "Invalid COM Port", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        txtInput_Device_COM.Focus();
+                        return;
+                    }
+                    newInItem.ComPort = comPort;
                     newInItem.DataSendType = comboInput_Nav_Data.SelectedIndex;
                     newInItem.DataSendUrl = txtInput_Nav.Text;
                     newInItem.DataSendUrlTarget = comboInput_Nav_Target.Text;
@@ -338,7 +346,14 @@ namespace KW_ConfigTools
                     {
                         newOutItem = new OutputDeviceItem();
                     }
-                    newOutItem.ComPort = Convert.ToInt32(txtODCOMPort.Text, SubMain.NumberFormat);
+                    int outComPort;
+                    if (!int.TryParse(txtODCOMPort.Text, NumberStyles.Integer, SubMain.NumberFormat, out outComPort))
+                    {
+                        MessageBox.Show(this, "The COM port must be a whole number.", "Invalid COM Port", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        txtODCOMPort.Focus();
+                        return;
+                    }
+                    newOutItem.ComPort = outComPort;
                     newOutItem.DeviceName = cmbODName.Text;
                     newOutItem.Enabled = true;
                     newOutItem.SubType = (int)ddlODSubType.SelectedValue;

@@ -70,8 +70,13 @@ namespace KioskSuite.Tests.KWConfigTools
                     Get<ComboBox>(a, "comboRMDev_Name").Text = "Lobby sensor";
                     Get<NumericUpDown>(a, "numMDWPHHumidityMax").Value = 60;
                 }, "Data Transfer\\Monitoring\\Devices", "Device Limit1 High 1", "60", "Lobby sensor");
-                AddsAndReadsBack(main, () => ToolUi.Find(main, "btnOutput_Devices"), a => { Get<ComboBox>(a, "cmbODName").Text = "Receipts"; Get<TextBox>(a, "txtODCOMPort").Text = "3"; },
-                    "Output", "Output1 Device Name", "Receipts", "Receipts");
+                AddsAndReadsBack(main, () => ToolUi.Find(main, "btnOutput_Devices"), a =>
+                {
+                    Get<ComboBox>(a, "cmbODName").Text = "Receipts";
+                    Get<TextBox>(a, "txtODCOMPort").Text = "COM3"; // not a number: refused, the dialog stays open
+                    Assert.Equal("Invalid COM Port: The COM port must be a whole number.", ToolUi.Answer(() => Get<Button>(a, "btnOK").PerformClick(), "OK"));
+                    Get<TextBox>(a, "txtODCOMPort").Text = "3";
+                }, "Output", "Output1 Device Name", "Receipts", "Receipts");
                 // the Dormero host loads ClrObject's AssemblyPath<n> and ClassName<n>; the class is one the dialog offers
                 string addin = typeof(global::DordaVel.DordaVel).Assembly.Location;
                 AddsAndReadsBack(main, () => ToolUi.Find(main, "btnDotNet_Addins"), a =>
