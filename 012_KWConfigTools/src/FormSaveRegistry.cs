@@ -217,6 +217,8 @@ namespace KW_ConfigTools
 
             if (radOld_Tree.Checked == true)
             {
+                if (comboSelect_Old_Registry.SelectedItem == null)
+                    return;
                 save_location = comboSelect_Old_Registry.SelectedItem.ToString();
             }
             else if (radNew_Tree.Checked == true)
