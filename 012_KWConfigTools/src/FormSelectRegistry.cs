@@ -154,7 +154,13 @@ namespace KW_ConfigTools
 				}
 			}
 			if (this.comboSelect_Registry.Items.Count > 0)
+			{
 				this.comboSelect_Registry.SelectedIndex = 0;
+			}
+			else
+			{
+				this.btnLoad_Registry.Enabled = false;
+			}
 		}
 	}
 }
