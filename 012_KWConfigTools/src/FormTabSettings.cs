@@ -239,8 +239,8 @@ namespace KW_ConfigTools
             // The size is stored as a whole number. Decimal rounding goes to even, so 10.5 becomes
             // 10 and 11.5 becomes 12.
             lblTabActiveFntHt.Text = ((int)Math.Round((decimal)fontSelect.Font.Size, 0)).ToString();
-            // Only a style of exactly Bold is stored as 700. Bold | Italic is stored as 400.
-            if (fontSelect.Font.Style == FontStyle.Bold)
+            // Any style that includes Bold, such as Bold | Italic, is stored as 700.
+            if ((fontSelect.Font.Style & FontStyle.Bold) == FontStyle.Bold)
             {
                 lblTabActiveFntWt.Text = "700";
             }
@@ -333,7 +333,7 @@ namespace KW_ConfigTools
 
             lblTabInactiveFntFc.Text = fontSelect.Font.FontFamily.Name;
             lblTabInactiveFntHt.Text = ((int)Math.Round((decimal)fontSelect.Font.Size, 0)).ToString();
-            if (fontSelect.Font.Style == FontStyle.Bold)
+            if ((fontSelect.Font.Style & FontStyle.Bold) == FontStyle.Bold)
             {
                 lblTabInactiveFntWt.Text = "700";
             }
