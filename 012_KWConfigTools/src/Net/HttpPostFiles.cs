@@ -79,9 +79,9 @@ namespace KW_ConfigTools.Net
             set
             {
                 // Lookup is case-insensitive, so replacing with a different name that differs only
-                // in case from another entry throws; a name not present returns -1 and also throws
-                // unless index is -1.
-                if (this.IndexOf(value.FileName) != index)
+                // in case from another entry throws; a name not present is accepted.
+                int existing = this.IndexOf(value.FileName);
+                if (existing != -1 && existing != index)
                 {
                     throw new Exception("Another file with the specified name already exists.");
                 }
@@ -186,9 +186,8 @@ namespace KW_ConfigTools.Net
             catch (Exception ex)
             {
                 PostAsyncErrorEventArgs e = new PostAsyncErrorEventArgs(ex);
-               // Invoke throws NullReferenceException if no handler is attached, hiding the
-               // original error.
-               PostAsyncError.Invoke(this,e);
+               if (PostAsyncError != null)
+                   PostAsyncError.Invoke(this,e);
                 // Handlers set Handled to suppress the rethrow; rethrowing with "throw ex" resets
                 // the stack trace.
                 if (!e.Handled)
@@ -323,9 +322,10 @@ namespace KW_ConfigTools.Net
             catch (Exception ex)
             {
                 PostAsyncErrorEventArgs e = new PostAsyncErrorEventArgs(ex);
-
-                PostAsyncError.Invoke(this,e);
-                if (!e.Handled)
+                PostAsyncErrorDel handler = PostAsyncError;
+                if (handler != null)
+                    handler.Invoke(this, e);
+                if (!e.Handled && handler != null)
                 {
                     throw ex;
                 }
@@ -354,8 +354,10 @@ namespace KW_ConfigTools.Net
             catch (Exception ex)
             {
                 PostAsyncErrorEventArgs e = new PostAsyncErrorEventArgs(ex);
-                PostAsyncError.Invoke(this, e);
-                if (!e.Handled)
+                PostAsyncErrorDel handler = PostAsyncError;
+                if (handler != null)
+                    handler.Invoke(this, e);
+                if (!e.Handled && handler != null)
                 {
                     _ex = ex;
                 }
@@ -391,8 +393,8 @@ namespace KW_ConfigTools.Net
                 }
                 else
                 {
-                    // Responses of 0 or 1 characters raise no PostAsyncFinished event at all.
-                    if (myRequestState.requestData.Length > 1)
+                    // Every response, even an empty one, raises PostAsyncFinished when a handler is attached.
+                    if (PostAsyncFinished != null)
                     {
                         string responseString;                        
                         responseString = myRequestState.requestData.ToString();
@@ -404,9 +406,10 @@ namespace KW_ConfigTools.Net
             catch (Exception ex)
             {
                 PostAsyncErrorEventArgs e = new PostAsyncErrorEventArgs(ex);
-
-                PostAsyncError.Invoke(this, e);
-                if (!e.Handled)
+                PostAsyncErrorDel handler = PostAsyncError;
+                if (handler != null)
+                    handler.Invoke(this, e);
+                if (!e.Handled && handler != null)
                 {
                     _ex = ex;
                 }
