@@ -278,8 +278,8 @@ namespace KW_ConfigTools
             item.Description = "The user shell can be used to override the normal operating system shell (typically Windows Explorer).  This is much more secure than the standard start on boot feature (and is used as a replacement).  It should be used in combination with the autologon feature for significantly improved kiosk security.";
             item.HelpURL = "ConfigSecurityTab.html#userShell";
             // These branches need auto_logon_enabled and start_on_boot from the earlier steps. If
-            // start_on_boot is true but autologon is not usable, the item falls through to
-            // Information, even though no shell exists.
+            // autologon is not usable and no shell exists, the item is a warning whatever
+            // start_on_boot holds.
             if (auto_logon_enabled == true && start_on_boot == true && shell_exists == false)
             {
                 item.Summary = "User shell is not set but start on boot is enabled.";
@@ -290,7 +290,7 @@ namespace KW_ConfigTools
                 item.Summary = "User shell is not enabled but autologon is enabled.";
                 item.AuditLevel = SecurityAuditLevel.Error;
             }
-            else if (auto_logon_enabled == false && start_on_boot == false && shell_exists == false)
+            else if (auto_logon_enabled == false && shell_exists == false)
             {
                 item.Summary = "User shell is not enabled.";
                 item.AuditLevel = SecurityAuditLevel.Warning;
