@@ -186,7 +186,7 @@ namespace KW_ConfigTools
         #endregion
 
         /// <summary>
-        /// CustomX and CustomY are not copied, so a clone keeps both at 0.
+        /// CustomX and CustomY are copied along with the other settings.
         /// </summary>
         internal VirtualKeyboardDomainEntry Clone()
         {
@@ -199,6 +199,8 @@ namespace KW_ConfigTools
                 VirtualKeyboardUrl = this.VirtualKeyboardUrl,
                 VirtualKeyboardWidth = this.VirtualKeyboardWidth,
                 VirtualKeyboardPosition = this.VirtualKeyboardPosition,
+                VirtualKeyboardCustomX = this.VirtualKeyboardCustomX,
+                VirtualKeyboardCustomY = this.VirtualKeyboardCustomY,
                 EntryDescription = this.EntryDescription,
                 VirtualKeyboardCloseBox = this.VirtualKeyboardCloseBox
             };
