@@ -638,7 +638,7 @@ namespace KW_ConfigTools
                 _domList.RemoveAt(index2); _domList.RemoveAt(index1);
                 _domList.Insert(index1, tmpDom2); _domList.Insert(index2, tmpDom1);
             }
-            else
+            else if (index1 > index2)
             {
                 _domList.RemoveAt(index1); _domList.RemoveAt(index2);
                 _domList.Insert(index2, tmpDom1); _domList.Insert(index1, tmpDom2);

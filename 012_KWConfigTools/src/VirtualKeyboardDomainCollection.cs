@@ -105,7 +105,7 @@ namespace KW_ConfigTools
                     this.int_domain_list.Insert(index_1, temp2);
                     this.int_domain_list.Insert(index_2, temp1);
                 }
-                else
+                else if (index_1 > index_2)
                 {
                     this.int_domain_list.RemoveAt(index_1);
                     this.int_domain_list.RemoveAt(index_2);
