@@ -5,7 +5,7 @@ using System.DirectoryServices;
 namespace BRIRONO.NSIS.UtilLib
 {
 	/// <summary>
-	/// Wraps the local IIS metabase through BRIRONO paths. Site lists are cached between calls so an
+	/// Wraps the local IIS metabase through ADSI paths. Site lists are cached between calls so an
 	/// index from GetAllWebSitesCount stays valid for the per-index getters.
 	/// </summary>
 	public class IISUtils
