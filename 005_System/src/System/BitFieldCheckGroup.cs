@@ -11,13 +11,13 @@ namespace System
 	public class BitFieldCheckGroup : System.Windows.Forms.UserControl
 	{
 		public delegate void DefaultEventHandler( object sender, EventArgs e );
-		private DefaultEventHandler d = null;
+		private DefaultEventHandler bitFieldValueChanged = null;
 		public event DefaultEventHandler BitFieldValueChanged
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add{ d = (DefaultEventHandler)Delegate.Combine( d, value ); }
+			add{ bitFieldValueChanged = (DefaultEventHandler)Delegate.Combine( bitFieldValueChanged, value ); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove{ d = (DefaultEventHandler)Delegate.Remove( d, value ); }
+			remove{ bitFieldValueChanged = (DefaultEventHandler)Delegate.Remove( bitFieldValueChanged, value ); }
 		}
 		private BitField _bitField = null;
 		private System.Windows.Forms.CheckedListBox BitFieldList;
@@ -150,7 +150,7 @@ namespace System
 					BitFieldList.SetItemChecked(i,_bitField[i]);
 				}
 
-				if( raiseEvent && d != null ) d( this, new EventArgs() );
+				if( raiseEvent && bitFieldValueChanged != null ) bitFieldValueChanged( this, new EventArgs() );
 			}
 		}
 		public bool MultiColumn
