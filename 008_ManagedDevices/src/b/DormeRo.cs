@@ -9,7 +9,7 @@ using System.Security;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Threading;
-namespace b
+namespace ModuleSupport
 {
     /// <summary>
     /// Process-wide stack of cleanup handlers, run when the AppDomain unloads or the process exits.
