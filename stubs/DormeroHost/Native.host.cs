@@ -9,15 +9,15 @@ using System.Runtime.InteropServices;
 internal static unsafe class Module1
 {
 	/// <summary>The characters of an ATL string.</summary>
-	internal static char* jm(ATL.bb* p)
+	internal static char* jm(ATL.CStringW* p)
 	{
-		return (char*)Dormero.NativeHeap.Ptr(p->p);
+		return (char*)Dormero.NativeHeap.Ptr(p->m_pszData);
 	}
 
 	/// <summary>The characters of the ATL string at a 32-bit address.</summary>
 	internal static char* jm(int p)
 	{
-		return jm((ATL.bb*)Dormero.NativeHeap.Ptr(p));
+		return jm((ATL.CStringW*)Dormero.NativeHeap.Ptr(p));
 	}
 
 	internal static void jp(ATL.ba* target, ATL.ba* source)
@@ -35,9 +35,9 @@ namespace ATL
 {
 	/// <summary>An ATL string: the 32-bit address of its characters.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct bb
+	internal struct CStringW
 	{
-		public int p;
+		public int m_pszData;
 	}
 }
 
@@ -99,8 +99,8 @@ namespace Dormero
 	internal struct CKioControl
 	{
 		[FieldOffset(4)] public int type;
-		[FieldOffset(8)] public ATL.bb desc;
-		[FieldOffset(12)] public ATL.bb id;
+		[FieldOffset(8)] public ATL.CStringW desc;
+		[FieldOffset(12)] public ATL.CStringW id;
 		[FieldOffset(16)] public int left;
 		[FieldOffset(20)] public int top;
 		[FieldOffset(24)] public int right;
@@ -108,6 +108,6 @@ namespace Dormero
 		[FieldOffset(44)] public int runtimeId;
 		/// <summary>Address of the toolbar; its name is the ATL string 128 bytes into it.</summary>
 		[FieldOffset(48)] public int pToolbar;
-		[FieldOffset(204)] public ATL.bb url;
+		[FieldOffset(204)] public ATL.CStringW url;
 	}
 }

@@ -198,14 +198,14 @@ internal static unsafe class Program
 		control->type = Enum<ToolbarButtonType>(w, 1);
 		control->runtimeId = Int(w, 2);
 		control->pToolbar = NativeHeap.Alloc(132);
-		((ATL.bb*)NativeHeap.Ptr(control->pToolbar + 128))->p = NativeHeap.NewString(Word(w, 3));
-		control->id.p = NativeHeap.NewString(Word(w, 4));
-		control->desc.p = NativeHeap.NewString(Word(w, 5));
+		((ATL.CStringW*)NativeHeap.Ptr(control->pToolbar + 128))->m_pszData = NativeHeap.NewString(Word(w, 3));
+		control->id.m_pszData = NativeHeap.NewString(Word(w, 4));
+		control->desc.m_pszData = NativeHeap.NewString(Word(w, 5));
 		control->left = Int(w, 6);
 		control->top = Int(w, 7);
 		control->right = Int(w, 8);
 		control->bottom = Int(w, 9);
-		control->url.p = w.Length > 10 ? NativeHeap.NewString(w[10]) : 0;
+		control->url.m_pszData = w.Length > 10 ? NativeHeap.NewString(w[10]) : 0;
 		return control;
 	}
 

@@ -193,15 +193,15 @@ namespace KioskSuite.Tests.DormeroApi
         public void ToolbarPressReadsTheControlAndReturnsHandled()
         {
             int toolbar = NativeHeap.Alloc(132);
-            ((ATL.bb*)NativeHeap.Ptr(toolbar + 128))->p = NativeHeap.NewString("Main");
+            ((ATL.CStringW*)NativeHeap.Ptr(toolbar + 128))->m_pszData = NativeHeap.NewString("Main");
             CKioControl* control = (CKioControl*)NativeHeap.Ptr(NativeHeap.Alloc(sizeof(CKioControl)));
             control->type = (int)ToolbarButtonType.CustomLink;
-            control->id.p = NativeHeap.NewString("btnHelp");
-            control->desc.p = NativeHeap.NewString("Help");
+            control->id.m_pszData = NativeHeap.NewString("btnHelp");
+            control->desc.m_pszData = NativeHeap.NewString("Help");
             control->left = 10; control->top = 5; control->right = 110; control->bottom = 45;
             control->runtimeId = 7;
             control->pToolbar = toolbar;
-            control->url.p = NativeHeap.NewString("http://kiosk/help");
+            control->url.m_pszData = NativeHeap.NewString("http://kiosk/help");
             var seen = new List<ToolbarButtonPressEventArgs>();
             OnToolbarButtonPressDelegate onPress = a => { seen.Add(a); a.handled = a.id == "btnHelp"; };
             Events.OnToolbarButtonPressEvent += onPress;
@@ -210,7 +210,7 @@ namespace KioskSuite.Tests.DormeroApi
             {
                 link = Events.DoToolbarButtonPressEvent(control);
                 control->type = (int)ToolbarButtonType.Home;
-                control->id.p = NativeHeap.NewString("btnHome");
+                control->id.m_pszData = NativeHeap.NewString("btnHome");
                 home = Events.DoToolbarButtonPressEvent(control);
             }
             finally
