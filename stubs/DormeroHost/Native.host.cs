@@ -9,23 +9,23 @@ using System.Runtime.InteropServices;
 internal static unsafe class Module1
 {
 	/// <summary>The characters of an ATL string.</summary>
-	internal static char* jm(ATL.CStringW* p)
+	internal static char* GetString(ATL.CStringW* p)
 	{
 		return (char*)Dormero.NativeHeap.Ptr(p->m_pszData);
 	}
 
 	/// <summary>The characters of the ATL string at a 32-bit address.</summary>
-	internal static char* jm(int p)
+	internal static char* GetString(int p)
 	{
-		return jm((ATL.CStringW*)Dormero.NativeHeap.Ptr(p));
+		return GetString((ATL.CStringW*)Dormero.NativeHeap.Ptr(p));
 	}
 
-	internal static void jp(ATL.ba* target, ATL.ba* source)
+	internal static void CopyConstruct(ATL.ba* target, ATL.ba* source)
 	{
 		*(int*)target = *(int*)source;
 	}
 
-	internal static void jq(ATL.ba* target)
+	internal static void Destruct(ATL.ba* target)
 	{
 		*(int*)target = 0;
 	}

@@ -17,13 +17,13 @@ namespace ATL
 		[SpecialName]
 		public unsafe static void CopyConstruct(ba* target, ba* source)
 		{
-			Module1.jp(target, source);
+			Module1.CopyConstruct(target, source);
 		}
 
 		[SpecialName]
 		public unsafe static void Destruct(ba* target)
 		{
-			Module1.jq(target);
+			Module1.Destruct(target);
 		}
 	}
 }

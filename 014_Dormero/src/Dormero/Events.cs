@@ -883,10 +883,10 @@ namespace Dormero
 			args.type = (ToolbarButtonType)(*(int*)((byte*)pControl + 4));
 			args.runtimeId = *(int*)((byte*)pControl + 44);
 			// The toolbar name comes from a pointer stored at offset 48, with 128 added before it
-			// is passed to Module1.jm.
-			args.toolbarName = new string(Module1.jm(*(int*)((byte*)pControl + 48) + 128));
-			args.id = new string(Module1.jm((ATL.CStringW*)((byte*)pControl + 12)));
-			args.desc = new string(Module1.jm((ATL.CStringW*)((byte*)pControl + 8)));
+			// is passed to Module1.GetString.
+			args.toolbarName = new string(Module1.GetString(*(int*)((byte*)pControl + 48) + 128));
+			args.id = new string(Module1.GetString((ATL.CStringW*)((byte*)pControl + 12)));
+			args.desc = new string(Module1.GetString((ATL.CStringW*)((byte*)pControl + 8)));
 			args.bounds.X = *(int*)((byte*)pControl + 16);
 			args.bounds.Y = *(int*)((byte*)pControl + 20);
 			// Offsets 16 to 28 hold left, top, right and bottom. Width and height are differences,
@@ -897,7 +897,7 @@ namespace Dormero
 			// from offset 204; for every other type the url stays unset.
 			if (*(int*)((byte*)pControl + 4) == 12)
 			{
-				args.url = new string(Module1.jm((ATL.CStringW*)((byte*)pControl + 204)));
+				args.url = new string(Module1.GetString((ATL.CStringW*)((byte*)pControl + 204)));
 			}
 			raise_OnToolbarButtonPressEvent(args);
 			// The return value is false unless a handler marks the press as handled.
