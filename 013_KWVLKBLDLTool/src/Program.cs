@@ -16,8 +16,7 @@ namespace KWVLKBLDLTool
 
             try
             {
-                AppDomain currDom = AppDomain.CurrentDomain;
-                currDom.UnhandledException += (UnhandledExceptionEventHandler)((sender, e) => { FatalExceptionObject(e.ExceptionObject); });
+                AppDomain.CurrentDomain.UnhandledException += (sender, e) => { FatalExceptionObject(e.ExceptionObject); };
 
                 foreach (string arg in args)
                 {
@@ -154,7 +153,7 @@ namespace KWVLKBLDLTool
 
         private static void FatalExceptionHandler(Exception exc)
         {
-            Console.WriteLine((object)exc);
+            Console.WriteLine(exc);
             Environment.Exit(1);
         }
     }
