@@ -51,11 +51,11 @@ namespace SydaTor {
                 | ObjectSafetyOptions.INTERFACESAFE_FOR_UNTRUSTED_DATA;
             pdwSupportedOptions = (int)objectSafetyOption;
             pdwEnabledOptions = (int)objectSafetyOption;
-            return (int)0; // S_OK
+            return 0; // S_OK
         }
 
         public int SetInterfaceSafetyOptions(ref Guid riid, int dwOptionSetMask, int dwEnabledOptions) {
-            return (int)0; // S_OK
+            return 0; // S_OK
         }
 
         #endregion
@@ -65,7 +65,7 @@ namespace SydaTor {
         public int GetClassID(out Guid pClassID) {
             pClassID = this.GetType().GUID;
             System.Diagnostics.Debugger.Break();
-            return (int)0; // S_OK
+            return 0; // S_OK
         }
 
         #endregion
@@ -74,18 +74,18 @@ namespace SydaTor {
 
         public int InitNew() {
             System.Diagnostics.Debugger.Break();
-            return (int)0; // S_OK
+            return 0; // S_OK
         }
 
         public int Load(IPropertyBag pIPropertyBag, Object pErrorLog) {
             object oActiveVideoParameter = null;
             pIPropertyBag.Read("WindowName", out oActiveVideoParameter, (IErrorLog)pErrorLog);
             this.WindowName = oActiveVideoParameter.ToString();
-            return (int)0; // S_OK
+            return 0; // S_OK
         }
 
         public int Save(IPropertyBag pPropBag, bool fClearDirty, bool fSaveAllProperties) {
-            return (int)0; // S_OK
+            return 0; // S_OK
         }
 
         #endregion
