@@ -44,7 +44,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
       {
         this.NotifyPropertyChanging("Description");
         // Empty string for null. Values are cut to 255 characters.
-        this._description = value == null ? "" : (value.Length <= (int) byte.MaxValue ? value : value.Substring(0, (int) byte.MaxValue));
+        this._description = value == null ? "" : (value.Length <= byte.MaxValue ? value : value.Substring(0, byte.MaxValue));
         this.NotifyPropertyChanged("Description");
       }
     }
@@ -73,7 +73,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
       {
         this.NotifyPropertyChanging("Interval");
         // Interval is at least 1, since it is used as a divisor in GetNextOccurrence.
-        this._interval = value < (short) 1 ? (short) 1 : value;
+        this._interval = value < 1 ? (short) 1 : value;
         this.NotifyPropertyChanged("Interval");
       }
     }
@@ -149,14 +149,14 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
         // The getter creates an empty collection on first use, so Days is never null. This raises
         // change events.
         if (this._daysOfWeek == null)
-          this.Days = new WeekdayCollection((byte) 0);
+          this.Days = new WeekdayCollection(0);
         return this._daysOfWeek;
       }
       private set
       {
         this.NotifyPropertyChanging("Days");
         if (value == null)
-          value = new WeekdayCollection((byte) 0);
+          value = new WeekdayCollection(0);
         this._daysOfWeek = value;
         this.NotifyPropertyChanged("Days");
       }
@@ -187,14 +187,14 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
       this.Id = Guid.NewGuid();
       this.Description = string.Empty;
       this.Mode = ScheduleModes.NoRepeat;
-      this.Interval = (short) 1;
+      this.Interval = 1;
       this.ActiveStartDate = DateTime.Today;
       // The default window is today only. The end is the last tick of today.
       this.ActiveEndDate = DateTime.Today.AddDays(1.0).AddTicks(-1L);
       this.StartTime = DateTime.Now.TimeOfDay;
       this.Duration = TimeSpan.FromHours(1.0);
       // Days must be assigned before it is indexed on the next line.
-      this.Days = new WeekdayCollection((byte) 0);
+      this.Days = new WeekdayCollection(0);
       this.Days[DateTime.Today.DayOfWeek] = true;
       this.DayOfMonth = DateTime.Today.Day;
     }
@@ -231,8 +231,8 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
     /// </summary>
     void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
     {
-      info.AddValue("Id", (object) this.Id.ToString());
-      info.AddValue("Description", (object) this.Description);
+      info.AddValue("Id", this.Id.ToString());
+      info.AddValue("Description", this.Description);
       info.AddValue("Mode", (byte) this.Mode);
       info.AddValue("Interval", this.Interval);
       info.AddValue("ActiveStartDate", this.ActiveStartDate.Ticks);
@@ -301,16 +301,16 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
     {
       int num1 = 0;
       int num2 = DateTime.DaysInMonth(year, month);
-      byte num3 = n > (byte) 5 ? (byte) 5 : n;
+      byte num3 = n > 5 ? (byte) 5 : n;
       for (int day1 = 1; day1 <= num2; ++day1)
       {
         DateTime dateTime = new DateTime(year, month, day1);
         if (dateTime.DayOfWeek == day)
           ++num1;
-        if ((int) num1 == (int) num3)
+        if (num1 == num3)
           return dateTime;
       }
-      return this.GetNDayOfWeekInMonth(year, month, day, (byte) ((int) num3 - 1));
+      return this.GetNDayOfWeekInMonth(year, month, day, (byte) (num3 - 1));
     }
 
     /// <summary>
@@ -346,7 +346,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
     internal void GetNextWeekDay(ref DateTime dt, int weekInterval)
     {
       // With no days selected the walk would never stop, so this throws instead.
-      if (this.Days.Value == (byte) 0)
+      if (this.Days.Value == 0)
         throw new Exception("No days set");
       Days dayFromSystemDay1 = Schedule.GetDayFromSystemDay(DateTimeFormatInfo.CurrentInfo.FirstDayOfWeek);
       if (weekInterval != 0)
@@ -358,7 +358,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           return;
         dt = dt.AddDays(1.0);
       }
-      dt = dt.AddDays((double) ((weekInterval - 1) * 7));
+      dt = dt.AddDays((weekInterval - 1) * 7);
       Days dayFromSystemDay3 = Schedule.GetDayFromSystemDay(dt.DayOfWeek);
       if (this.Days[dayFromSystemDay3])
         return;
@@ -387,7 +387,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
 
     public bool CheckDateTime(DateTime dt, out ScheduleOccurrence currOccurrence)
     {
-      currOccurrence = (ScheduleOccurrence) null;
+      currOccurrence = null;
       ScheduleOccurrence nextOccurrence;
       // Searching from dt minus Duration lets an occurrence that began up to Duration before dt
       // still be found. For example, with a 1 h duration, dt 10:30 starts the search at 9:30, so a
@@ -411,14 +411,14 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
             nextOccurrence = new ScheduleOccurrence(dt1, dt1.Add(this.Duration), this);
             return true;
           }
-          nextOccurrence = (ScheduleOccurrence) null;
+          nextOccurrence = null;
           return false;
         case ScheduleModes.Hourly:
           DateTime dateTime2 = this.ActiveStartDate;
           DateTime dt2_1 = dateTime2.Add(this.StartTime);
           if (dt2_1 > this.ActiveEndDate)
           {
-            nextOccurrence = (ScheduleOccurrence) null;
+            nextOccurrence = null;
             return false;
           }
           if (start < dt2_1)
@@ -435,21 +435,21 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           // Steps hour by hour until the hours since the first occurrence divide by Interval,
           // stopping past ActiveEndDate. Example: first 08:15, Interval 3, start 10:40 gives
           // 11:15.
-          while ((int) (dt2_2 - dt2_1).TotalHours % (int) this.Interval != 0 && dt2_2 <= this.ActiveEndDate)
+          while ((int) (dt2_2 - dt2_1).TotalHours % this.Interval != 0 && dt2_2 <= this.ActiveEndDate)
             dt2_2 = dt2_2.AddHours(1.0);
           if (dt2_2 <= this.ActiveEndDate)
           {
             nextOccurrence = new ScheduleOccurrence(dt2_2, dt2_2.Add(this.Duration), this);
             return true;
           }
-          nextOccurrence = (ScheduleOccurrence) null;
+          nextOccurrence = null;
           return false;
         case ScheduleModes.Daily:
           DateTime dateTime3 = this.ActiveStartDate;
           DateTime dt3_1 = dateTime3.Add(this.StartTime);
           if (dt3_1 > this.ActiveEndDate)
           {
-            nextOccurrence = (ScheduleOccurrence) null;
+            nextOccurrence = null;
             return false;
           }
           if (start < dt3_1)
@@ -461,14 +461,14 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           if (dt3_2 <= start)
             dt3_2 = dt3_2.AddDays(1.0);
           // Same stepping by days. dt3_2 and dt3_1 share the time of day, so TotalDays is whole.
-          while ((int) (dt3_2 - dt3_1).TotalDays % (int) this.Interval != 0 && dt3_2 <= this.ActiveEndDate)
+          while ((int) (dt3_2 - dt3_1).TotalDays % this.Interval != 0 && dt3_2 <= this.ActiveEndDate)
             dt3_2 = dt3_2.AddDays(1.0);
           if (dt3_2 <= this.ActiveEndDate)
           {
             nextOccurrence = new ScheduleOccurrence(dt3_2, dt3_2.Add(this.Duration), this);
             return true;
           }
-          nextOccurrence = (ScheduleOccurrence) null;
+          nextOccurrence = null;
           return false;
         case ScheduleModes.Weekly:
           DateTime dateTime4 = this.ActiveStartDate;
@@ -476,10 +476,10 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           // If the start date's weekday is not selected, the first occurrence moves to the next
           // selected day, which then anchors the week count.
           if (!this.Days[dt4_1.DayOfWeek])
-            this.GetNextWeekDay(ref dt4_1, (int) this.Interval);
+            this.GetNextWeekDay(ref dt4_1, this.Interval);
           if (dt4_1 > this.ActiveEndDate)
           {
-            nextOccurrence = (ScheduleOccurrence) null;
+            nextOccurrence = null;
             return false;
           }
           if (start < dt4_1)
@@ -492,14 +492,14 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           // Otherwise the search moves to the next selected day.
           if (!this.Days[dt4_2.DayOfWeek] || dt4_2 <= start)
             this.GetNextWeekDay(ref dt4_2, 1);
-          while (this.GetWeekDifference(dt4_1, dt4_2) % (long) this.Interval != 0L && dt4_2 <= this.ActiveEndDate)
+          while (this.GetWeekDifference(dt4_1, dt4_2) % this.Interval != 0L && dt4_2 <= this.ActiveEndDate)
             this.GetNextWeekDay(ref dt4_2, 1);
           if (dt4_2 <= this.ActiveEndDate)
           {
             nextOccurrence = new ScheduleOccurrence(dt4_2, dt4_2.Add(this.Duration), this);
             return true;
           }
-          nextOccurrence = (ScheduleOccurrence) null;
+          nextOccurrence = null;
           return false;
         case ScheduleModes.MonthlySpecificDay:
           DateTime dateTime5 = this.ActiveStartDate;
@@ -507,12 +507,12 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           // A start day past DayOfMonth jumps a whole Interval of months, not just one. An earlier
           // start day stays in the same month.
           if (dt5_1.Day > this.DayOfMonth)
-            this.GetNextMonth(ref dt5_1, (int) this.Interval, this.DayOfMonth);
+            this.GetNextMonth(ref dt5_1, this.Interval, this.DayOfMonth);
           else if (dt5_1.Day < this.DayOfMonth)
             this.GetNextMonth(ref dt5_1, 0, this.DayOfMonth);
           if (dt5_1 > this.ActiveEndDate)
           {
-            nextOccurrence = (ScheduleOccurrence) null;
+            nextOccurrence = null;
             return false;
           }
           if (start < dt5_1)
@@ -526,14 +526,14 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           this.GetNextMonth(ref dt5_2, 0, this.DayOfMonth);
           if (dt5_2 <= start)
             this.GetNextMonth(ref dt5_2, 1, this.DayOfMonth);
-          while (this.GetMonthDifference(dt5_1, dt5_2) % (long) this.Interval != 0L && dt5_2 <= this.ActiveEndDate)
+          while (this.GetMonthDifference(dt5_1, dt5_2) % this.Interval != 0L && dt5_2 <= this.ActiveEndDate)
             this.GetNextMonth(ref dt5_2, 1, this.DayOfMonth);
           if (dt5_2 <= this.ActiveEndDate)
           {
             nextOccurrence = new ScheduleOccurrence(dt5_2, dt5_2.Add(this.Duration), this);
             return true;
           }
-          nextOccurrence = (ScheduleOccurrence) null;
+          nextOccurrence = null;
           return false;
         case ScheduleModes.MonthlyDynamicDay:
           DateTime dateTime6 = this.ActiveStartDate;
@@ -549,7 +549,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           }
           if (dt6_1 > this.ActiveEndDate)
           {
-            nextOccurrence = (ScheduleOccurrence) null;
+            nextOccurrence = null;
             return false;
           }
           if (start < dt6_1)
@@ -564,7 +564,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
             this.GetNextMonth(ref dt6_2, 1, 1);
             dt6_2 = this.GetNDayOfWeekInMonth(dt6_2.Year, dt6_2.Month, Schedule.GetSystemDayFromDay(this.Days.GetFirstDaySet()), (byte) this.DayOfMonth).Add(this.StartTime);
           }
-          while (this.GetMonthDifference(dt6_1, dt6_2) % (long) this.Interval != 0L && dt6_2 <= this.ActiveEndDate)
+          while (this.GetMonthDifference(dt6_1, dt6_2) % this.Interval != 0L && dt6_2 <= this.ActiveEndDate)
           {
             this.GetNextMonth(ref dt6_2, 1, 1);
             dt6_2 = this.GetNDayOfWeekInMonth(dt6_2.Year, dt6_2.Month, Schedule.GetSystemDayFromDay(this.Days.GetFirstDaySet()), (byte) this.DayOfMonth).Add(this.StartTime);
@@ -574,7 +574,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
             nextOccurrence = new ScheduleOccurrence(dt6_2, dt6_2.Add(this.Duration), this);
             return true;
           }
-          nextOccurrence = (ScheduleOccurrence) null;
+          nextOccurrence = null;
           return false;
         default:
           throw new Exception();
@@ -631,15 +631,15 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
         case ScheduleModes.NoRepeat:
           return "Occurs once on " + dateTime.ToShortDateString() + " at " + dateTime.ToShortTimeString() + ".";
         case ScheduleModes.Hourly:
-          return "Occurs every " + (object) this.Interval + " hour" + (this.Interval == (short) 1 ? string.Empty : "s") + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " hour" + (this.Interval == 1 ? string.Empty : "s") + " starting on " + str1 + str2 + ".";
         case ScheduleModes.Daily:
-          return "Occurs every " + (object) this.Interval + " day" + (this.Interval == (short) 1 ? string.Empty : "s") + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " day" + (this.Interval == 1 ? string.Empty : "s") + " starting on " + str1 + str2 + ".";
         case ScheduleModes.Weekly:
-          return "Occurs every " + (object) this.Interval + " week" + (this.Interval == (short) 1 ? string.Empty : "s") + " on " + str3 + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " week" + (this.Interval == 1 ? string.Empty : "s") + " on " + str3 + " starting on " + str1 + str2 + ".";
         case ScheduleModes.MonthlySpecificDay:
-          return "Occurs every " + (object) this.Interval + " month" + (this.Interval == (short) 1 ? string.Empty : "s") + " on day " + (object) this.DayOfMonth + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " month" + (this.Interval == 1 ? string.Empty : "s") + " on day " + this.DayOfMonth + " starting on " + str1 + str2 + ".";
         case ScheduleModes.MonthlyDynamicDay:
-          return "Occurs every " + (object) this.Interval + " month" + (this.Interval == (short) 1 ? string.Empty : "s") + " on the " + str4 + this.Days.GetFirstDaySet().ToString() + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " month" + (this.Interval == 1 ? string.Empty : "s") + " on the " + str4 + this.Days.GetFirstDaySet().ToString() + " starting on " + str1 + str2 + ".";
         default:
           throw new Exception("Unrecognized schedule mode.");
       }
@@ -650,14 +650,14 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
     protected virtual void NotifyPropertyChanging(string propertyName = null)
     {
       // A null property name is passed on as an empty string.
-      ExtensionMethods.EventInvoker.Raise((MulticastDelegate) this.PropertyChanging, (object) this, (EventArgs) new PropertyChangingEventArgs(propertyName ?? ""));
+      ExtensionMethods.EventInvoker.Raise(this.PropertyChanging, this, new PropertyChangingEventArgs(propertyName ?? ""));
     }
 
     public event PropertyChangedEventHandler PropertyChanged;
 
     protected virtual void NotifyPropertyChanged(string propertyName = null)
     {
-      ExtensionMethods.EventInvoker.Raise((MulticastDelegate) this.PropertyChanged, (object) this, (EventArgs) new PropertyChangedEventArgs(propertyName ?? ""));
+      ExtensionMethods.EventInvoker.Raise(this.PropertyChanged, this, new PropertyChangedEventArgs(propertyName ?? ""));
     }
   }
 }
