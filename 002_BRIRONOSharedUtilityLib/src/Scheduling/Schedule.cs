@@ -299,18 +299,18 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
     /// </summary>
     internal DateTime GetNDayOfWeekInMonth(int year, int month, DayOfWeek day, byte n)
     {
-      int num1 = 0;
-      int num2 = DateTime.DaysInMonth(year, month);
-      byte num3 = n > 5 ? (byte) 5 : n;
-      for (int day1 = 1; day1 <= num2; ++day1)
+      int matches = 0;
+      int daysInMonth = DateTime.DaysInMonth(year, month);
+      byte nth = n > 5 ? (byte) 5 : n;
+      for (int dayOfMonth = 1; dayOfMonth <= daysInMonth; ++dayOfMonth)
       {
-        DateTime dateTime = new DateTime(year, month, day1);
-        if (dateTime.DayOfWeek == day)
-          ++num1;
-        if (num1 == num3)
-          return dateTime;
+        DateTime date = new DateTime(year, month, dayOfMonth);
+        if (date.DayOfWeek == day)
+          ++matches;
+        if (matches == nth)
+          return date;
       }
-      return this.GetNDayOfWeekInMonth(year, month, day, (byte) (num3 - 1));
+      return this.GetNDayOfWeekInMonth(year, month, day, (byte) (nth - 1));
     }
 
     /// <summary>
@@ -321,9 +321,9 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
     {
       if (monthInterval != 0)
         dt = dt.AddMonths(monthInterval);
-      int num = DateTime.DaysInMonth(dt.Year, dt.Month);
-      if (desiredDay > num)
-        dt = new DateTime(dt.Year, dt.Month, num, dt.Hour, dt.Minute, dt.Second, dt.Millisecond);
+      int daysInMonth = DateTime.DaysInMonth(dt.Year, dt.Month);
+      if (desiredDay > daysInMonth)
+        dt = new DateTime(dt.Year, dt.Month, daysInMonth, dt.Hour, dt.Minute, dt.Second, dt.Millisecond);
       else
         dt = new DateTime(dt.Year, dt.Month, desiredDay, dt.Hour, dt.Minute, dt.Second, dt.Millisecond);
     }
@@ -348,19 +348,19 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
       // With no days selected the walk would never stop, so this throws instead.
       if (this.Days.Value == 0)
         throw new Exception("No days set");
-      Days dayFromSystemDay1 = Schedule.GetDayFromSystemDay(DateTimeFormatInfo.CurrentInfo.FirstDayOfWeek);
+      Days firstDayOfWeek = Schedule.GetDayFromSystemDay(DateTimeFormatInfo.CurrentInfo.FirstDayOfWeek);
       if (weekInterval != 0)
         dt = dt.AddDays(1.0);
-      Days dayFromSystemDay2;
-      for (dayFromSystemDay2 = Schedule.GetDayFromSystemDay(dt.DayOfWeek); dayFromSystemDay2 != dayFromSystemDay1; dayFromSystemDay2 = Schedule.GetDayFromSystemDay(dt.DayOfWeek))
+      Days day;
+      for (day = Schedule.GetDayFromSystemDay(dt.DayOfWeek); day != firstDayOfWeek; day = Schedule.GetDayFromSystemDay(dt.DayOfWeek))
       {
-        if (this.Days[dayFromSystemDay2])
+        if (this.Days[day])
           return;
         dt = dt.AddDays(1.0);
       }
       dt = dt.AddDays((weekInterval - 1) * 7);
-      Days dayFromSystemDay3 = Schedule.GetDayFromSystemDay(dt.DayOfWeek);
-      if (this.Days[dayFromSystemDay3])
+      Days dayAfterJump = Schedule.GetDayFromSystemDay(dt.DayOfWeek);
+      if (this.Days[dayAfterJump])
         return;
       this.GetNextWeekDay(ref dt, weekInterval);
     }
@@ -584,62 +584,62 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
     public override string ToString()
     {
       // Seconds are kept and milliseconds dropped, because this is only used for display.
-      DateTime dateTime = new DateTime(this.ActiveStartDate.Year, this.ActiveStartDate.Month, this.ActiveStartDate.Day, this.StartTime.Hours, this.StartTime.Minutes, this.StartTime.Seconds);
-      string str1 = dateTime.ToShortDateString() + " at " + dateTime.ToShortTimeString();
+      DateTime start = new DateTime(this.ActiveStartDate.Year, this.ActiveStartDate.Month, this.ActiveStartDate.Day, this.StartTime.Hours, this.StartTime.Minutes, this.StartTime.Seconds);
+      string startText = start.ToShortDateString() + " at " + start.ToShortTimeString();
       // An ActiveEndDate of DateTime.MaxValue means no end, so no "until" part is shown.
-      string str2 = this.ActiveEndDate == DateTime.MaxValue ? string.Empty : " until " + this.ActiveEndDate.ToShortDateString() + " at " + this.ActiveEndDate.ToShortTimeString();
-      string str3 = string.Empty;
+      string untilText = this.ActiveEndDate == DateTime.MaxValue ? string.Empty : " until " + this.ActiveEndDate.ToShortDateString() + " at " + this.ActiveEndDate.ToShortTimeString();
+      string daysText = string.Empty;
       if (this.Days[BRIRONO.Shared.UtilityLib.Scheduling.Days.Sunday])
-        str3 += "Sunday, ";
+        daysText += "Sunday, ";
       if (this.Days[BRIRONO.Shared.UtilityLib.Scheduling.Days.Monday])
-        str3 += "Monday, ";
+        daysText += "Monday, ";
       if (this.Days[BRIRONO.Shared.UtilityLib.Scheduling.Days.Tuesday])
-        str3 += "Tuesday, ";
+        daysText += "Tuesday, ";
       if (this.Days[BRIRONO.Shared.UtilityLib.Scheduling.Days.Wednesday])
-        str3 += "Wednesday, ";
+        daysText += "Wednesday, ";
       if (this.Days[BRIRONO.Shared.UtilityLib.Scheduling.Days.Thursday])
-        str3 += "Thursday, ";
+        daysText += "Thursday, ";
       if (this.Days[BRIRONO.Shared.UtilityLib.Scheduling.Days.Friday])
-        str3 += "Friday, ";
+        daysText += "Friday, ";
       if (this.Days[BRIRONO.Shared.UtilityLib.Scheduling.Days.Saturday])
-        str3 += "Saturday, ";
-      if (str3.EndsWith(", "))
-        str3 = str3.Substring(0, str3.Length - 2);
-      string str4;
+        daysText += "Saturday, ";
+      if (daysText.EndsWith(", "))
+        daysText = daysText.Substring(0, daysText.Length - 2);
+      string ordinalText;
       // Ordinal word for the dynamic monthly mode. Values of 5 and above read as "last", matching
       // GetNDayOfWeekInMonth.
       switch (this.DayOfMonth)
       {
         case 1:
-          str4 = "first ";
+          ordinalText = "first ";
           break;
         case 2:
-          str4 = "second ";
+          ordinalText = "second ";
           break;
         case 3:
-          str4 = "third ";
+          ordinalText = "third ";
           break;
         case 4:
-          str4 = "fourth ";
+          ordinalText = "fourth ";
           break;
         default:
-          str4 = "last ";
+          ordinalText = "last ";
           break;
       }
       switch (this.Mode)
       {
         case ScheduleModes.NoRepeat:
-          return "Occurs once on " + dateTime.ToShortDateString() + " at " + dateTime.ToShortTimeString() + ".";
+          return "Occurs once on " + start.ToShortDateString() + " at " + start.ToShortTimeString() + ".";
         case ScheduleModes.Hourly:
-          return "Occurs every " + this.Interval + " hour" + (this.Interval == 1 ? string.Empty : "s") + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " hour" + (this.Interval == 1 ? string.Empty : "s") + " starting on " + startText + untilText + ".";
         case ScheduleModes.Daily:
-          return "Occurs every " + this.Interval + " day" + (this.Interval == 1 ? string.Empty : "s") + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " day" + (this.Interval == 1 ? string.Empty : "s") + " starting on " + startText + untilText + ".";
         case ScheduleModes.Weekly:
-          return "Occurs every " + this.Interval + " week" + (this.Interval == 1 ? string.Empty : "s") + " on " + str3 + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " week" + (this.Interval == 1 ? string.Empty : "s") + " on " + daysText + " starting on " + startText + untilText + ".";
         case ScheduleModes.MonthlySpecificDay:
-          return "Occurs every " + this.Interval + " month" + (this.Interval == 1 ? string.Empty : "s") + " on day " + this.DayOfMonth + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " month" + (this.Interval == 1 ? string.Empty : "s") + " on day " + this.DayOfMonth + " starting on " + startText + untilText + ".";
         case ScheduleModes.MonthlyDynamicDay:
-          return "Occurs every " + this.Interval + " month" + (this.Interval == 1 ? string.Empty : "s") + " on the " + str4 + this.Days.GetFirstDaySet().ToString() + " starting on " + str1 + str2 + ".";
+          return "Occurs every " + this.Interval + " month" + (this.Interval == 1 ? string.Empty : "s") + " on the " + ordinalText + this.Days.GetFirstDaySet().ToString() + " starting on " + startText + untilText + ".";
         default:
           throw new Exception("Unrecognized schedule mode.");
       }
