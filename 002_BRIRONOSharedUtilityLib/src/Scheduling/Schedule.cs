@@ -404,8 +404,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
       {
         // A single occurrence. ActiveEndDate is not checked in this mode.
         case ScheduleModes.NoRepeat:
-          DateTime dateTime1 = this.ActiveStartDate;
-          DateTime dt1 = dateTime1.Add(this.StartTime);
+          DateTime dt1 = this.ActiveStartDate.Add(this.StartTime);
           if (start < dt1)
           {
             nextOccurrence = new ScheduleOccurrence(dt1, dt1.Add(this.Duration), this);
@@ -414,8 +413,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           nextOccurrence = null;
           return false;
         case ScheduleModes.Hourly:
-          DateTime dateTime2 = this.ActiveStartDate;
-          DateTime dt2_1 = dateTime2.Add(this.StartTime);
+          DateTime dt2_1 = this.ActiveStartDate.Add(this.StartTime);
           if (dt2_1 > this.ActiveEndDate)
           {
             nextOccurrence = null;
@@ -445,8 +443,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           nextOccurrence = null;
           return false;
         case ScheduleModes.Daily:
-          DateTime dateTime3 = this.ActiveStartDate;
-          DateTime dt3_1 = dateTime3.Add(this.StartTime);
+          DateTime dt3_1 = this.ActiveStartDate.Add(this.StartTime);
           if (dt3_1 > this.ActiveEndDate)
           {
             nextOccurrence = null;
@@ -471,8 +468,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           nextOccurrence = null;
           return false;
         case ScheduleModes.Weekly:
-          DateTime dateTime4 = this.ActiveStartDate;
-          DateTime dt4_1 = dateTime4.Add(this.StartTime);
+          DateTime dt4_1 = this.ActiveStartDate.Add(this.StartTime);
           // If the start date's weekday is not selected, the first occurrence moves to the next
           // selected day, which then anchors the week count.
           if (!this.Days[dt4_1.DayOfWeek])
@@ -502,8 +498,7 @@ namespace BRIRONO.Shared.UtilityLib.Scheduling
           nextOccurrence = null;
           return false;
         case ScheduleModes.MonthlySpecificDay:
-          DateTime dateTime5 = this.ActiveStartDate;
-          DateTime dt5_1 = dateTime5.Add(this.StartTime);
+          DateTime dt5_1 = this.ActiveStartDate.Add(this.StartTime);
           // A start day past DayOfMonth jumps a whole Interval of months, not just one. An earlier
           // start day stays in the same month.
           if (dt5_1.Day > this.DayOfMonth)
