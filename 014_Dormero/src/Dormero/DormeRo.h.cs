@@ -36,7 +36,7 @@ namespace Dormero
 
 	/// <summary>
 	/// Values are fixed by the native control's type field, and 3 (Print) is listed out of order.
-	/// DoToolbarButtonPressEvent tests 12 (CustomLink) directly.
+	/// DoToolbarButtonPressEvent compares the type field with CustomLink.
 	/// </summary>
 	public enum ToolbarButtonType
 	{

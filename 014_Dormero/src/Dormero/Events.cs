@@ -893,9 +893,9 @@ namespace Dormero
 			// so left 10 and right 110 give a width of 100.
 			args.bounds.Width = *(int*)((byte*)pControl + 24) - args.bounds.X;
 			args.bounds.Height = *(int*)((byte*)pControl + 28) - args.bounds.Y;
-			// A value of 12 is ToolbarButtonType.CustomLink. Only that button type has a url read
-			// from offset 204; for every other type the url stays unset.
-			if (*(int*)((byte*)pControl + 4) == 12)
+			// Only a CustomLink button has a url read from offset 204; for every other type the url
+			// stays unset.
+			if (*(int*)((byte*)pControl + 4) == (int)ToolbarButtonType.CustomLink)
 			{
 				args.url = new string(Module1.GetString((ATL.CStringW*)((byte*)pControl + 204)));
 			}
