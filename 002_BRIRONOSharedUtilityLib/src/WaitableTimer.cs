@@ -90,7 +90,7 @@ namespace BRIRONO.Shared.UtilityLib
 							
 						// A timer's completion routine is serviced by the thread that set it,
 						// so a pool thread is queued here to service the timer
-						ThreadPool.QueueUserWorkItem(SetTimerThread, (object) this);
+						ThreadPool.QueueUserWorkItem(SetTimerThread, this);
 					}
 					else
 					{
@@ -139,7 +139,7 @@ namespace BRIRONO.Shared.UtilityLib
 			try
 			{
 				// Trigger the callback on a thread from the thread pool
-				ThreadPool.QueueUserWorkItem(TimerTriggerCallback, (object) this);
+				ThreadPool.QueueUserWorkItem(TimerTriggerCallback, this);
 			}
 			finally
 			{

@@ -57,11 +57,8 @@ namespace System.ServiceProcess
 
 		private System.ComponentModel.IContainer components;
 
-		/// <summary>
-		/// The cast picks the overload whose second parameter is a string.
-		/// </summary>
 		public FormServiceControl(string ServiceName) : 
-			this(ServiceName, (string)null)
+			this(ServiceName, null)
 		{
 		}
 
