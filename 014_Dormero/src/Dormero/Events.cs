@@ -883,21 +883,21 @@ namespace Dormero
 			args.type = (ToolbarButtonType)(*(int*)((byte*)pControl + 4));
 			args.runtimeId = *(int*)((byte*)pControl + 44);
 			// The toolbar name comes from a pointer stored at offset 48, with 128 added before it
-			// is passed to Module1.jm.
-			args.toolbarName = new string(Module1.jm(*(int*)((byte*)pControl + 48) + 128));
-			args.id = new string(Module1.jm((ATL.bb*)((byte*)pControl + 12)));
-			args.desc = new string(Module1.jm((ATL.bb*)((byte*)pControl + 8)));
+			// is passed to Module1.GetString.
+			args.toolbarName = new string(Module1.GetString(*(int*)((byte*)pControl + 48) + 128));
+			args.id = new string(Module1.GetString((ATL.CStringW*)((byte*)pControl + 12)));
+			args.desc = new string(Module1.GetString((ATL.CStringW*)((byte*)pControl + 8)));
 			args.bounds.X = *(int*)((byte*)pControl + 16);
 			args.bounds.Y = *(int*)((byte*)pControl + 20);
 			// Offsets 16 to 28 hold left, top, right and bottom. Width and height are differences,
 			// so left 10 and right 110 give a width of 100.
 			args.bounds.Width = *(int*)((byte*)pControl + 24) - args.bounds.X;
 			args.bounds.Height = *(int*)((byte*)pControl + 28) - args.bounds.Y;
-			// A value of 12 is ToolbarButtonType.CustomLink. Only that button type has a url read
-			// from offset 204; for every other type the url stays unset.
-			if (*(int*)((byte*)pControl + 4) == 12)
+			// Only a CustomLink button has a url read from offset 204; for every other type the url
+			// stays unset.
+			if (*(int*)((byte*)pControl + 4) == (int)ToolbarButtonType.CustomLink)
 			{
-				args.url = new string(Module1.jm((ATL.bb*)((byte*)pControl + 204)));
+				args.url = new string(Module1.GetString((ATL.CStringW*)((byte*)pControl + 204)));
 			}
 			raise_OnToolbarButtonPressEvent(args);
 			// The return value is false unless a handler marks the press as handled.
