@@ -224,7 +224,7 @@ namespace KW_ConfigTools
         internal int Add(DeviceMonitoringItemLimit add_item)
         {
             // Returns the zero-based index of the new entry.
-            return ItemArray.Add((object)add_item);
+            return ItemArray.Add(add_item);
         }
 
         internal void Remove(int index)

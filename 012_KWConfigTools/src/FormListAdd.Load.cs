@@ -547,7 +547,7 @@ namespace KW_ConfigTools {
 					txtDBTitle.Text = currentDBI.Title;
 					// The child list works on a clone, so child edits don't reach the owner's item
 					// through this control.
-					clvDBChildren.DialogOwner = (DialogBlockingItem)currentDBI.Clone();
+					clvDBChildren.DialogOwner = currentDBI.Clone();
 					clvDBChildren.LoadList();
 					chkDBBlock.Checked = currentDBI.Block;
 					numDBID.Value = currentDBI.Id;

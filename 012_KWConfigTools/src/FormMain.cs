@@ -792,24 +792,24 @@ namespace KW_ConfigTools
                         // never turns a bit on. For example, 5 with warnings checked becomes 7.
                         lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) | Convert.ToInt64(1)).ToString();
                     } // end if
-                    else if ((long.Parse(lblUE_Type.Text, SubMain.NumberFormat) & (long)1) == 1)
-                        lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) ^ (long)1).ToString();
+                    else if ((long.Parse(lblUE_Type.Text, SubMain.NumberFormat) & 1) == 1)
+                        lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) ^ 1).ToString();
                     break;
                 case "chkUEWarn":
                     if (chkUEWarn.Checked == true)
                     {
                         lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) | Convert.ToInt64(2)).ToString();
                     } // end if
-                    else if ((long.Parse(lblUE_Type.Text, SubMain.NumberFormat) & (long)2) == 2)
-                        lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) ^ (long)2).ToString();
+                    else if ((long.Parse(lblUE_Type.Text, SubMain.NumberFormat) & 2) == 2)
+                        lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) ^ 2).ToString();
                     break;
                 case "chkUEInfo":
                     if (chkUEInfo.Checked == true)
                     {
                         lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) | Convert.ToInt64(4)).ToString();
                     } // end if
-                    else if ((long.Parse(lblUE_Type.Text, SubMain.NumberFormat) & (long)4) == 4)
-                        lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) ^ (long)4).ToString();
+                    else if ((long.Parse(lblUE_Type.Text, SubMain.NumberFormat) & 4) == 4)
+                        lblUE_Type.Text = (long.Parse(lblUE_Type.Text, SubMain.NumberFormat) ^ 4).ToString();
                     break;
                 case "chkUEKW":
                     if (chkUEKW.Checked == true)
@@ -818,64 +818,64 @@ namespace KW_ConfigTools
                         // App, Sec and Sys boxes, and they follow the same set and clear rule.
                         lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) | Convert.ToInt64(1)).ToString();
                     } // end if
-                    else if ((long.Parse(lblUE_Val.Text, SubMain.NumberFormat) & (long)1) == 1)
-                        lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) ^ (long)1).ToString();
+                    else if ((long.Parse(lblUE_Val.Text, SubMain.NumberFormat) & 1) == 1)
+                        lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) ^ 1).ToString();
                     break;
                 case "chkUEApp":
                     if (chkUEApp.Checked == true)
                     {
                         lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) | Convert.ToInt64(2)).ToString();
                     } // end if
-                    else if ((long.Parse(lblUE_Val.Text, SubMain.NumberFormat) & (long)2) == 2)
-                        lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) ^ (long)2).ToString();
+                    else if ((long.Parse(lblUE_Val.Text, SubMain.NumberFormat) & 2) == 2)
+                        lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) ^ 2).ToString();
                     break;
                 case "chkUESec":
                     if (chkUESec.Checked == true)
                     {
                         lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) | Convert.ToInt64(4)).ToString();
                     } // end if
-                    else if ((long.Parse(lblUE_Val.Text, SubMain.NumberFormat) & (long)4) == 4)
-                        lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) ^ (long)4).ToString();
+                    else if ((long.Parse(lblUE_Val.Text, SubMain.NumberFormat) & 4) == 4)
+                        lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) ^ 4).ToString();
                     break;
                 case "chkUESys":
                     if (chkUESys.Checked == true)
                     {
                         lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) | Convert.ToInt64(8)).ToString();
                     } // end if
-                    else if ((long.Parse(lblUE_Val.Text, SubMain.NumberFormat) & (long)8) == 8)
-                        lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) ^ (long)8).ToString();
+                    else if ((long.Parse(lblUE_Val.Text, SubMain.NumberFormat) & 8) == 8)
+                        lblUE_Val.Text = (long.Parse(lblUE_Val.Text, SubMain.NumberFormat) ^ 8).ToString();
                     break;
                 case "chkMEKW":
                     if (chkMEKW.Checked == true)
                     {
                         lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) | Convert.ToInt64(1)).ToString();
                     } // end if
-                    else if ((long.Parse(lblME_Val.Text, SubMain.NumberFormat) & (long)1) == 1)
-                        lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) ^ (long)1).ToString();
+                    else if ((long.Parse(lblME_Val.Text, SubMain.NumberFormat) & 1) == 1)
+                        lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) ^ 1).ToString();
                     break;
                 case "chkMEApp":
                     if (chkMEApp.Checked == true)
                     {
                         lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) | Convert.ToInt64(2)).ToString();
                     } // end if
-                    else if ((long.Parse(lblME_Val.Text, SubMain.NumberFormat) & (long)2) == 2)
-                        lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) ^ (long)2).ToString();
+                    else if ((long.Parse(lblME_Val.Text, SubMain.NumberFormat) & 2) == 2)
+                        lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) ^ 2).ToString();
                     break;
                 case "chkMESec":
                     if (chkMESec.Checked == true)
                     {
                         lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) | Convert.ToInt64(4)).ToString();
                     } // end if
-                    else if ((long.Parse(lblME_Val.Text, SubMain.NumberFormat) & (long)4) == 4)
-                        lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) ^ (long)4).ToString();
+                    else if ((long.Parse(lblME_Val.Text, SubMain.NumberFormat) & 4) == 4)
+                        lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) ^ 4).ToString();
                     break;
                 case "chkMESys":
                     if (chkMESys.Checked == true)
                     {
                         lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) | Convert.ToInt64(8)).ToString();
                     } // end if
-                    else if ((long.Parse(lblME_Val.Text, SubMain.NumberFormat) & (long)8) == 8)
-                        lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) ^ (long)8).ToString();
+                    else if ((long.Parse(lblME_Val.Text, SubMain.NumberFormat) & 8) == 8)
+                        lblME_Val.Text = (long.Parse(lblME_Val.Text, SubMain.NumberFormat) ^ 8).ToString();
                     break;
             } // end switch
         } // end Event_Mon_Check_Changed
@@ -902,17 +902,17 @@ namespace KW_ConfigTools
 
                     lngVal = Convert.ToInt64(lblUE_Type.Text, SubMain.NumberFormat);
 
-                    if ((lngVal & (long)1) == 1)
+                    if ((lngVal & 1) == 1)
                         chkUEErrors.Checked = true;
                     else
                         chkUEErrors.Checked = false;
 
-                    if ((lngVal & (long)2) == 2)
+                    if ((lngVal & 2) == 2)
                         chkUEWarn.Checked = true;
                     else
                         chkUEWarn.Checked = false;
 
-                    if ((lngVal & (long)4) == 4)
+                    if ((lngVal & 4) == 4)
                         chkUEInfo.Checked = true;
                     else
                         chkUEInfo.Checked = false;
@@ -926,22 +926,22 @@ namespace KW_ConfigTools
 
                     lngVal = Convert.ToInt64(lblUE_Val.Text, SubMain.NumberFormat);
 
-                    if ((lngVal & (long)1) == 1)
+                    if ((lngVal & 1) == 1)
                         chkUEKW.Checked = true;
                     else
                         chkUEKW.Checked = false;
 
-                    if ((lngVal & (long)2) == 2)
+                    if ((lngVal & 2) == 2)
                         chkUEApp.Checked = true;
                     else
                         chkUEApp.Checked = false;
 
-                    if ((lngVal & (long)4) == 4)
+                    if ((lngVal & 4) == 4)
                         chkUESec.Checked = true;
                     else
                         chkUESec.Checked = false;
 
-                    if ((lngVal & (long)8) == 8)
+                    if ((lngVal & 8) == 8)
                         chkUESys.Checked = true;
                     else
                         chkUESys.Checked = false;
@@ -953,22 +953,22 @@ namespace KW_ConfigTools
 
                     lngVal = Convert.ToInt64(lblME_Val.Text, SubMain.NumberFormat);
 
-                    if ((lngVal & (long)1) == 1)
+                    if ((lngVal & 1) == 1)
                         chkMEKW.Checked = true;
                     else
                         chkMEKW.Checked = false;
 
-                    if ((lngVal & (long)2) == 2)
+                    if ((lngVal & 2) == 2)
                         chkMEApp.Checked = true;
                     else
                         chkMEApp.Checked = false;
 
-                    if ((lngVal & (long)4) == 4)
+                    if ((lngVal & 4) == 4)
                         chkMESec.Checked = true;
                     else
                         chkMESec.Checked = false;
 
-                    if ((lngVal & (long)8) == 8)
+                    if ((lngVal & 8) == 8)
                         chkMESys.Checked = true;
                     else
                         chkMESys.Checked = false;

@@ -793,7 +793,7 @@ namespace KW_ConfigTools
         private void contextHelp_Help_Click(object sender, EventArgs e)
         {
             // SourceControl tells whether the menu opened on the toolbar button or on the form.
-            string c = ((Control)contextHelp_Help.GetContextMenu().SourceControl).Name;
+            string c = contextHelp_Help.GetContextMenu().SourceControl.Name;
             if (c != null && c == "btnGUICtrl")
                 FormMain.HelpPageHelper.TryOpenHelpPage("ConfigBrowserTab.html#EditToolbar");
             else

@@ -121,7 +121,7 @@ namespace KW_ConfigTools {
     /// <summary>
     /// With only a name, the item's value is the name string itself.
     /// </summary>
-    public KWComboBoxItem(string name): this(name, (object)name) {}
+    public KWComboBoxItem(string name): this(name, name) {}
     public KWComboBoxItem(string name, object value) {
       _name = name;
       _value = value;
