@@ -3450,14 +3450,14 @@ namespace KW_ConfigTools
                         var sval = Convert.ToString(reg.GetValue("Device Limit"+(ii+1)+" Low " + (i + 1), string.Empty), SubMain.NumberFormat);
                         if (string.IsNullOrEmpty(sval))
                         {
-                            decimal d = new Decimal(-1, -1, -1, true, 0);
+                            decimal d = decimal.MinValue;
                             sval =  d.ToString();
                         }
                         limit.Min = Convert.ToDecimal(sval, SubMain.NumberFormat);
                         sval = Convert.ToString(reg.GetValue("Device Limit" + (ii + 1) + " High " + (i + 1), string.Empty), SubMain.NumberFormat);
                         if (string.IsNullOrEmpty(sval))
                         {
-                            sval = new Decimal(-1, -1, -1, true, 0).ToString();
+                            sval = decimal.MinValue.ToString();
                         }
                         limit.Max = Convert.ToDecimal(sval, SubMain.NumberFormat);
                         dm.Limits.Add(limit);
