@@ -3450,8 +3450,7 @@ namespace KW_ConfigTools
                         var sval = Convert.ToString(reg.GetValue("Device Limit"+(ii+1)+" Low " + (i + 1), string.Empty), SubMain.NumberFormat);
                         if (string.IsNullOrEmpty(sval))
                         {
-                            decimal d = decimal.MinValue;
-                            sval =  d.ToString();
+                            sval = decimal.MinValue.ToString();
                         }
                         limit.Min = Convert.ToDecimal(sval, SubMain.NumberFormat);
                         sval = Convert.ToString(reg.GetValue("Device Limit" + (ii + 1) + " High " + (i + 1), string.Empty), SubMain.NumberFormat);
