@@ -52,10 +52,10 @@ namespace KW_ConfigTools {
       object[] arryAttributes = fi.GetCustomAttributes(typeof(DeviceSubTypeAttribute), false);
       // The cast works because GetCustomAttributes returns an array typed to the requested
       // attribute type; with no attributes it is an empty array.
-      DeviceSubTypeAttribute[] az = arryAttributes as DeviceSubTypeAttribute[];
+      DeviceSubTypeAttribute[] subTypes = arryAttributes as DeviceSubTypeAttribute[];
       // Sorts by Value, then Name, through CompareTo below.
-      Array.Sort(az);
-      return az;
+      Array.Sort(subTypes);
+      return subTypes;
     }
 
     public override string ToString() {return _name;}

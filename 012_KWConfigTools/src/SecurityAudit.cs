@@ -118,16 +118,16 @@ namespace KW_ConfigTools
             row = SubMain.Settings["Security", "Password", false];
             string pass_id = row[SubMain.Settings.current_value] as string;
             row = SubMain.Settings["Security", "Password2", false];
-            string pz = row[SubMain.Settings.current_value] as string;
+            string pass_hash = row[SubMain.Settings.current_value] as string;
             bool is_default_pass = false;
             long encrypted_value;
 
             // A non-empty Password2 value takes priority, and the older Password value is then not
             // read at all. The check is true only when the stored hash equals the hash of the
             // default passcode.
-            if (!string.IsNullOrEmpty(pz))
+            if (!string.IsNullOrEmpty(pass_hash))
             {
-                is_default_pass = string.Compare(pz, passcode.HashPassword("3523")) == 0 ? true : false;
+                is_default_pass = string.Compare(pass_hash, passcode.HashPassword("3523")) == 0 ? true : false;
             }
             else if (string.IsNullOrEmpty(pass_id) || !long.TryParse(pass_id, out encrypted_value))
             {
