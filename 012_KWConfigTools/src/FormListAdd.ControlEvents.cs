@@ -226,10 +226,9 @@ namespace KW_ConfigTools
 			// An empty selection is stored as "-1", which also parses cleanly when the label
 			// change feeds the value back into the combo.
 			lblInput_Device_SubType_Val.Text = ((comboInput_Device_SubType.SelectedValue == null) ? "-1" : comboInput_Device_SubType.SelectedValue.ToString());
-			// The raw value 26 is compared here rather than an enum member; changing the subtype
-			// of that device type rebuilds the DirectShowTV profile list, since the profiles
-			// depend on the chosen subtype.
-			if (comboInput_Device_Type.SelectedValue != null && (int)comboInput_Device_Type.SelectedValue == 26)
+			// Changing the subtype of a DirectShowTV device rebuilds the DirectShowTV profile
+			// list, since the profiles depend on the chosen subtype.
+			if (comboInput_Device_Type.SelectedValue != null && (int)comboInput_Device_Type.SelectedValue == (int)InputDevices.DirectShowTV)
 			{
 				Populate_Profile_List(ProfileListType.DirectShowTV);
 			}
