@@ -430,7 +430,7 @@ internal class FormConfigPrefs : System.Windows.Forms.Form
     private void btnConfig_Prefs_OK_Click(object sender, System.EventArgs e)
     {
         // Save form data & check
-        string error_report = SubMain.Settings.Save_Form_Data(11, null);
+        string error_report = SubMain.Settings.Save_Form_Data((int)kw_tabs.config_prefs, null);
             
         // An empty report means every field passed; otherwise it lists the invalid items.
         if (error_report == "")
@@ -492,7 +492,7 @@ internal class FormConfigPrefs : System.Windows.Forms.Form
         
         // Setting values here can raise the combo handlers, but form_loading is still true, so no
         // dialogs open.
-        SubMain.Settings.Populate_Form_Data(11, null);
+        SubMain.Settings.Populate_Form_Data((int)kw_tabs.config_prefs, null);
             
         // Setting Checked to its current value raises no CheckedChanged, so these calls force the
         // enabled states to match the loaded values.

@@ -228,7 +228,7 @@ namespace KW_ConfigTools
 			this.Text = this.Text.Replace("$text$", SubMain.Display_Name);
 
 			// populate data
-			SubMain.Settings.Populate_Form_Data(16, null);
+			SubMain.Settings.Populate_Form_Data((int)kw_tabs.errors, null);
 			// Called directly because CheckedChanged fires only on a change. This makes the
 			// dependent controls match the loaded value even when it equals the designer default.
 			chkEnable_Error_Redirect_CheckedChanged(null, null);
@@ -236,7 +236,7 @@ namespace KW_ConfigTools
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			// save changes
-			string errs = SubMain.Settings.Save_Form_Data(16, null);
+			string errs = SubMain.Settings.Save_Form_Data((int)kw_tabs.errors, null);
 			// An empty string means every setting was accepted. Otherwise the dialog stays open so
 			// the values can be corrected. The id 16 must match the one in FormErrors_Load.
 			if (errs == "") 

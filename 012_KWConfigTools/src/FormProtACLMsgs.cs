@@ -23,12 +23,12 @@ namespace KW_ConfigTools
 
         internal void LoadMessages()
         {
-            SubMain.Settings.Populate_Form_Data(37, null);
+            SubMain.Settings.Populate_Form_Data((int)kw_tabs.protocol_ACL_msgs, null);
         }
 
         internal string SaveMessages()
         {
-            return SubMain.Settings.Save_Form_Data(37, null);
+            return SubMain.Settings.Save_Form_Data((int)kw_tabs.protocol_ACL_msgs, null);
         }
 
         private void chkRestricted_Message_CheckedChanged(object sender, EventArgs e)

@@ -79,7 +79,7 @@ namespace KW_ConfigTools {
         /// </summary>
         private void FormScheduleOnOff_Load(object sender, EventArgs e) {
             //populate form contols
-            SubMain.Settings.Populate_Form_Data(32);
+            SubMain.Settings.Populate_Form_Data((int)kw_tabs.display_sleep_schedule);
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace KW_ConfigTools {
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e) {
             //copy back to settings
-            string errString = SubMain.Settings.Save_Form_Data(32);
+            string errString = SubMain.Settings.Save_Form_Data((int)kw_tabs.display_sleep_schedule);
             // A null or empty result means no invalid entries. Otherwise the form stays open so
             // the user can correct them.
             if (string.IsNullOrEmpty(errString)) {

@@ -484,7 +484,7 @@ namespace KW_ConfigTools {
          // I have to do this here since the Designer doesn't allow me to change a shared string after the string was defined.
          this.Text = this.Text.Replace("$text$", SubMain.Display_Name);
          // Restore settings.
-         SubMain.Settings.Populate_Form_Data(22, null);
+         SubMain.Settings.Populate_Form_Data((int)kw_tabs.timeout_warning, null);
          // The hidden label keeps the selection 1-based, so subtract 1 to get the combo index. For
          // example, "2" selects index 1, "Dialog Box Buttons". Changing SelectedIndex raises
          // SelectedIndexChanged, which sets the enabled state of the dialog options.
@@ -494,7 +494,7 @@ namespace KW_ConfigTools {
       private void btnOK_Click(object sender, System.EventArgs e) {
          // An empty result means every control passed. Otherwise the form stays open so the listed
          // items can be corrected.
-         string InvalidControls = SubMain.Settings.Save_Form_Data(22, null);
+         string InvalidControls = SubMain.Settings.Save_Form_Data((int)kw_tabs.timeout_warning, null);
          if (InvalidControls == string.Empty) {
             // No invalid controls.
             this.Close();

@@ -603,7 +603,7 @@ namespace KW_ConfigTools
             // Called directly so the dialog height matches the group's starting visibility before
             // the stored settings are loaded into the controls.
             grpCM_VisibleChanged(grpAdvCM, null);
-            SubMain.Settings.Populate_Form_Data(26, null);
+            SubMain.Settings.Populate_Form_Data((int)kw_tabs.user_interface, null);
         }
 
         private void FormToolbar_Closed(object sender, EventArgs e)
@@ -628,7 +628,7 @@ namespace KW_ConfigTools
 
             // An empty result means every setting passed. Otherwise it lists the invalid items,
             // and the dialog stays open.
-            string settings = SubMain.Settings.Save_Form_Data(26, null);
+            string settings = SubMain.Settings.Save_Form_Data((int)kw_tabs.user_interface, null);
             if (settings == string.Empty)
             {
                 if (GuiDesDirty)
