@@ -13,6 +13,7 @@ namespace SydaTor {
     public class BrimetixPreviewCtrl : System.Windows.Forms.UserControl, AxBrimetixPreviewCtrl, IPersistPropertyBag, IPersist, IObjectSafety {
         private const string kDefaultWindowName = "DormeRo_Video_Preview";
         private string m_szWindowName;
+        private int m_dwEnabledSafetyOptions;
         private IContainer components = null;
 
         [DllImport("user32.dll")]
@@ -50,11 +51,15 @@ namespace SydaTor {
             ObjectSafetyOptions objectSafetyOption = ObjectSafetyOptions.INTERFACESAFE_FOR_UNTRUSTED_CALLER
                 | ObjectSafetyOptions.INTERFACESAFE_FOR_UNTRUSTED_DATA;
             pdwSupportedOptions = (int)objectSafetyOption;
-            pdwEnabledOptions = (int)objectSafetyOption;
+            pdwEnabledOptions = m_dwEnabledSafetyOptions;
             return 0; // S_OK
         }
 
+        // Only the options the host asks for are enabled; one that is not supported is refused.
         public int SetInterfaceSafetyOptions(ref Guid riid, int dwOptionSetMask, int dwEnabledOptions) {
+            if ((dwOptionSetMask & ~(int)(ObjectSafetyOptions.INTERFACESAFE_FOR_UNTRUSTED_CALLER | ObjectSafetyOptions.INTERFACESAFE_FOR_UNTRUSTED_DATA)) != 0)
+                return unchecked((int)0x80004005); // E_FAIL
+            m_dwEnabledSafetyOptions = (m_dwEnabledSafetyOptions & ~dwOptionSetMask) | (dwEnabledOptions & dwOptionSetMask);
             return 0; // S_OK
         }
 

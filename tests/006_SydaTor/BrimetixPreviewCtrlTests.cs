@@ -1,3 +1,4 @@
+using System;
 using SydaTor;
 using Xunit;
 
@@ -23,6 +24,18 @@ namespace KioskSuite.Tests.SydaTor
             {
                 Assert.Equal(0, ((IPersistPropertyBag)control).Load(new Bag(), null));
                 Assert.Equal("Cam1", control.WindowName);
+
+                // The page's host enables safety options one by one; none is claimed before it asks.
+                var safety = (IObjectSafety)control;
+                Guid iid = Guid.Empty;
+                int supported, enabled;
+                safety.GetInterfaceSafetyOptions(ref iid, out supported, out enabled);
+                Assert.Equal(3, supported);
+                Assert.Equal(0, enabled);
+                Assert.Equal(0, safety.SetInterfaceSafetyOptions(ref iid, 2, 2));
+                Assert.NotEqual(0, safety.SetInterfaceSafetyOptions(ref iid, 4, 4));
+                safety.GetInterfaceSafetyOptions(ref iid, out supported, out enabled);
+                Assert.Equal(2, enabled);
             }
         }
     }
