@@ -51,6 +51,36 @@ namespace KioskSuite.Tests.CSUtilityLib
             string response = null;
             Assert.False(post.TryPost(5000, ref response));
             Assert.Contains("WebException", response);
+
+            // an asynchronous post whose server hangs up is reported to the handler and the program
+            // lives on (a program of its own: the test host lets the thread pool drop what it throws)
+            var shell = Process.Start(new ProcessStartInfo("csharp", "-r:CS_Utility_Lib.dll") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            shell.StandardInput.WriteLine("var post = new System.Net.HttpPostFiles(\"http://127.0.0.1:" + HangUpAfterTheRequest() + "/upload\"); int index = post.Add(new System.Net.PostFile(\"report.txt\", \"a\"));");
+            shell.StandardInput.WriteLine("post.PostAsyncError += (s, e) => print(e.exc.GetType().Name); post.PostAsync(10000); System.Threading.Thread.Sleep(2000); print(\"alive\");");
+            shell.StandardInput.Close();
+            string printed = shell.StandardOutput.ReadToEnd();
+            shell.WaitForExit();
+            Assert.Equal(new[] { "WebException", "alive" }, printed.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        /// <summary>Listens on a free port, reads one multipart request whole and closes the connection without a reply.</summary>
+        internal static int HangUpAfterTheRequest()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    var request = new StringBuilder();
+                    var buffer = new byte[4096];
+                    int read;
+                    while (!request.ToString().Contains("5f2deadbeef742--") && (read = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                        request.Append(Encoding.ASCII.GetString(buffer, 0, read));
+                }
+                listener.Stop();
+            });
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
         }
 
         [Fact]

@@ -184,6 +184,19 @@ namespace KioskSuite.Tests.KWConfigTools
         }
 
         [Fact]
+        public void AsynchronousPostReportsAServerThatHangsUp()
+        {
+            Exception failed = null;
+            var post = new KW_ConfigTools.Net.HttpPostFiles("http://127.0.0.1:" + KioskSuite.Tests.CSUtilityLib.NetCryptoLogTests.HangUpAfterTheRequest() + "/");
+            post.Add(new KW_ConfigTools.Net.PostFile("ProcName", "0"));
+            post.PostAsyncError += (s, e) => failed = e.exc;
+            post.PostAsync(10000);
+            SpinWait.SpinUntil(() => failed != null, 10000);
+            Assert.IsType<WebException>(failed);
+            Thread.Sleep(1000);
+        }
+
+        [Fact]
         public void DownloadWithAWrongMd5IsRefused()
         {
             int port = FreePort();

@@ -321,21 +321,17 @@ namespace KW_ConfigTools.Net
             }
             catch (Exception ex)
             {
+                // On this thread-pool thread an error no handler takes is not rethrown: that would
+                // end the process.
                 PostAsyncErrorEventArgs e = new PostAsyncErrorEventArgs(ex);
                 PostAsyncErrorDel handler = PostAsyncError;
                 if (handler != null)
                     handler.Invoke(this, e);
-                if (!e.Handled && handler != null)
-                {
-                    throw ex;
-                }
             }
         }
 
         private void RespCallback(IAsyncResult asynchronousResult)
         {
-            Exception _ex = null;
-
             try
             {
                 // fish out the state object
@@ -353,30 +349,19 @@ namespace KW_ConfigTools.Net
             }
             catch (Exception ex)
             {
+                // Not rethrown on this thread-pool thread, as in TimeoutCallback.
                 PostAsyncErrorEventArgs e = new PostAsyncErrorEventArgs(ex);
                 PostAsyncErrorDel handler = PostAsyncError;
                 if (handler != null)
                     handler.Invoke(this, e);
-                if (!e.Handled && handler != null)
-                {
-                    _ex = ex;
-                }
             }
 
             allDone.Set();
-
-            if (_ex != null)
-            {
-                // Rethrowing on a thread-pool callback thread is unhandled and terminates the
-                // process.
-                throw _ex;
-            }
         }
 
 
         private void ReadCallBack(IAsyncResult asyncResult)
         {
-           Exception _ex = null;
             try
             {
                 RequestState myRequestState = (RequestState)asyncResult.AsyncState;
@@ -405,22 +390,14 @@ namespace KW_ConfigTools.Net
             }
             catch (Exception ex)
             {
+                // Not rethrown on this thread-pool thread, as in TimeoutCallback.
                 PostAsyncErrorEventArgs e = new PostAsyncErrorEventArgs(ex);
                 PostAsyncErrorDel handler = PostAsyncError;
                 if (handler != null)
                     handler.Invoke(this, e);
-                if (!e.Handled && handler != null)
-                {
-                    _ex = ex;
-                }
             }
             
             allDone.Set();
-
-            if (_ex != null)
-            {
-                throw _ex;
-            }
         }
 	}
 

@@ -320,17 +320,16 @@ namespace System.Net
 			}
 			catch(Exception exc)
 			{
+				// On this thread-pool thread an error no handler takes is not rethrown: that would
+				// end the process.
 				PostAsyncErrorEventArgs Args = new PostAsyncErrorEventArgs(exc);
 				if (PostAsyncError != null)
 					PostAsyncError(this, Args);
-				if (!Args.Handled)
-					throw exc;
 			}
 		}
 
 		private void RespCallback(IAsyncResult asynchronousResult)
 		{
-			Exception exceptToRethrow = null;
 			try
 			{
 				// State of request is asynchronous.
@@ -348,21 +347,16 @@ namespace System.Net
 			}
 			catch(Exception exc)
 			{
+				// Not rethrown on this thread-pool thread, as in TimeoutCallback.
 				PostAsyncErrorEventArgs Args = new PostAsyncErrorEventArgs(exc);
 				if (PostAsyncError != null)
 					PostAsyncError(this, Args);
-				if (!Args.Handled)
-					exceptToRethrow = exc;
 			}
 			allDone.Set();
-			//If exception wasn't handled by event, then rethrow it here
-			if (exceptToRethrow != null)
-				throw exceptToRethrow;
 		}
 
 		private void ReadCallBack(IAsyncResult asyncResult)
 		{
-			Exception exceptToRethrow = null;
 			try
 			{
 				RequestState myRequestState = (RequestState) asyncResult.AsyncState;
@@ -388,16 +382,12 @@ namespace System.Net
 			}
 			catch(Exception exc)
 			{
+				// Not rethrown on this thread-pool thread, as in TimeoutCallback.
 				PostAsyncErrorEventArgs Args = new PostAsyncErrorEventArgs(exc);
 				if (PostAsyncError != null)
 					PostAsyncError(this, Args);
-				if (!Args.Handled)
-					exceptToRethrow = exc;
 			}
 			allDone.Set();
-			//If exception wasn't handled by event, then rethrow it here
-			if (exceptToRethrow != null)
-				throw exceptToRethrow;
 		}
 		#endregion
 	}	// class HttpPostFiles

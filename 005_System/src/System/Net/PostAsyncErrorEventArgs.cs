@@ -15,7 +15,8 @@ namespace System.Net
 			get {return _exc;}
 		}
 		/// <summary>
-		/// If no handler sets Handled to true, the exception is rethrown after the event.
+		/// If no handler sets Handled to true, PostAsync rethrows the exception after the event; an
+		/// error of the response, raised on a thread-pool thread, is not rethrown.
 		/// </summary>
 		public bool Handled
 		{
