@@ -40,6 +40,12 @@ namespace CS_Utility_Lib
 
         #endregion
 
+        /// <summary>
+        /// The buffer of the last sound played from memory, pinned: an asynchronous sound is read
+        /// from it after PlaySound returns.
+        /// </summary>
+        static GCHandle m_playingBytes;
+
         byte[] m_soundBytes;
         string m_fileName;
         PlayModes _PlayMode;
@@ -111,7 +117,15 @@ namespace CS_Utility_Lib
             {
                 if (typeof(byte[]).IsInstanceOfType(SoundToPlay))
                 {
-                    WCE_PlaySoundBytes((byte[])SoundToPlay, IntPtr.Zero, (int)PlayFlags);
+                    GCHandle pinned = GCHandle.Alloc(SoundToPlay, GCHandleType.Pinned);
+                    if (WCE_PlaySoundBytes((byte[])SoundToPlay, IntPtr.Zero, (int)PlayFlags) == 0)
+                    {
+                        pinned.Free();
+                        return;
+                    }
+                    // A sound that started has stopped the one before, so that buffer is let go.
+                    if (m_playingBytes.IsAllocated) m_playingBytes.Free();
+                    m_playingBytes = pinned;
                     return;
                 }
                 else if (typeof(Stream).IsInstanceOfType(SoundToPlay))
