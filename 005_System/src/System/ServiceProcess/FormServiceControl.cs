@@ -344,41 +344,49 @@ namespace System.ServiceProcess
 			// Refresh first, so the switch acts on the current status rather than on the one
 			// cached at the last tick.
 			svcControl.Refresh();
-			switch(svcControl.Status)
+			try
 			{
-				case ServiceControllerStatus.ContinuePending:
-					// We're in the process of continuing, so just block until it's done.
-					svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
-					break;
-				case ServiceControllerStatus.Paused:
-					// We're paused, so continue the service and then wait for it.
-					svcControl.Continue();
-					svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
-					break;
-				case ServiceControllerStatus.PausePending:
-					// We're in the process of pausing, let it get to the pause state, then contine the service
-					svcControl.WaitForStatus(ServiceControllerStatus.Paused, SHORTWAIT);
-					svcControl.Continue();
-					svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
-					break;
-				case ServiceControllerStatus.Running:
-					// We're already running, so don't do anything
-					break;
-				case ServiceControllerStatus.StartPending:
-					// We're in the process of starting, so don't really do anything, just block until it's done.
-					svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
-					break;
-				case ServiceControllerStatus.Stopped:
-					// We're stopped, so start the service and then block until it's done
-					svcControl.Start();
-					svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
-					break;
-				case ServiceControllerStatus.StopPending:
-					// We're in the process of stopping, so wait until its stopped, then restart it and wait until it's done
-					svcControl.WaitForStatus(ServiceControllerStatus.Stopped, SHORTWAIT);
-					svcControl.Start();
-					svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
-					break;
+				switch(svcControl.Status)
+				{
+					case ServiceControllerStatus.ContinuePending:
+						// We're in the process of continuing, so just block until it's done.
+						svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
+						break;
+					case ServiceControllerStatus.Paused:
+						// We're paused, so continue the service and then wait for it.
+						svcControl.Continue();
+						svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
+						break;
+					case ServiceControllerStatus.PausePending:
+						// We're in the process of pausing, let it get to the pause state, then contine the service
+						svcControl.WaitForStatus(ServiceControllerStatus.Paused, SHORTWAIT);
+						svcControl.Continue();
+						svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
+						break;
+					case ServiceControllerStatus.Running:
+						// We're already running, so don't do anything
+						break;
+					case ServiceControllerStatus.StartPending:
+						// We're in the process of starting, so don't really do anything, just block until it's done.
+						svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
+						break;
+					case ServiceControllerStatus.Stopped:
+						// We're stopped, so start the service and then block until it's done
+						svcControl.Start();
+						svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
+						break;
+					case ServiceControllerStatus.StopPending:
+						// We're in the process of stopping, so wait until its stopped, then restart it and wait until it's done
+						svcControl.WaitForStatus(ServiceControllerStatus.Stopped, SHORTWAIT);
+						svcControl.Start();
+						svcControl.WaitForStatus(ServiceControllerStatus.Running, LONGWAIT);
+						break;
+				}
+			}
+			catch
+			{
+				// A service that refuses the command, or does not reach the state within the wait,
+				// is shown by the status that UpdateState reads below.
 			}
 			UpdateState();
 		}
@@ -391,43 +399,51 @@ namespace System.ServiceProcess
 		private void btnStop_Click(object sender, System.EventArgs e)
 		{
 			svcControl.Refresh();
-			switch(svcControl.Status)
+			try
 			{
-				case ServiceControllerStatus.ContinuePending:
-					// We're in the middle of continuing, so we'll wait until it's done and then stop it
-					svcControl.WaitForStatus(ServiceControllerStatus.Running, SHORTWAIT);
-					svcControl.Stop();
-					svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
-					break;
-				case ServiceControllerStatus.Paused:
-					// We're paused, so we'll stop it and block until its done
-					svcControl.Stop();
-					svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
-					break;
-				case ServiceControllerStatus.PausePending:
-					// We're in the process of pausing, so we'll wait until it's paused, then stop it and block until it's done
-					svcControl.WaitForStatus(ServiceControllerStatus.Paused, SHORTWAIT);
-					svcControl.Stop();
-					svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
-					break;
-				case ServiceControllerStatus.Running:
-					// We're running, so we'll stop it and block until it's done
-					svcControl.Stop();
-					svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
-					break;
-				case ServiceControllerStatus.StartPending:
-					// We're in the process of starting, so we'll wait until it's done starting, then stop it and block until it's done
-					svcControl.WaitForStatus(ServiceControllerStatus.Running, SHORTWAIT);
-					svcControl.Stop();
-					svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
-					break;
-				case ServiceControllerStatus.StopPending:
-					// We're in the process of stopping, so we'll wait until it's stopped and block
-					svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
-					break;
-				case ServiceControllerStatus.Stopped:
-					// We're already stopeped, so don't do anything
-					break;
+				switch(svcControl.Status)
+				{
+					case ServiceControllerStatus.ContinuePending:
+						// We're in the middle of continuing, so we'll wait until it's done and then stop it
+						svcControl.WaitForStatus(ServiceControllerStatus.Running, SHORTWAIT);
+						svcControl.Stop();
+						svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
+						break;
+					case ServiceControllerStatus.Paused:
+						// We're paused, so we'll stop it and block until its done
+						svcControl.Stop();
+						svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
+						break;
+					case ServiceControllerStatus.PausePending:
+						// We're in the process of pausing, so we'll wait until it's paused, then stop it and block until it's done
+						svcControl.WaitForStatus(ServiceControllerStatus.Paused, SHORTWAIT);
+						svcControl.Stop();
+						svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
+						break;
+					case ServiceControllerStatus.Running:
+						// We're running, so we'll stop it and block until it's done
+						svcControl.Stop();
+						svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
+						break;
+					case ServiceControllerStatus.StartPending:
+						// We're in the process of starting, so we'll wait until it's done starting, then stop it and block until it's done
+						svcControl.WaitForStatus(ServiceControllerStatus.Running, SHORTWAIT);
+						svcControl.Stop();
+						svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
+						break;
+					case ServiceControllerStatus.StopPending:
+						// We're in the process of stopping, so we'll wait until it's stopped and block
+						svcControl.WaitForStatus(ServiceControllerStatus.Stopped, LONGWAIT);
+						break;
+					case ServiceControllerStatus.Stopped:
+						// We're already stopeped, so don't do anything
+						break;
+				}
+			}
+			catch
+			{
+				// A service that refuses the command, or does not reach the state within the wait,
+				// is shown by the status that UpdateState reads below.
 			}
 			UpdateState();
 		}
