@@ -99,7 +99,7 @@ namespace KW_ConfigTools
 					User32.EnumDisplaySettings(this.screenname, User32.ENUM_CURRENT_SETTINGS, ref LcdMode);
 
 					LcdMode.dmDisplayOrientation = (int)curr_rotation;
-					User32.ChangeDisplaySettings(ref LcdMode, 0);
+					User32.ChangeDisplaySettingsEx(this.screenname, ref LcdMode, IntPtr.Zero, 0, IntPtr.Zero);
 				}
 				catch (Exception) {} 
 			}
@@ -142,7 +142,7 @@ namespace KW_ConfigTools
 				}
 
 				// set new mode
-				if (User32.ChangeDisplaySettings(ref LcdMode, 0) != User32.DISP_CHANGE_SUCCESSFUL)
+				if (User32.ChangeDisplaySettingsEx(this.screenname, ref LcdMode, IntPtr.Zero, 0, IntPtr.Zero) != User32.DISP_CHANGE_SUCCESSFUL)
 				{
 					throw(new Exception());
 				}

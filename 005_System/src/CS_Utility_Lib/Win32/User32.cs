@@ -76,7 +76,7 @@ namespace CS_Utility_Lib.Win32
 		public static extern int EnumDisplaySettings(string lpszDeviceName, int iModeNum, ref DEVMODE lpDevMode);
 
 		[DllImport("user32.dll", CharSet = CharSet.Ansi)]
-		public static extern int ChangeDisplaySettings(ref DEVMODE lpDevMode, int dwFlags);
+		public static extern int ChangeDisplaySettingsEx(string lpszDeviceName, ref DEVMODE lpDevMode, IntPtr hwnd, int dwflags, IntPtr lParam);
 
 		[DllImport("user32.dll", SetLastError = true)]
 		public static extern bool PostMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
