@@ -3923,7 +3923,7 @@ namespace KW_ConfigTools
         {
             try
             {
-                this.LoadDialogBlockingFromXML("http://downloads.vendor.example/files/DefaultDialogList/DefaultDialogList_v2.xml");
+                this.LoadDialogBlockingFromXML("https://downloads.vendor.example/files/DefaultDialogList/DefaultDialogList_v2.xml");
                 return true;
             }
             catch (Exception err)
@@ -4071,9 +4071,8 @@ namespace KW_ConfigTools
         private void SetUSBStorValue(bool Deny)
         {
             Version Vista = new Version(6, 0);
-            if (Environment.OSVersion.Version >= Vista)
-                return; // Vista or better no need to block access to the core driver .PNF and .INF
-            SetUSBStorDriverPerms(Deny);
+            if (Environment.OSVersion.Version < Vista) // Vista or better no need to block access to the core driver .PNF and .INF
+                SetUSBStorDriverPerms(Deny);
 	        try 
 	        {
 		        bool foundService = false;
