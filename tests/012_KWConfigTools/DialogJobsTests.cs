@@ -193,7 +193,6 @@ namespace KioskSuite.Tests.KWConfigTools
             post.PostAsync(10000);
             SpinWait.SpinUntil(() => failed != null, 10000);
             Assert.IsType<WebException>(failed);
-            Thread.Sleep(1000);
         }
 
         [Fact]
